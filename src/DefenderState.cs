@@ -1,0 +1,9 @@
+/// <summary>
+/// Steps of a defender jump, in order.
+/// </summary>
+enum DefenderState
+{
+    idle,
+    waittojump,
+    jump,
+}

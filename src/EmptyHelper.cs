@@ -1,0 +1,9 @@
+/// <summary>
+/// Type with only an empty constructor.
+/// </summary>
+internal class EmptyHelper
+{
+	public EmptyHelper()
+	{
+	}
+}

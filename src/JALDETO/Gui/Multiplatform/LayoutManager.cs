@@ -1,0 +1,60 @@
+using UnityEngine;
+
+
+namespace JALDETO.Gui.Multiplatform
+{
+    class LayoutManager
+    {
+        PlatformSelector selector;
+        ILayout currentLayout;
+
+        public event LayoutChangedHandler LayoutChangedEvent;
+
+        public LayoutManager()
+        {
+        }
+
+        internal void Initialize(ILayout defaultLayout)
+        {
+            // Configure platform selector with the default layout
+            this.selector = new PlatformSelector();
+
+            this.selector.add(PlatformSelector.Platform.OSX,
+                                PlatformSelector.Language.English,
+                                defaultLayout);
+
+            this.selector.PlatformSelectableChangedEvent += this.selector_PlatformSelectableChangedEvent;
+            this.selector.select(PlatformSelector.Platform.OSX, PlatformSelector.Language.English);
+        }
+
+        private void selector_PlatformSelectableChangedEvent (IPlatformSelectable oldPlatformSelectable, IPlatformSelectable newPlatformSelectable)
+        {
+            if (this.currentLayout != null)
+                this.currentLayout.Exited();
+            
+            this.currentLayout = ((ILayout)newPlatformSelectable);
+            this.currentLayout.Entered();
+
+            if (LayoutChangedEvent != null)
+                LayoutChangedEvent((ILayout)newPlatformSelectable);
+        }
+
+		public void setOverridePlatform(PlatformSelector.Platform platform)
+		{
+			UnityEngine.Debug.LogWarning("SetPlatform: " + platform);
+			this.selector.select(platform, LanguageValue.language.Value);
+		}
+		
+
+        public void SetLayout(PlatformSelector.Platform platform, PlatformSelector.Language language, ILayout layout)
+        {
+            this.selector.add(platform, language, layout);
+            this.selector.select(platform, language);
+        }
+
+        internal void SetLanguage(PlatformSelector.Language language)
+        {
+            this.selector.select(PlatformSelector.Platform.OSX, language);
+        }
+    }
+}

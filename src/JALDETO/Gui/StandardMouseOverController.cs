@@ -1,0 +1,147 @@
+using JALDETO.State;
+
+namespace JALDETO.Gui
+{
+	/// <summary>
+	/// Standard mouse over detection for GUI objects using the state machine
+	/// </summary>
+	class StandardMouseOverController : IMouseOverController
+	{
+		#region events
+		public event GuiManager.InteractiveObjectHandler MouseUpEvent;
+		
+		public event GuiManager.InteractiveObjectHandler MouseDownEvent;
+		
+		public event GuiManager.InteractiveObjectHandler MousePressEvent;
+		
+		public event GuiManager.InteractiveObjectHandler MouseOverEvent;
+		
+		public event GuiManager.InteractiveObjectHandler MouseLeaveEvent;
+		#endregion
+		
+		#region declarations
+		private bool isMouseButtonHeld;
+		private bool isMouseOver;
+		private IInteractiveObject parent;
+		#endregion
+		
+		#region transition times
+		private float mouseEnterTransitionTime;
+		private float mouseLeaveTransitionTime;
+		private float mouseDownTransitionTime;
+		private float mouseUpTransitionTime;	
+
+		public float MouseEnterTransitionTime
+		{
+			get { return this.mouseEnterTransitionTime;}
+			set { this.mouseEnterTransitionTime = value;}
+		}
+
+		public float MouseLeaveTransitionTime
+		{
+			get { return this.mouseLeaveTransitionTime;}
+			set { this.mouseLeaveTransitionTime = value;}
+		}
+
+		public float MouseDownTransitionTime
+		{
+			get { return this.mouseDownTransitionTime;}
+			set { this.mouseDownTransitionTime = value;}
+		}
+
+		public float MouseUpTransitionTime
+		{
+			get { return this.mouseUpTransitionTime;}
+			set { this.mouseUpTransitionTime = value;}
+		}
+		#endregion
+		
+		public StandardMouseOverController(IInteractiveObject parent)
+		{
+			this.parent = parent;
+			
+			// Default settings
+			this.MouseEnterTransitionTime = 0.0f;
+			this.MouseLeaveTransitionTime = 0.3f;
+			this.MouseDownTransitionTime = 0.5f;
+			this.MouseUpTransitionTime = 0.0f;
+		}
+		
+		public void ResetMouseHandling()
+		{
+			this.isMouseButtonHeld = false;
+			this.isMouseOver = false;
+		}
+		
+		public void MouseEnter()
+		{
+			if (this.isMouseOver == false)
+			{
+	        	this.parent.TimedStateSwitch(GuiStateMachine.StateType.MouseOver, this.MouseEnterTransitionTime);
+		        this.isMouseOver = true;
+				
+		        if (this.MouseOverEvent != null)
+					this.MouseOverEvent(this.parent);
+			}
+		}
+
+		public void MouseLeave()
+		{
+			if (this.isMouseOver == true)
+			{
+	         	this.parent.TimedStateSwitch(GuiStateMachine.StateType.Normal, this.MouseLeaveTransitionTime);
+			    this.isMouseOver = false;
+				
+		        if (this.MouseLeaveEvent != null)
+					this.MouseLeaveEvent(this.parent);
+			}
+		}
+		
+		public void MouseDown()
+		{
+			if (this.isMouseButtonHeld == false)
+			{
+		 		 this.parent.TimedStateSwitch(GuiStateMachine.StateType.MouseHeld, this.MouseDownTransitionTime);
+        		this.isMouseButtonHeld = true;
+				
+		        if (this.MouseDownEvent != null)
+					this.MouseDownEvent(this.parent);
+			}
+		}
+
+		public void MouseUp(bool isMouseOVer)
+		{
+			if (this.isMouseButtonHeld == true)
+			{
+		 		this.parent.TimedStateSwitch(GuiStateMachine.StateType.MouseOver, this.MouseUpTransitionTime);
+		 			this.isMouseButtonHeld = false;
+				
+		        if (this.MouseUpEvent != null)
+					this.MouseUpEvent(this.parent);
+		
+				if (isMouseOVer == true)
+				{
+					if (!((this.MouseLeaveEvent != null) && (this.MouseLeaveEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
+					{
+						if (this.MouseLeaveEvent != null)
+   					 		this.MouseLeaveEvent(this.parent);
+					}
+					 else
+						if (UnityEngine.Debug.isDebugBuild == true)
+    			         UnityEngine.Debug.LogWarning("StandardMouseController MouseUp different objects are triggering this event?!?");
+				}
+				else
+				{
+					if (!((this.MouseOverEvent != null) && (this.MouseOverEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
+					{
+						if (this.MouseOverEvent != null)
+        					this.MouseOverEvent(this.parent);
+					}
+					else
+						if (UnityEngine.Debug.isDebugBuild == true)
+    			        	UnityEngine.Debug.LogWarning("StandardMouseController MouseUp different objects are triggering this event?!?");
+				}
+			}		
+		}
+	}
+}

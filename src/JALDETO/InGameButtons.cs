@@ -1,0 +1,10 @@
+namespace JALDETO
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class InGameButtons
+    {
+    }
+
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the SoundObjectPrefab assigned in the editor.
+/// </summary>
+public class SoundTest : MonoBehaviour
+{
+	public GameObject SoundObjectPrefab = null;
+	
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+}
