@@ -6,6 +6,7 @@
 using JALDETO;
 using BRIVETO.AR;
 using UnityEngine;
+using MarkersManager = JALDETO.ARMarkersManager;
 
 public class ARMain : MonoBehaviour
 {

@@ -2,7 +2,7 @@
  * Makes a GameObject act as a trackable marker: a tracker writes detection state and pose through
  * the IMarker properties. Setting detection activates or deactivates the GameObject, so its
  * content appears only while the marker is seen. Position and Rotation go straight to the
- * transform, while the model-view matrix is only stored. The pattern file name, width and id live
+ * transform, while the model-view matrix is only stored and read back. The pattern file name, width and id live
  * in fields that the inspector or code can set.
  */
 using BRIVETO.AR.Trackers;
@@ -24,8 +24,9 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     /// </summary>
     public string PatternFile
     {
-        // This is a setter only, and the value lands in the public inspector field
+        // The value lands in the public inspector field
         // PatternFileName, so both routes share one storage.
+        get { return PatternFileName; }
         set { PatternFileName = value; }
     }
 
@@ -59,6 +60,7 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     /// </summary>
     public float Width
     {
+        get { return MarkerWidth; }
         set { MarkerWidth = value; }
     }
 
@@ -66,7 +68,7 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     /// Matrix model/view para posicionamento do marcador.
     /// </summary>
     [HideInInspector]
-    public Matrix4x4 ModelViewMatrix { set { localToWorldMatrix = value; } }
+    public Matrix4x4 ModelViewMatrix { get { return localToWorldMatrix; } set { localToWorldMatrix = value; } }
 
     public Vector3 Position { set { transform.position = value; } }
 

@@ -130,8 +130,10 @@ public class GUIAssetManager : MonoBehaviour
 	
 	// singleton
 	static GUIAssetManager instance = null;
+	public static GUIAssetManager Instance { get { return instance; } }
 
 	void Awake ()
 	{
+		instance = this;
 	}
 }

@@ -16,6 +16,7 @@ public class HUDFPS : MonoBehaviour
 
     void Start()
     {
+        timeleft = updateInterval;
     }
 
     void Update()

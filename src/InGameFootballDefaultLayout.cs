@@ -45,39 +45,65 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	Image Image_ScoreBackground = null;
 
 	bool canUpload;
+	bool started;
 	
 	public Text PopupGool
 	{
+		get
+		{
+			return this.Text_PopupGool;
+		}
 		set
 		{
+			this.Text_PopupGool = value;
 		}
 	}
 	
 	public Image PopupCorner
 	{
+		get
+		{
+			return this.Image_PopupCorner;
+		}
 		set
 		{
+			this.Image_PopupCorner = value;
 		}
 	}
 	
 	public Image PopupGoolTitle 
 	{
+		get
+		{
+			return this.Image_PopupGoolTitle;
+		}
 		set
 		{
+			this.Image_PopupGoolTitle = value;
 		}
 	}
 	
 	public Image PopupMissedTitle 
 	{
+		get
+		{
+			return this.Image_PopupMissedTitle;
+		}
 		set
 		{
+			this.Image_PopupMissedTitle = value;
 		}
 	}
 	
 	public Image LionLogo 
 	{
+		get
+		{
+			return this.Image_LionLogo;
+		}
 		set
 		{
+			this.Image_LionLogo = value;
 		}
 	}
 	
@@ -86,75 +112,125 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	/// </summary>
 	public Image[] footballImages 
 	{
+		get
+		{
+			return this.Image_rightArrow;
+		}
 		set
 		{
+			this.Image_rightArrow = value;
 		}
 	}
 	
 	public Button PauseButton
 	{
+		get
+		{
+			return this.Button_Pause;
+		}
 		set
 		{
+			this.Button_Pause = value;
 		}
 	}
 	
 	public Button ScreenshotButton
 	{
+		get
+		{
+			return this.Button_Screenshot;
+		}
 		set
 		{
+			this.Button_Screenshot = value;
 		}
 	}
 
 	public Image FacebookStatusIcon
 	{
+		get
+		{
+			return this.Image_FacebookStatusIcon;
+		}
 		set
 		{
+			this.Image_FacebookStatusIcon = value;
 		}
 	}
 
 	public Image PlaceAllMarkers
 	{
+		get
+		{
+			return this.Image_PlaceAllMarkers;
+		}
 		set
 		{
+			this.Image_PlaceAllMarkers = value;
 		}
 	}
 	
 	public Image PlaceAllMarkersIcon
 	{
+		get
+		{
+			return this.Image_PlaceAllMarkersIcon;
+		}
 		set
 		{
+			this.Image_PlaceAllMarkersIcon = value;
 		}
 	}
 	
 	public Image SearchForMarkersIcon
 	{
+		get
+		{
+			return this.Image_SearchForMarkersIcon;
+		}
 		set
 		{
+			this.Image_SearchForMarkersIcon = value;
 		}
 	}
 	
 	public Image PlaceAllMarkersBlackBackground
 	{
+		get
+		{
+			return this.Image_PlaceAllMarkersBlackBackground;
+		}
 		set
 		{
+			this.Image_PlaceAllMarkersBlackBackground = value;
 		}
 	}
 	
 	public Text Score
 	{
+		get
+		{
+			return this.Text_Score;
+		}
 		set
 		{
+			this.Text_Score = value;
 		}
 	}
 	
 	public Image ScoreBackground
 	{
+		get
+		{
+			return this.Image_ScoreBackground;
+		}
 		set
 		{
+			this.Image_ScoreBackground = value;
 		}
 	}
 
-	public bool Started {set{}}
+	public bool Started {get{return started;} set{started = value;}}
 	
 	//========================================================================================================================================================
 	// IPlatformSelectable Methods

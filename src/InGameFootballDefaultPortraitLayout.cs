@@ -6,7 +6,7 @@ using JALDETO.Gui.Multiplatform;
 /// Portrait in-game football layout. It adds near-hit and distance popups, a restart button, a
 /// shoot prefab button and marker messages.
 /// </summary>
-class InGameFootballDefaultPortraitLayout
+class InGameFootballDefaultPortraitLayout : ILayout, IPlatformSelectable
 {
 	//========================================================================================================================================================
 	// Members
@@ -39,6 +39,7 @@ class InGameFootballDefaultPortraitLayout
 	Text Text_MarkerChanged = null;
 
 	bool canUpload;
+	bool started;
 	
 	/// <summary>
 	/// Setters whose bodies are empty.
@@ -58,7 +59,7 @@ class InGameFootballDefaultPortraitLayout
 	public Text PlaceAllMarkers {set{}}
 	public Text MarkerChanged {set{}}
 
-	public bool Started {set{}}
+	public bool Started {get{return started;} set{started = value;}}
 	
 	//========================================================================================================================================================
 	// IPlatformSelectable Methods

@@ -11,6 +11,12 @@ public class PlayTwoSounds : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		sound1 = gameObject.AddComponent<AudioSource>();
+		sound1.clip = clip1;
+		sound2 = gameObject.AddComponent<AudioSource>();
+		sound2.clip = clip2;
+		sound1.Play();
+		sound2.Play();
 	}
 	
     // Update is called once per frame

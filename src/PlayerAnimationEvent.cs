@@ -6,14 +6,19 @@ public class PlayerAnimationEvent : MonoBehaviour
 	{		
 	}
 
+	AudioSource audioSource;
+
 	public void Start()
 	{
+		audioSource = gameObject.AddComponent<AudioSource>();
 	}
 
     /// <summary>
-    /// Called by an animation event, which passes its AnimationEvent argument.
+    /// Called by an animation event, which passes its AnimationEvent argument; the event's object
+    /// reference is the clip to play.
     /// </summary>
     public void playAudio(AnimationEvent animEvent)
     {
+        audioSource.PlayOneShot((AudioClip)animEvent.objectReferenceParameter);
     }
 }

@@ -29,8 +29,10 @@ internal class PrefabManager : MonoBehaviour {
 	
 	// singleton
 	static PrefabManager instance = null;
+	public static PrefabManager Instance { get { return instance; } }
 	
 	void Awake()
 	{
+		instance = this;
 	}
 }

@@ -14,6 +14,7 @@ public class Preferences : MonoBehaviour
 	#region Editor visible fields
 	public Targeting EditorTargetingMethod = Targeting.MarkerTargeting;
 	private static Preferences instance = null;
+	public static Preferences Instance { get { return instance; } }
 	/// <summary>
 	/// The number of shots in one game, 10 by default.
 	/// </summary>
@@ -25,6 +26,7 @@ public class Preferences : MonoBehaviour
 	
 	void Awake()
 	{
+		instance = this;
 	}
 	
 	void Update()

@@ -10,6 +10,8 @@ public class SoundTest : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		GameObject soundObject = (GameObject)Instantiate(SoundObjectPrefab);
+		soundObject.GetComponent<AudioSource>().Play();
 	}
 	
 	// Update is called once per frame

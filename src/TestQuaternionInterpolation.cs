@@ -33,11 +33,13 @@ public class TestQuaternionInterpolation : MonoBehaviour
 		rotStart = object0.rotation;
 		rotEnd = object1.rotation;
 		
+		printQuaternion(rotStart, object0.name);
+		printQuaternion(rotEnd, object1.name);
+
 		// 2. - Use Unity's own interpolation function 'Slerp' to interpolate the two quaternions which each have their own rotation into the result quaternion.
 		Debug.Log("Dot: " + Quaternion.Dot(rotStart, rotEnd));
-		// t of 1 returns rotEnd, so averageObject gets the rotation of object1 rather than the
-		// midpoint.
-		rotAverage = Quaternion.Slerp(rotStart, rotEnd, 1f);
+		// t of 0.5 gives the midpoint of the two rotations.
+		rotAverage = Quaternion.Slerp(rotStart, rotEnd, 0.5f);
 		
 		// 3. - Set the average object's rotation from the interpolated quaternion allowing us to visualise the results of the chosen interpolation.
 		averageObject.rotation = rotAverage;

@@ -223,6 +223,18 @@ namespace JALDETO
 
         #region Public Methods
         #region Initialization
+        private static ARMarkersManager instance;
+
+        /// <summary>
+        /// The last manager created (ARMain reads it); the first read creates one if none exists yet.
+        /// </summary>
+        public static ARMarkersManager Instance { get { return instance ?? new ARMarkersManager(); } }
+
+        public ARMarkersManager()
+        {
+            instance = this;
+        }
+
         /// <summary>
         /// The first marker becomes Player and each following one the next role. Update reads all
         /// four roles, so a list with fewer than four markers makes it throw KeyNotFoundException.

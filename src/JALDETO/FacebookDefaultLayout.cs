@@ -25,6 +25,7 @@ namespace JALDETO
 		Button Button_Upload = null;
 		Button Button_Cancel = null;
 		private bool canUpload;
+		private bool started;
 		
 		/// <summary>
 		/// Setters let the layout handler assign GUI elements after they are created.
@@ -59,8 +60,13 @@ namespace JALDETO
 		
 		public bool Started
 		{
+			get
+			{
+				return this.started;
+			}
 			set
 			{
+				this.started = value;
 			}
 		}
 		

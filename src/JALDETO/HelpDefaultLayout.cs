@@ -23,6 +23,7 @@ namespace JALDETO
 		Button Button_Back = null;
 		Button Button_Video = null;
 		bool canUpload;
+		bool started;
 		
 		internal Image HelpImage
 		{
@@ -45,7 +46,7 @@ namespace JALDETO
 			}
 		}
 
-		public bool Started {set{}}
+		public bool Started {get{return started;} set{started = value;}}
 		
 		//========================================================================================================================================================
 		// IPlatformSelectable Methods

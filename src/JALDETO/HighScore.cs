@@ -20,7 +20,7 @@ namespace JALDETO
 
         List<int> scores;
 
-        public List<int> Scores { set { scores = value; } }
+        public List<int> Scores { get { return scores; } set { scores = value; } }
 
         /// <summary>
         /// gameName keys the stored scores so each game keeps its own list; hiscoreSize limits how
@@ -28,15 +28,34 @@ namespace JALDETO
         /// </summary>
         public void Initialize(string gameName, int hiscoreSize)
         {
+            this.gameName = gameName;
+            numberOfHighScores = hiscoreSize;
+            scores = new List<int>();
+            for (int i = 0; i < numberOfHighScores; i++)
+                if (PlayerPrefs.HasKey(gameName + "HighScore" + i))
+                    scores.Add(PlayerPrefs.GetInt(gameName + "HighScore" + i));
+            scores.Sort((a, b) => b.CompareTo(a));
         }
 
         public void addScore(int score, int stars, bool[] first, bool[] second)
         {
+            LastScore = score;
+            Stars = stars;
+            First = first;
+            Second = second;
+
+            scores.Add(score);
+            scores.Sort((a, b) => b.CompareTo(a));
+            if (scores.Count > numberOfHighScores)
+                scores.RemoveRange(numberOfHighScores, scores.Count - numberOfHighScores);
         }
 
 
         public void SaveScores()
         {
+            for (int i = 0; i < scores.Count; i++)
+                PlayerPrefs.SetInt(gameName + "HighScore" + i, scores[i]);
+            PlayerPrefs.Save();
         }
     }
 }

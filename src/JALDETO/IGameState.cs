@@ -8,7 +8,10 @@ namespace JALDETO {
 	public enum GameModes {
 		None,
 		Demo,
-		Full
+		Full,
+		Easy,
+		Challenging,
+		Extreme
 	}	
 	
 	public delegate void SuccessEventHandler();

@@ -174,6 +174,7 @@ namespace JALDETO
 		/// </summary>
 		public bool Started
 		{
+			get { return started; }
 			set { started = value; }
 		}
 		#endregion

@@ -32,6 +32,9 @@ namespace JALDETO
 		private Button continueButton;
 		private Image grad;
 		private bool started;
+		private List<Image> goalFlags = new List<Image>();
+		private List<Image> socks = new List<Image>();
+		private GameObject root;
 		#endregion
 		#region Constructors
 		public PlayerScoreDefaultLayout()
@@ -54,6 +57,7 @@ namespace JALDETO
 		
 		internal Text YourScoreNumber
 		{
+			get { return playerScore; }
 			set { playerScore = value; }
 		}
 		
@@ -80,8 +84,43 @@ namespace JALDETO
 		internal Vector2 Dimensions{
 			set{}
 		}
+		/// <summary>
+		/// The flames created in Start.
+		/// </summary>
+		internal List<GameObject> Flames
+		{
+			get { return flames; }
+		}
+
+		/// <summary>
+		/// Goal flag and sock images the score section picks for its slots.
+		/// </summary>
+		internal List<Image> GoalFlags
+		{
+			get { return goalFlags; }
+		}
+
+		internal List<Image> Socks
+		{
+			get { return socks; }
+		}
+
+		/// <summary>
+		/// Root object of the layout, created on first use.
+		/// </summary>
+		internal GameObject gameObject
+		{
+			get
+			{
+				if (root == null)
+					root = new GameObject(GetType().Name);
+				return root;
+			}
+		}
+
 		public bool Started
 		{
+			get { return started; }
 			set { started = value; }
 		}
 		#endregion

@@ -12,6 +12,16 @@ namespace BRIVETO.AR
         #region Singleton
         private static ARManager _instance;
 
+        public static ARManager Instance
+        {
+            get
+            {
+                if (_instance == null)
+                    _instance = new ARManager();
+                return _instance;
+            }
+        }
+
         /// <summary>
         /// Obtém ou cria a instância desta classe.
         /// </summary>

@@ -13,13 +13,13 @@ namespace BRIVETO.AR
         #region ICaptureDevice implementation
 
         public Frame CurrentFrame { get { return currentFrame; } private set { currentFrame = value; } }
-        public Captures.OptimizationModes OptimizationMode { set { optimizationMode = value; } }
+        public Captures.OptimizationModes OptimizationMode { get { return optimizationMode; } set { optimizationMode = value; } }
 
         public Captures.CaptureStates State { get { return state; } private set { state = value; } }
 
-        public bool ShowBinaryFrames { set { showBinaryFrames = value; } }
+        public bool ShowBinaryFrames { get { return showBinaryFrames; } set { showBinaryFrames = value; } }
 
-        public bool MirrorImage { set { mirrorImage = value; } }
+        public bool MirrorImage { get { return mirrorImage; } set { mirrorImage = value; } }
 
         /// <summary>
         /// The camera index, texture and size it receives are ignored.
@@ -33,6 +33,11 @@ namespace BRIVETO.AR
         public void Stop() { }
         public void Pause() { }
         public void Resume() { }
+
+        /// <summary>
+        /// Reports whether there is a frame to track.
+        /// </summary>
+        public bool Update() { return currentFrame != null; }
         #endregion
 
         #region Private members

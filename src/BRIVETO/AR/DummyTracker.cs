@@ -1,6 +1,6 @@
 /*
  * Implements the tracker interface without image analysis: markers sit in a dictionary keyed by
- * id, and the threshold, confidence and calibration setters only store their values. Update does
+ * id, and the threshold, confidence, calibration and projection setters only store their values. Update does
  * work only after InitializeWithRandomShaking has been called. From then on, each frame it marks
  * every marker detected and gives it a model-view matrix filled with random values.
  */
@@ -19,10 +19,10 @@ namespace BRIVETO.AR
     {
         #region ITracker implementation
 
-        public float MinConfidence { set { minConfidence = value; } }
-        public string CameraCalibrationFile { set { cameraCalibrationFile = value; } }
-        public int Threshold { set { threshold = value; } }
-        public Matrix4x4 ProjectionMatrix { set { } }
+        public float MinConfidence { get { return minConfidence; } set { minConfidence = value; } }
+        public string CameraCalibrationFile { get { return cameraCalibrationFile; } set { cameraCalibrationFile = value; } }
+        public int Threshold { get { return threshold; } set { threshold = value; } }
+        public Matrix4x4 ProjectionMatrix { get { return projectionMatrix; } set { projectionMatrix = value; } }
 
         public void Initialize(int frameWidth, int frameHeight)
         {
@@ -70,6 +70,16 @@ namespace BRIVETO.AR
             markers.Remove(marker.Id);
         }
 
+        public Trackers.IMarker GetMarker(int index)
+        {
+            return new List<Trackers.IMarker>(markers.Values)[index];
+        }
+
+        public int GetMarkersCount()
+        {
+            return markers.Count;
+        }
+
         public void Stop()
         {
         }
@@ -81,6 +91,7 @@ namespace BRIVETO.AR
         private float minConfidence;
         private string cameraCalibrationFile;
         private int threshold;
+        private Matrix4x4 projectionMatrix;
         #endregion
     }
 }

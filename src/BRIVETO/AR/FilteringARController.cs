@@ -39,6 +39,15 @@ namespace BRIVETO.AR
         }
 
 
+        public bool Exists(int markerId)
+        {
+            return markers.ContainsKey(markerId);
+        }
+
+        public ARManager Tracker { get { return arManager; } }
+
+        public int MarkerThreshold { set { arManager.Threshold = value; } }
+
         public bool IsFilteringActive
         {
             set { isFilteringActive = value; }

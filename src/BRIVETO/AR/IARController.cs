@@ -12,5 +12,6 @@ namespace BRIVETO.AR
 		ARManager Tracker { get; }
 		void AddMarker(IMarker marker);
 		void RemoveMarker(IMarker marker);
+		int MarkerThreshold { set; }
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Holds plain marker data that meets the marker interface without a scene object. The constructor
- * sets the id and pattern file, detection state can be read and written, and width, pattern and
- * the model-view matrix are stored through setters. Position and Rotation accept values and
+ * sets the id and pattern file; detection state, width, pattern and the model-view matrix can be
+ * read and written, and gameObject is null. Position and Rotation accept values and
  * discard them, so a tracker driving this type moves no transform.
  */
 #region
@@ -26,7 +26,7 @@ namespace BRIVETO.AR
         /// - patt.kanji (Kanji Marker)
         /// Os arquivos devem estar localizados na pasta *Data* do projeto.
         /// </summary>
-        public string PatternFile { set { PatternFileName = value; } }
+        public string PatternFile { get { return PatternFileName; } set { PatternFileName = value; } }
 
         public bool ControlCamera { set { pControlCamera = value; } }
 
@@ -43,13 +43,18 @@ namespace BRIVETO.AR
         /// <summary>
         /// Informa a largura do marcador.
         /// </summary>
-        public float Width { set { MarkerWidth = value; } }
+        public float Width { get { return MarkerWidth; } set { MarkerWidth = value; } }
 
         /// <summary>
         /// Matrix model/view para posicionamento do marcador.
         /// </summary>
         [HideInInspector]
-        public Matrix4x4 ModelViewMatrix { set { localToWorldMatrix = value; } }
+        public Matrix4x4 ModelViewMatrix { get { return localToWorldMatrix; } set { localToWorldMatrix = value; } }
+
+        /// <summary>
+        /// A plain marker has no scene object.
+        /// </summary>
+        public GameObject gameObject { get { return null; } }
         public Vector3 Position { set { } }
         public Quaternion Rotation { set { } }
         #endregion

@@ -36,6 +36,15 @@ namespace BRIVETO.AR
 
         public void Update() {}
 
+        public bool Exists(int markerId)
+        {
+            return markers.ContainsKey(markerId);
+        }
+
+        public ARManager Tracker { get { return tracker; } }
+
+        public int MarkerThreshold { set { tracker.Threshold = value; } }
+
         #region Private members
         private ARManager tracker;
         private Dictionary<int, Trackers.IMarker> markers;

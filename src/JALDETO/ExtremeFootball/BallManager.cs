@@ -49,8 +49,17 @@ namespace JALDETO.ExtremeFootball
         bool _ChipsBagHit = false;
         bool _GoalHit = false;
 
+        /// <summary>
+        /// Puts a chips pack in the goal mouth, at a random place across it, up under the bar.
+        /// </summary>
         private void CreateNewChipsPack()
         {
+            if (chipsPack == null)
+                chipsPack = (GameObject)Object.Instantiate(PrefabManager.Instance.ChipsPrefab);
+            Transform goal = goalController.goalObject.transform;
+            chipsPack.transform.position = goal.position + goal.right * Random.Range(MinChipsPacksPosition, MaxChipsPacksPosition)
+                + Vector3.up * 0.9f + goal.forward * 0.3f;
+            chipsPack.SetActive(true);
         }
 
         /// <summary>
@@ -59,22 +68,52 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         private void BallManager_Death(BallScript ball, bool Isgoal)
         {
+            ballsDied++;
+            ball.gameObject.SetActive(false);
+            goalie.CurrenState = GoalKeeperstate.idle;
+
+            if (Isgoal)
+            {
+                if (Goal != null)
+                    Goal(_ChipsBagHit);
+            }
+            else if (MissedGoal != null)
+                MissedGoal();
+
+            if (_ChipsBagHit)
+                CreateNewChipsPack();
+            _ChipsBagHit = false;
+            _GoalHit = false;
+
+            if (ballsDied >= NumberOfShots && EndOfShots != null)
+                EndOfShots();
         }
 
         private void BallManager_ChipsGoal(BallScript ball)
         {
+            if (_ChipsBagHit)
+                return;
+            _ChipsBagHit = true;
+            sparks.transform.position = chipsPack.transform.position;
+            sparks.SetActive(true);
+            chipsPack.SetActive(false);
         }
 
         private void BallManager_Goal(BallScript ball)
         {
+            _GoalHit = true;
         }
 
         private void BallManager_Death(BallScript ball)
         {
+            BallManager_Death(ball, false);
         }
 
         private void BallManager_CaughtByGoalkeeper(BallScript ball)
         {
+            goalie.CurrenState = GoalKeeperstate.catchball;
+            if (CaughtByGoalKeeper != null)
+                CaughtByGoalKeeper();
         }
 
         /// <summary>
@@ -83,24 +122,74 @@ namespace JALDETO.ExtremeFootball
         public delegate void GoalEvent(bool chipsBagHit);
         public delegate void BallEvent();
 
+        /// <summary>
+        /// Two balls take turns, so a new one can lie ready while the last one is still dying.
+        /// </summary>
         public void Initialize(Transform player, GoalKeeper goalie, GoalController goalController, JALDETO.Gui.GuiManager guiManager, JALDETO.State.Scene scene)
         {
+            this.player = player;
+            this.goalie = goalie;
+            this.goalController = goalController;
+            this.guiManager = guiManager;
+            this.scene = scene;
+            ballPrefab = PrefabManager.Instance.BallPrefab;
+
+            numberOfBalls = 2;
+            balls = new BallScript[numberOfBalls];
+            for (int i = 0; i < numberOfBalls; i++)
+            {
+                GameObject ball = (GameObject)Object.Instantiate(ballPrefab);
+                balls[i] = ball.GetComponent<BallScript>();
+                balls[i].Enable(goalie, goalController);
+                balls[i].Goal += BallManager_Goal;
+                balls[i].Death += BallManager_Death;
+                balls[i].ChipsPack += BallManager_ChipsGoal;
+                balls[i].CaughtByGoalkeeper += BallManager_CaughtByGoalkeeper;
+                ball.SetActive(false);
+            }
+
+            CreateNewChipsPack();
+            sparks = (GameObject)Object.Instantiate(PrefabManager.Instance.SparksPrefab);
+            sparks.SetActive(false);
+            Reset();
         }
 
+        /// <summary>
+        /// Shows the chips pack and the ball at the player's feet.
+        /// </summary>
         public void Enter()
         {
+            chipsPack.SetActive(true);
+            if (idleball == null)
+                ActivateIdleBall();
+            else
+                idleball.gameObject.SetActive(true);
         }
 
         public void PauseGame()
         {
+            for (int i = 0; i < numberOfBalls; i++)
+                balls[i].paused = true;
         }
 
         public void ResumeGame()
         {
+            for (int i = 0; i < numberOfBalls; i++)
+                balls[i].paused = false;
         }
 
         public void Exit()
         {
+            for (int i = 0; i < numberOfBalls; i++)
+            {
+                if (balls[i].trail != null)
+                    balls[i].trail.Kill();
+                Object.Destroy(balls[i].gameObject);
+            }
+            Object.Destroy(chipsPack);
+            Object.Destroy(sparks);
+            chipsPack = null;
+            idleball = null;
         }
 
         /// <summary>
@@ -109,28 +198,81 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         public void Shoot(float force, float hcurve, float vcurve, Vector3 Target)
         {
+            if (idleball == null || currentshot >= NumberOfShots)
+                return;
+            currentshot++;
+            IsLastShot = currentshot >= NumberOfShots;
+            _ChipsBagHit = false;
+            _GoalHit = false;
+            sparks.SetActive(false);
+            idleball.Shoot(force, hcurve, vcurve, Target);
+            idleball = null;
         }
 
+        /// <summary>
+        /// Lays a dead ball at the player's feet, ready to be kicked.
+        /// </summary>
         public void ActivateIdleBall()
         {
+            if (idleball != null || currentshot >= NumberOfShots)
+                return;
+            for (int i = 0; i < numberOfBalls; i++)
+            {
+                if (balls[i].currentState != BallState.dead)
+                    continue;
+                idleball = balls[i];
+                idleball.gameObject.SetActive(true);
+                idleball.transform.position = BallSpot;
+                idleball.Reset();
+                return;
+            }
         }
 
+        /// <summary>
+        /// Keeps the ready ball at the player's feet.
+        /// </summary>
         public void Update()
         {
+            if (idleball != null)
+                idleball.transform.position = BallSpot;
         }
 
+        Vector3 BallSpot { get { return player.position + player.forward * 0.5f + Vector3.up * 0.11f; } }
+
+        /// <summary>
+        /// Starts the set of shots again: every ball dead and hidden, none shot yet.
+        /// </summary>
         public void Reset()
         {
+            currentshot = 0;
+            ballsDied = 0;
+            IsLastShot = false;
+            _ChipsBagHit = false;
+            _GoalHit = false;
+            idleball = null;
+            for (int i = 0; i < numberOfBalls; i++)
+            {
+                balls[i].Reset();
+                balls[i].currentState = BallState.dead;
+                balls[i].gameObject.SetActive(false);
+            }
         }
 
         public void ReCreate()
         {
+            Exit();
+            Initialize(player, goalie, goalController, guiManager, scene);
         }
 
         /// <summary>
         /// Only the manager can set this; readers use it to know the current shot is the final one.
         /// </summary>
         public bool IsLastShot { private set; get; }
+
+        /// <summary>
+        /// How many balls have been shot so far.
+        /// </summary>
+        public int CurrentShot { get { return currentshot; } }
 
         bool DemoMode_;
         public bool DemoMode { set { DemoMode_ = value; } }

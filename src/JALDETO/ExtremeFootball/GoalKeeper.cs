@@ -25,14 +25,54 @@ namespace JALDETO.ExtremeFootball
         GoalKeeperstate currenState;
         public GoalKeeperstate CurrenState { set { currenState = value; } }
 
-        public Vector3 Position { set { } }
+        public Vector3 Position { set { goalkeeperObject.transform.position = value; } }
+
+        /// <summary>
+        /// Sideways speed of the keeper, in scene units per second.
+        /// </summary>
+        const float keeperSpeed = 0.6f;
 
         public void Initialize(Scene scene, GoalController goalController, ARMarkersManager arMarkersManager)
         {
+            this.goalController = goalController;
+            goalkeeperObject = (GameObject)Object.Instantiate(PrefabManager.Instance.GoalkeeperPrefab);
+            Animation animation = goalkeeperObject.GetComponentInChildren<Animation>();
+            goalKeeperAnimationObject = animation != null ? animation.transform : goalkeeperObject.transform;
+            currenState = GoalKeeperstate.idle;
+            Transform goal = goalController.goalObject.transform;
+            Position = goal.position - goal.forward * keeperForwardDistance - goal.right * keeperDistanceFromCenter;
         }
 
+        /// <summary>
+        /// The keeper stands in front of the goal line and moves sideways within its reach: to
+        /// the side it is sent to while a ball flies, still while it holds a caught ball, and back
+        /// to the post nearer to it while idle.
+        /// </summary>
         public void Update()
         {
+            Transform goal = goalController.goalObject.transform;
+            Vector3 line = goal.position - goal.forward * keeperForwardDistance;
+            float x = Vector3.Dot(goalkeeperObject.transform.position - line, goal.right);
+            float step = keeperSpeed * Time.deltaTime;
+
+            switch (currenState)
+            {
+                case GoalKeeperstate.MovingLeft:
+                    x -= step;
+                    break;
+                case GoalKeeperstate.MovingRight:
+                    x += step;
+                    break;
+                case GoalKeeperstate.idle:
+                    x = Mathf.MoveTowards(x, x < 0 ? -keeperDistanceFromCenter : keeperDistanceFromCenter, step);
+                    break;
+            }
+            x = Mathf.Clamp(x, -keeperDistanceFromCenter, keeperDistanceFromCenter);
+            Position = line + goal.right * x;
+
+            Animation animation = goalKeeperAnimationObject.GetComponent<Animation>();
+            if (animation != null && !animation.IsPlaying(currenState.ToString()))
+                animation.Play(currenState.ToString());
         }
     }
 }

@@ -89,6 +89,7 @@ namespace JALDETO.ExtremeFootball
 
 		public bool Started
 		{
+			get { return started; }
 			set { started = value; }
 		}
 		#endregion

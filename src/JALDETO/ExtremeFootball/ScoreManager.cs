@@ -35,28 +35,56 @@ namespace JALDETO.ExtremeFootball
 
         public ScoreManager(int numberOfShots)
         {
+            NumberOfShots = numberOfShots;
+            ResetScore();
         }
 
         public ARMarkersManager.MarkerType CurrentLevel { set { currentLevel = value; } }
-        public int Score { set { score = value; } }
+        public int Score { set { score = value; } get { return score; } }
 
-        public bool[] GoalScore { set { goalScore = value; } }
+        public bool[] GoalScore { set { goalScore = value; } get { return goalScore; } }
 
-        public bool[] ChipsBagScore { set { chipsBagScore = value; } }
+        public bool[] ChipsBagScore { set { chipsBagScore = value; } get { return chipsBagScore; } }
 
         /// <summary>
         /// Adds the level increment, plus 100 when the chips bag was hit.
         /// </summary>
         public void Goal(bool chipsBagHit)
         {
+            switch (currentLevel)
+            {
+                case ARMarkersManager.MarkerType.OpponentChallenging:
+                    score += ChallengingScoreIncrement;
+                    break;
+                case ARMarkersManager.MarkerType.OpponentExtreme:
+                    score += ExtremeScoreIncrement;
+                    break;
+                default:
+                    score += EasyScoreIncrement;
+                    break;
+            }
+            if (chipsBagHit)
+                score += chipsBagScoreIncrement;
+
+            if (currentShot < NumberOfShots)
+            {
+                goalScore[currentShot] = true;
+                chipsBagScore[currentShot] = chipsBagHit;
+            }
+            currentShot++;
         }
 
         public void Miss()
         {
+            currentShot++;
         }
 
         public void ResetScore()
         {
+            currentShot = 0;
+            score = 0;
+            goalScore = new bool[NumberOfShots];
+            chipsBagScore = new bool[NumberOfShots];
         }
     }
 }

@@ -20,14 +20,37 @@ namespace JALDETO.Gui
         {
         }
 
+        /// <summary>
+        /// The animator follows the current state of the given GUI state machine.
+        /// </summary>
+        public Animator(GuiStateMachine machine)
+        {
+            this.machine = machine;
+        }
+
         public void Initialize(IGuiObject parent)
         {
             this.parent = parent;
         }
         #endregion
 
-        public void Add(StateType state, IAnimation animation)
+        public void AddAnimation(StateType state, IAnimation animation)
         {
+            List<IAnimation> stateAnimations;
+            if (!this.animations.TryGetValue(state, out stateAnimations))
+            {
+                stateAnimations = new List<IAnimation>();
+                this.animations.Add(state, stateAnimations);
+            }
+            stateAnimations.Add(animation);
+        }
+
+        /// <summary>
+        /// Updates the animations of the machine's current state.
+        /// </summary>
+        public void Update()
+        {
+            this.Update((StateType)(object)this.machine.CurrentState);
         }
 
         public void Update(StateType currentStateIndex)
@@ -39,6 +62,8 @@ namespace JALDETO.Gui
         private Dictionary<StateType, List<IAnimation>> animations = new Dictionary<StateType, List<IAnimation>>();
 
         private IGuiObject parent;
+
+        private GuiStateMachine machine;
         #endregion
     }
 }

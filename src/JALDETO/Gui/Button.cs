@@ -155,6 +155,7 @@ namespace JALDETO.Gui
 
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 
@@ -198,6 +199,7 @@ namespace JALDETO.Gui
 
 		public float Depth
 		{
+			get { return this.guiObject.transform.localPosition.z; }
 			set
 			{
 				Vector3 position = this.guiObject.transform.localPosition;
@@ -280,7 +282,7 @@ namespace JALDETO.Gui
 
 		public IGuiParent Parent
 		{
-			private get { return this.parent; }
+			get { return this.parent; }
 			set
 			{
 				this.parent = value;

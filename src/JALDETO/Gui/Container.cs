@@ -43,6 +43,7 @@ namespace JALDETO.Gui
 		
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 		
@@ -81,7 +82,7 @@ namespace JALDETO.Gui
 
 		public IGuiParent Parent
 		{
-			private get { return this.parent; }
+			get { return this.parent; }
 			set 
 			{ 
 				this.parent = value;
@@ -91,6 +92,7 @@ namespace JALDETO.Gui
 
 		public float Depth
 		{
+			get { return this.guiObject.transform.localPosition.z; }
 			set
 			{
 				Vector3 position = this.guiObject.transform.localPosition;

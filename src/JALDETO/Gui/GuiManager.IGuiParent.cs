@@ -25,7 +25,7 @@ namespace JALDETO.Gui
     /// <summary>
     /// Exposes the Unity object that holds the children.
     /// </summary>
-    GameObject GameObject { get; }
+    GameObject GuiObject { get; }
     #endregion
   }
 }

@@ -38,6 +38,7 @@ namespace JALDETO.Gui
     GameObject CollisionObject { get; }
     bool IsInputHandlingActive { set; }
     IGuiObjectToggler Toggler { get; }
+    IMouseOverController MouseController { get; }
     #endregion
 
     #region Public Interface
@@ -45,6 +46,7 @@ namespace JALDETO.Gui
     /// The new state is reached after the given time rather than at once.
     /// </summary>
     void TimedStateSwitch(GuiStateMachine.StateType newState, float time);
+    int GetInstanceID();
     #endregion
   }
 }

@@ -34,6 +34,8 @@ namespace JALDETO.Gui
     float MouseLeaveTransitionTime { get; set; }
     float MouseDownTransitionTime { get; set; }
     float MouseUpTransitionTime { get; set; }
+    bool IsMouseOver { get; }
+    bool IsInputHandlingActive { get; set; }
     #endregion
     
     #region Public Interface

@@ -178,6 +178,11 @@ namespace JALDETO.Gui
 			this.debugRenderer.DebugTime = time.ToString();
 		}
 		
+		public StateType CurrentState
+		{
+			get { return this.machine.CurrentState; }
+		}
+
 		/// <summary>
 		/// Update this instance, must be called whenever the GUI is being updated!
 		/// </summary>

@@ -74,7 +74,7 @@ namespace JALDETO.Gui {
 	
 	/// Getter for the GameObject.
 	/// In that way you can do stuff with the game object (localposition etc.) or just get info.
-	UnityEngine.GameObject GameObject
+	UnityEngine.GameObject GuiObject
 	{
 		// Read-only handle to the underlying Unity object.
 		get;

@@ -61,6 +61,7 @@ namespace JALDETO.Gui
 
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 
@@ -89,6 +90,7 @@ namespace JALDETO.Gui
 		
 		public float Depth
 		{
+			get { return this.guiObject.transform.localPosition.z; }
 			set
 			{
 			    Vector3 position = this.guiObject.transform.localPosition;
@@ -124,7 +126,7 @@ namespace JALDETO.Gui
 		
 		public IGuiParent Parent
 		{ 
-			private get { return this.parent; }
+			get { return this.parent; }
 			set 
 			{ 
 				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);

@@ -13,6 +13,11 @@ namespace JALDETO.Gui
 		private IGuiObject parent;
 		private Mesh mesh;
 	
+		public Mesh Mesh
+		{
+			get { return this.mesh; }
+		}
+
 		public ImageQuad(IGuiObject parent)
 		{			
 			this.parent = parent;

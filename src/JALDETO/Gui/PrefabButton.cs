@@ -78,6 +78,7 @@ namespace JALDETO.Gui
 
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 
@@ -131,8 +132,13 @@ namespace JALDETO.Gui
 		#region method implementations
 		public float Depth
 		{
+			get { return this.guiObject.transform.localPosition.z; }
 			set
-			{}
+			{
+				Vector3 position = this.guiObject.transform.localPosition;
+				position.z = value;
+				this.guiObject.transform.localPosition = position;
+			}
 		}
 		
 		public void SetMaterial(Material material)
@@ -167,7 +173,7 @@ namespace JALDETO.Gui
 
 		public IGuiParent Parent
 		{
-			private get { return this.parent; }
+			get { return this.parent; }
 			set
 			{
 				this.parent = value;

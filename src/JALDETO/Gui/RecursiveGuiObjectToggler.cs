@@ -25,7 +25,7 @@ namespace JALDETO.Gui
 				base.IsEnabled = value;
 				
 				foreach (IGuiObject guiObject in this.children)
-					guiObject.IsEnabled = value;
+					guiObject.Toggler.IsEnabled = value;
 			}
 		}
 	}

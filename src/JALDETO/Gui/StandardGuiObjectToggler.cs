@@ -30,6 +30,7 @@ namespace JALDETO.Gui
 		#region toggling
 		public virtual bool IsEnabled
 		{
+			get { return this.isEnabled; }
 			set
 			{
 				if (this.isEnabled == value)
@@ -53,6 +54,7 @@ namespace JALDETO.Gui
 		/// </value>
 		public float EnableTransitionTime
 		{
+			get { return this.enableTransitionTime; }
 			set
 			{ this.enableTransitionTime = value; }
 		}
@@ -66,6 +68,7 @@ namespace JALDETO.Gui
 		/// </value>
 		public float DisableTransitionTime
 		{
+			get { return this.disableTransitionTime; }
 			set
 			{ this.disableTransitionTime = value; }
 		}

@@ -23,7 +23,19 @@ namespace JALDETO.Gui
 		private bool isMouseButtonHeld;
 		private bool isMouseOver;
 		private IInteractiveObject parent;
+		private bool isInputHandlingActive;
 		#endregion
+
+		public bool IsMouseOver
+		{
+			get { return this.isMouseOver; }
+		}
+
+		public bool IsInputHandlingActive
+		{
+			get { return this.isInputHandlingActive; }
+			set { this.isInputHandlingActive = value; }
+		}
 		
 		#region transition times
 		private float mouseEnterTransitionTime;

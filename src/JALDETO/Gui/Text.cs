@@ -59,6 +59,7 @@ namespace JALDETO.Gui
 		
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 
@@ -80,6 +81,7 @@ namespace JALDETO.Gui
 		
 		public float Depth
 		{
+			get { return this.guiObject.transform.localPosition.z; }
 			set
 			{
 			    Vector3 position = this.guiObject.transform.localPosition;
@@ -111,7 +113,7 @@ namespace JALDETO.Gui
 		
 		public IGuiParent Parent
 		{ 
-			private get { return this.parent; }
+			get { return this.parent; }
 			set 
 			{ 
 				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
@@ -122,7 +124,7 @@ namespace JALDETO.Gui
 			}
 		}
 		
-		public string TextString
+		public string Value
 		{
 		    set
 		    {

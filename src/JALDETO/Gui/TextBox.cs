@@ -196,6 +196,7 @@ namespace JALDETO.Gui
         #region IGuiObject implementation
 		public string DebugText
 		{
+			get { return this.debugText; }
 			set { this.debugText = value; }
 		}
 
@@ -343,7 +344,7 @@ namespace JALDETO.Gui
 
 		public IGuiParent Parent
 		{
-			private get { return this.parent; }
+			get { return this.parent; }
 			set
 			{
 				this.parent = value;

@@ -8,5 +8,6 @@ namespace BRIVETO.AR.Captures
 		Normal,
 		Stretch,
 		Zoom,
+		MaintainAspectRatio,
 	}
 }

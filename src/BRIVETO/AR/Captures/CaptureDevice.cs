@@ -66,6 +66,11 @@ namespace BRIVETO.AR.Captures
         public int Threshold { set { threshold = value; } }
 
         /// <summary>
+        /// Último frame capturado pelo dispositivo.
+        /// </summary>
+        public Frame CurrentFrame { get { return captureDevice.CurrentFrame; } }
+
+        /// <summary>
         /// Informa se a imagem do frame convertido em textura deve ser espelhada.
         /// </summary>
         public bool MirrorImage {

@@ -1,8 +1,8 @@
 /*
  * Implements the capture backend interface, holding its settings only in private fields: the
  * setters record the optimization mode, the initialized, updated and mirroring flags, and the
- * getters expose the last frame and the capture state. Initialize just logs a message, and Start,
- * Stop and Pause return at once. Resume calls Start, so resuming follows the same path as a fresh
+ * getters expose them with the last frame and the capture state; Update reports and clears the
+ * updated flag. Initialize just logs a message, and Start, Stop and Pause return at once. Resume calls Start, so resuming follows the same path as a fresh
  * start. Until a frame is set, CurrentFrame is null and State is Stopped.
  */
 using System;
@@ -22,7 +22,7 @@ namespace BRIVETO.AR.Captures
         /// <summary>
         /// Informa o modo de optimização de captura do frame.
         /// </summary>
-        public OptimizationModes OptimizationMode { set { optimizationMode = value; } }
+        public OptimizationModes OptimizationMode { get { return optimizationMode; } set { optimizationMode = value; } }
 
         /// <summary>
         /// Informa se a câmera está inicializada.
@@ -42,13 +42,14 @@ namespace BRIVETO.AR.Captures
         /// <summary>
         /// Informa se deve ser apresentado em um canvas auxiliar o que está sendo capturado.
         /// </summary>
-        public bool ShowBinaryFrames { set { showBinaryFrames = value; } }
+        public bool ShowBinaryFrames { get { return showBinaryFrames; } set { showBinaryFrames = value; } }
 
         /// <summary>
         /// Informa se a imagem será espelhada na vertical do plano de captura. 
         /// </summary>
         public bool MirrorImage
         {
+            get { return mirrorImage; }
             set { mirrorImage = value; }
         }
 
@@ -72,6 +73,16 @@ namespace BRIVETO.AR.Captures
         public void Pause() { }
 
         public void Resume() { Start(); }
+
+        /// <summary>
+        /// Reports whether a new frame arrived since the last call, and clears the flag.
+        /// </summary>
+        public bool Update()
+        {
+            var updated = isUpdated;
+            IsUpdated = false;
+            return updated;
+        }
         #endregion
 
         #region Private members

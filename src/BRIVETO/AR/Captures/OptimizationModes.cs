@@ -7,6 +7,7 @@ namespace BRIVETO.AR.Captures
 	{
 		FullResolution,
 		HalfResolution,
-		InterpolatedHalfResolution
+		InterpolatedHalfResolution,
+		FAST
 	}
 }

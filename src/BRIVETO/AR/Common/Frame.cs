@@ -1,6 +1,6 @@
 /*
- * Carries one captured image: width, height and bytes can be read, while the native pointer,
- * colors and texture can only be written.
+ * Carries one captured image: width, height, bytes and the native pointer can be read, while colors
+ * and texture can only be written. It is valid once it has a size and pixels.
  */
 using System;
 using UnityEngine;
@@ -11,6 +11,11 @@ namespace BRIVETO.AR.Common
     {
         #region Public properties
         public IntPtr Ref { set { _dataPtr = value; } }
+        public IntPtr Pointer { get { return _dataPtr; } }
+        /// <summary>
+        /// A frame is valid once it has a size and its pixels (bytes or a native pointer).
+        /// </summary>
+        public bool IsValid { get { return width > 0 && height > 0 && (bytes != null || _dataPtr != IntPtr.Zero); } }
         public Color[] Colors { set { colors = value; } }
         /// <summary>
         /// ARManager.ApplyMask indexes this buffer as one byte per pixel, row by row, at width *

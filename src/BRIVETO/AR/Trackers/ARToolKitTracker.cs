@@ -1,5 +1,5 @@
 /*
- * Adapts ARToolKit's controller to the tracker interface. The setters only store values, and
+ * Adapts ARToolKit's controller to the tracker interface. The properties only store values, and
  * Initialize loads the calibration file at the given frame size, so the file must be set before
  * it. Each Update pushes the stored threshold and confidence to the controller, asks it for the
  * detected marker's transform in the frame, and sets every marker's detection flag.
@@ -16,10 +16,10 @@ namespace BRIVETO.AR.Trackers
     {
         #region ITracker implementation
 
-        public string CameraCalibrationFile { set { cameraCalibrationFile = value; } }
-        public float MinConfidence { set { minimumConfidence = value; } }
-        public int Threshold { set { threshold = value; } }
-        public Matrix4x4 ProjectionMatrix { set { projectionMatrix = value; } }
+        public string CameraCalibrationFile { get { return cameraCalibrationFile; } set { cameraCalibrationFile = value; } }
+        public float MinConfidence { get { return minimumConfidence; } set { minimumConfidence = value; } }
+        public int Threshold { get { return threshold; } set { threshold = value; } }
+        public Matrix4x4 ProjectionMatrix { get { return projectionMatrix; } set { projectionMatrix = value; } }
 
         public void Initialize(int width, int height)
         {
@@ -63,6 +63,16 @@ namespace BRIVETO.AR.Trackers
             // Atualiza o estado de todos os markers atuais
             foreach (var marker in markers)
                 marker.IsDetected = marker.GetHashCode() == detectedMarkerHashCode;
+        }
+
+        public IMarker GetMarker(int index)
+        {
+            return markers[index];
+        }
+
+        public int GetMarkersCount()
+        {
+            return markers.Count;
         }
 
         public void Stop()

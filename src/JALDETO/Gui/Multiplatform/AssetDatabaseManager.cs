@@ -25,7 +25,7 @@ namespace JALDETO.Gui.Multiplatform
         private void selector_PlatformSelectableChangedEvent(IPlatformSelectable oldPlatformSelectable, IPlatformSelectable newPlatformSelectable)
         {
             if (AssetDatabaseChangedEvent != null)
-                AssetDatabaseChangedEvent((AssetDatabase)newPlatformSelectable);
+                AssetDatabaseChangedEvent((AssetDatabase)oldPlatformSelectable, (AssetDatabase)newPlatformSelectable);
         }
 
         public void SetAssetDatabase(PlatformSelector.Platform platform, PlatformSelector.Language language, AssetDatabase assetDB)

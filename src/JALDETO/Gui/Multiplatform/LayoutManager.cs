@@ -14,6 +14,19 @@ namespace JALDETO.Gui.Multiplatform
         {
         }
 
+        public ILayout CurrentLayout
+        {
+            get { return this.currentLayout; }
+        }
+
+        /// <summary>
+        /// Returns the registered layout of the given type, or null.
+        /// </summary>
+        public IPlatformSelectable GetPlatformSelectable(System.Type type)
+        {
+            return this.selector.find(type);
+        }
+
         internal void Initialize(ILayout defaultLayout)
         {
             // Configure platform selector with the default layout
@@ -36,7 +49,7 @@ namespace JALDETO.Gui.Multiplatform
             this.currentLayout.Entered();
 
             if (LayoutChangedEvent != null)
-                LayoutChangedEvent((ILayout)newPlatformSelectable);
+                LayoutChangedEvent((ILayout)oldPlatformSelectable, (ILayout)newPlatformSelectable);
         }
 
 		public void setOverridePlatform(PlatformSelector.Platform platform)
