@@ -3,11 +3,15 @@
  * confidence, calibration file, aspect mode, frame size, camera index, mirroring, optimization
  * mode and debug display. The defaults give a 640 by 480 capture from camera 0, threshold 100,
  * confidence 0.75, mirrored frames and the FAST optimization mode. The names match the setters on
- * ARManager, which forwards most of these values to its tracker or capture device.
+ * ARManager, which forwards most of these values to its tracker or capture device. Awake hands
+ * them to ARManager.Instance with the platform's capture device and tracker (the editor's dummies,
+ * or the iOS camera and ARToolKit), and Update runs the manager each frame.
  */
 using BRIVETO.AR;
 using BRIVETO.AR.Captures;
+using BRIVETO.AR.Trackers;
 using UnityEngine;
+using MarkersManager = JALDETO.ARMarkersManager;
 
 /// <summary>
 /// RequireComponent makes Unity add a Camera when this script is attached, and it blocks removing
@@ -87,22 +91,69 @@ public class ARTrackerBehaviour : MonoBehaviour
     #region Unity events
     private void Awake()
     {
+        manager = ARManager.Instance;
+
+        // Tamanho do frame antes do tracker, que é inicializado com ele
+        manager.FrameWidth = FrameWidth;
+        manager.FrameHeight = FrameHeight;
+        manager.CameraIndex = CameraIndex;
+
+#if UNITY_EDITOR
+        var tracker = new DummyTracker();
+        tracker.InitializeWithRandomShaking();
+        manager.SetCaptureDevice(new DummyCaptureDevice());
+        manager.SetTracker(tracker);
+#elif UNITY_IOS
+        manager.SetCaptureDevice(new IOSCaptureDevice());
+        manager.SetTracker(new ARToolKitTracker());
+#endif
+
+        manager.SetCamera(GetComponent<Camera>());
+        manager.Threshold = Threshold;
+        manager.MinConfidence = MinConfidence;
+        manager.CameraCalibrationFile = CameraCalibrationFile;
+        manager.AspectRatioMode = AspectRatioMode;
+        manager.MirrorImage = MirrorImage;
+        manager.OptimizationMode = OptimizationMode;
+        manager.ShowBinaryFrames = ShowBinaryFrames;
+
+        if (CameraControllerMarker != null)
+            manager.SetCameraControllerMarker(CameraControllerMarker.GetComponent<ARMarkerBehaviour>());
     }
 
     private void OnGUI()
     {
+        if (!ShowDebugGUI)
+            return;
+
+        GUI.Label(new Rect(10, 10, 300, 20), "Threshold: " + Threshold);
+        GUI.Label(new Rect(10, 30, 300, 20), "Confidence: " + MinConfidence);
+        GUI.Label(new Rect(10, 50, 300, 20), "Frame: " + FrameWidth + "x" + FrameHeight);
     }
 
     private void Update()
     {
+        manager.Update();
     }
 
     private void OnDestroy()
     {
+        // Stop all threads
+        manager.Dispose();
     }
 
     private void OnApplicationPause(bool pause)
     {
+        if (pause)
+        {
+            if (MarkersManager.Instance.IsRunning)
+                manager.Pause();
+        }
+        else
+        {
+            if (MarkersManager.Instance.IsRunning)
+                manager.Resume();
+        }
     }
     #endregion
 }

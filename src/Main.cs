@@ -59,15 +59,96 @@ class Main : MonoBehaviour
 
     private void AddFacebookListeners()
     {
+        FacebookStandaloneManager.AuthFailed += error => UnityEngine.Debug.LogWarning("Facebook sign-in failed: " + error);
+        FacebookStandaloneManager.ImageUploadFailed += error => UnityEngine.Debug.LogWarning("Facebook upload failed: " + error);
     }
 
     private void InitializeGUISystem()
     {
+        // The GUI draws on the layer the GUI camera shows
+        Camera guiCamera = GameObject.Find("GUICam").GetComponent<Camera>();
+        for (int layer = 0; layer < 32; layer++)
+            if ((guiCamera.cullingMask & (1 << layer)) != 0)
+            {
+                GuiManager.GuiLayer = layer;
+                break;
+            }
+
+        gui = new GuiManager();
+        gui.Initialize();
+
+        // One asset database per language, both filled from the GUI assets
+        AssetDatabase english = new AssetDatabase();
+        english.initialize();
+        FillAssetDatabase(english, "English", "Arabic");
+        AssetDatabase arabic = new AssetDatabase();
+        arabic.initialize();
+        FillAssetDatabase(arabic, "Arabic", "English");
+
+        AssetDBManager = new AssetDatabaseManager();
+        AssetDBManager.Initialize(english);
+        AssetDBManager.SetAssetDatabase(PlatformSelector.Platform.OSX, PlatformSelector.Language.Arabic, arabic);
+        gui.AddAssetDatabaseManager(AssetDBManager);
+
+        SnapshotSound = gameObject.AddComponent<AudioSource>();
+        SnapshotSound.clip = GUIAssetManager.Instance.CameraClickSound;
+    }
+
+    /// <summary>
+    /// Puts the GUI assets into the database of a language: a field named with the language (EnglishPLayButtonImage,
+    /// PauseBackGroundArabic) under its name without it (PLayButtonImage, PauseBackGround); a field of no language
+    /// under its own name, unless the language has its own asset by that name.
+    /// </summary>
+    private void FillAssetDatabase(AssetDatabase db, string language, string otherLanguage)
+    {
+        GUIAssetManager assets = GUIAssetManager.Instance;
+        System.Reflection.FieldInfo[] fields = typeof(GUIAssetManager).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+        HashSet<string> keys = new HashSet<string>();
+        foreach (bool ownLanguage in new bool[] { true, false })
+            foreach (System.Reflection.FieldInfo field in fields)
+            {
+                bool isOwn = field.Name.StartsWith(language) || field.Name.EndsWith(language);
+                bool isOther = field.Name.StartsWith(otherLanguage) || field.Name.EndsWith(otherLanguage);
+                if ((ownLanguage && !isOwn) || (!ownLanguage && (isOwn || isOther)))
+                    continue;
+                string key = ownLanguage ? field.Name.Replace(language, "") : field.Name;
+                if (!keys.Add(key))
+                    continue;
+                object value = field.GetValue(assets);
+                if (value is Texture2D)
+                    db.setTexture(key, (Texture2D)value);
+                else if (value is AudioClip)
+                    db.setAudio(key, (AudioClip)value);
+                else if (value is Font)
+                    db.setFont(key, (Font)value);
+            }
     }
 
     #region MonoBehavior_Methods
     private void Awake()
     {
+        Instance = this;
+        routines = new Queue<Func<IEnumerator>>();
+
+        soccerHighScore = new HighScore();
+        soccerHighScore.Initialize("Football", 3);
+        danceHighScore = new HighScore();
+        danceHighScore.Initialize("Dance", 3);
+
+        AddFacebookListeners();
+        InitializeGUISystem();
+
+        machine = new StateMachine<States>();
+        Menu menu = new Menu(this);
+        menu.Initialize();
+        machine.Add(States.Menu, menu);
+        machine.Add(States.Help, new HelpState(this));
+        machine.Add(States.FootballGame, new FootballGame(this));
+        machine.Add(States.Pause, new Pause(this));
+        machine.Add(States.Facebook, new FacebookState(this));
+        machine.Add(States.PlayerScore, new PlayerScoreState(this));
+        machine.Add(States.EndGame, new GameOver(this));
+        machine.EnterState(States.Menu, 0);
     }
 
     #region UpdatingAndSceneManagement
@@ -75,6 +156,11 @@ class Main : MonoBehaviour
 
     private void Update()
     {
+        machine.Update(Time.deltaTime);
+        gui.Update();
+
+        while (routines.Count > 0)
+            StartCoroutine(routines.Dequeue()());
     }
 
     /// <summary>
@@ -82,6 +168,7 @@ class Main : MonoBehaviour
     /// </summary>
     public static void RunCoroutine(Func<IEnumerator> routine)
     {
+        Instance.routines.Enqueue(routine);
     }
 
     public bool GUIDebug;
@@ -92,10 +179,22 @@ class Main : MonoBehaviour
 
     private void OnGUI()
     {
+        gui.UpdateOnGUI();
+
+        if (GUIDebug)
+        {
+            gui.OnDebugGui();
+            IGameState state = machine.FindState(machine.CurrentState) as IGameState;
+            if (state != null)
+                state.DebugRender();
+        }
     }
 
     private void OnDestroy()
     {
+        StopAllCoroutines();
+        if (Instance == this)
+            Instance = null;
     }
     #endregion
     #endregion
@@ -148,10 +247,16 @@ class Main : MonoBehaviour
     #region Button_Pressed_Events
     public void OnGamePause(IInteractiveObject obj)
     {
+        if (isGamePaused)
+            return;
+        savedState = machine.CurrentState;
+        machine.TimedSwitchTo(States.Pause, 0);
     }
 
     public void OnSnapshot(IInteractiveObject obj)
     {
+        SnapshotSound.Play();
+        machine.TimedSwitchTo(States.Facebook, 0);
     }
 
     #endregion
@@ -163,7 +268,7 @@ class Main : MonoBehaviour
     States savedState = States.Menu;
     bool isGamePaused = false;
 
-    internal bool IsGamePaused { set { isGamePaused = value; } }
+    internal bool IsGamePaused { get { return isGamePaused; } set { isGamePaused = value; } }
 
 
     /// <summary>

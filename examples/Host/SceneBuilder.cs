@@ -26,7 +26,7 @@ namespace Host
 
 			GameObject arCam = Create("ARCamera");
 			arCam.tag = "MainCamera";
-			arCam.AddComponent<Camera>().cullingMask = ~(1 << GuiLayer);
+			arCam.AddComponent<Camera>().cullingMask = ~((1 << GuiLayer) | (1 << 31)); // 31: the camera image's own layer
 			arCam.AddComponent<ARTrackerBehaviour>();
 			arCam.SetActive(true);
 

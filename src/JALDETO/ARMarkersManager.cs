@@ -236,7 +236,8 @@ namespace JALDETO
         }
 
         /// <summary>
-        /// The first marker becomes Player and each following one the next role. Update reads all
+        /// The first marker becomes Player and each following one the next role; each marker is
+        /// registered with the controller, so the tracker sees it. Update reads all
         /// four roles, so a list with fewer than four markers makes it throw KeyNotFoundException.
         /// </summary>
         protected void Initialize(IARController arController, List<Marker> markers)
@@ -247,6 +248,7 @@ namespace JALDETO
             foreach (var marker in markers)
             {
                 Markers.Add(markerType, marker);
+                ARController.AddMarker(marker);
                 markerType++;
             }
 
@@ -642,10 +644,16 @@ namespace JALDETO
             BestDetectedThresholdValues = ThresholdValues;
         }
         /// <summary>
-        /// load threshold values from the PlayerPrefs.
+        /// load threshold values from the PlayerPrefs (keys BestDetectedThresholdValue0, 1, ...); with none saved the current values stay.
         /// </summary>
         public static void loadBestDetectedThresholdValuesFromPlayerPrefs()
         {
+            var values = new List<int>();
+            for (int i = 0; PlayerPrefs.HasKey("BestDetectedThresholdValue" + i); i++)
+                values.Add(PlayerPrefs.GetInt("BestDetectedThresholdValue" + i));
+
+            if (values.Count > 0)
+                setBestDetectedThresholdValues(values.ToArray());
         }
         #endregion
 

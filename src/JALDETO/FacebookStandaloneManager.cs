@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using System.Diagnostics;
+using System.Net.Http;
 
 namespace JALDETO
 {
@@ -13,6 +14,15 @@ namespace JALDETO
         static String appId;
         static String[] permissions;
         static string accessToken;
+        static string authError;
+
+        /// <summary>
+        /// Settings: the command line of the authentication helper (appId and permissions are
+        /// added to it) and the address of the Graph server. The host and tests point them at
+        /// this machine through FACEBOOK_AUTH_HELPER and FACEBOOK_GRAPH_URL.
+        /// </summary>
+        public static string AuthHelper = Environment.GetEnvironmentVariable("FACEBOOK_AUTH_HELPER") ?? "facebook-auth";
+        public static string GraphUrl = Environment.GetEnvironmentVariable("FACEBOOK_GRAPH_URL") ?? "http://localhost:8931/";
 
         /// <summary>
         /// Raised with the standard success delegate once a login completes; subscribers need the
@@ -37,15 +47,47 @@ namespace JALDETO
         /// </param>
         public static void Init(String appId)
         {
-
+            FacebookStandaloneManager.appId = appId;
         }
+
+        public static bool IsLoggedIn { get { return accessToken != null; } }
 
         /// <param name="permissions">
         /// The permissions that are required by the app (for example "user_photos user_friends", "publish_stream").
         /// </param>
         public static void Login(string[] permissions)
         {
-         
+            FacebookStandaloneManager.permissions = permissions;
+            accessToken = null;
+            authError = null;
+
+            string[] command = AuthHelper.Split(new[] { ' ' }, 2);
+            Process oauth = new Process();
+            oauth.StartInfo = new ProcessStartInfo(command[0], (command.Length > 1 ? command[1] + " " : "") + appId + " " + String.Join(",", permissions));
+            oauth.StartInfo.UseShellExecute = false;
+            oauth.StartInfo.RedirectStandardOutput = true;
+            oauth.StartInfo.RedirectStandardError = true;
+            oauth.OutputDataReceived += oauth_OutputDataReceived;
+            oauth.ErrorDataReceived += oauth_ErrorDataReceived;
+            try
+            {
+                oauth.Start();
+                oauth.BeginOutputReadLine();
+                oauth.BeginErrorReadLine();
+                oauth.WaitForExit();
+            }
+            catch (Exception e)
+            {
+                authError = e.Message;
+            }
+
+            if (accessToken != null)
+            {
+                if (AuthSucceeded != null)
+                    AuthSucceeded();
+            }
+            else if (AuthFailed != null)
+                AuthFailed(authError ?? "no access token");
         }
 
 
@@ -55,6 +97,33 @@ namespace JALDETO
         /// </summary>
         public static void PostImage(byte[] pngData, string imageCaption)
         {
+            string error = null;
+            try
+            {
+                using (HttpClient client = new HttpClient())
+                {
+                    client.Timeout = TimeSpan.FromSeconds(10);
+                    ByteArrayContent content = new ByteArrayContent(pngData);
+                    content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("image/jpeg");
+                    string url = GraphUrl + "me/photos?access_token=" + Uri.EscapeDataString(accessToken ?? "")
+                        + "&message=" + Uri.EscapeDataString(imageCaption);
+                    HttpResponseMessage response = client.PostAsync(url, content).Result;
+                    if (!response.IsSuccessStatusCode)
+                        error = response.StatusCode.ToString();
+                }
+            }
+            catch (Exception e)
+            {
+                error = e.GetBaseException().Message;
+            }
+
+            if (error == null)
+            {
+                if (ImageUploadSucceeded != null)
+                    ImageUploadSucceeded();
+            }
+            else if (ImageUploadFailed != null)
+                ImageUploadFailed(error);
         }
 
         /// <summary>
@@ -63,10 +132,14 @@ namespace JALDETO
         /// </summary>
         static private void oauth_OutputDataReceived(object sender, DataReceivedEventArgs e)
         {
+            if (e.Data != null && e.Data.StartsWith("access_token="))
+                accessToken = e.Data.Substring("access_token=".Length);
         }
 
         static private void oauth_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
+            if (!String.IsNullOrEmpty(e.Data))
+                authError = e.Data;
         }
     }
 }

@@ -27,23 +27,20 @@ namespace JALDETO
 		
 		internal Image HelpImage
 		{
-			set
-			{
-			}
+			get { return Image_HelpImage; }
+			set { Image_HelpImage = value; }
 		}
 		
 		internal Button Back
 		{
-			set
-			{
-			}
+			get { return Button_Back; }
+			set { Button_Back = value; }
 		}
 		
 		internal Button Video
 		{
-			set
-			{
-			}
+			get { return Button_Video; }
+			set { Button_Video = value; }
 		}
 
 		public bool Started {get{return started;} set{started = value;}}
@@ -52,6 +49,12 @@ namespace JALDETO
 		// IPlatformSelectable Methods
 		public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{	
+			this.gui = gui;
+			this.assetDBManager = assetDBManager;
+			this.assetDBManager.AssetDatabaseChangedEvent += this.assetDBManager_AssetDatabaseChangedEvent;
+
+			this.layoutHandler = new LayoutHandler();
+			this.layoutHandler.Initialize(gui, "HelpLayout");
 		}
 		
 		/// <summary>
@@ -59,24 +62,60 @@ namespace JALDETO
 		/// </summary>
 		void assetDBManager_AssetDatabaseChangedEvent (AssetDatabase oldAssetDatabase, AssetDatabase newAssetDatabase)
         {
+			if (this.started)
+				this.SetTextures(newAssetDatabase);
+		}
+
+		/// <summary>
+		/// The help image of the current language, as the asset database gives it.
+		/// </summary>
+		void SetTextures(AssetDatabase db)
+		{
+			GuiManager.SetTexture(Image_HelpImage, db.getTexture("ToturialImage"));
+			GuiManager.SetTexture(Button_Back, db.getTexture("BackImage"));
+			GuiManager.SetTexture(Button_Video, db.getTexture("VideoButtonImage"));
 		}
 		
 		//========================================================================================================================================================
 		// ILayout Methods
+		/// <summary>
+		/// Creates the help screen on a 1024 x 768 screen: the help image over the whole screen, Back in the lower
+		/// left corner and Video in the lower right one. All start hidden.
+		/// </summary>
 		public void Start()
 		{	
+			Image_HelpImage = new Image();
+			Image_HelpImage.Initialize(null, new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), GuiStateMachine.StateType.Disabled);
+			Image_HelpImage.Depth = -98;
+			layoutHandler.AddChild(Image_HelpImage);
+
+			Button_Back = new Button();
+			Button_Back.Initialize(null, new UnityEngine.Rect(20, 684, 64, 64), Button.CollisionType.Static, GuiStateMachine.StateType.Disabled);
+			Button_Back.Depth = -90;
+			layoutHandler.AddChild(Button_Back);
+
+			Button_Video = new Button();
+			Button_Video.Initialize(null, new UnityEngine.Rect(940, 684, 64, 64), Button.CollisionType.Static, GuiStateMachine.StateType.Disabled);
+			Button_Video.Depth = -90;
+			layoutHandler.AddChild(Button_Video);
+
+			SetTextures(assetDBManager.CurrentAssetDatabase);
+			started = true;
 		}
 		
 		public void Entered()
 		{	
+			layoutHandler.Entered();
 		}
 
 		public void Exited()
 		{	
+			layoutHandler.Exited();
 		}
 		
         public void Destroy()
 		{	
+			layoutHandler.Destroy();
 		}
 	}
 }

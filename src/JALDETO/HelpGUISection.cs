@@ -22,23 +22,41 @@ namespace JALDETO
 
 		public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{	
+			this.gui = gui;
+			InitializeLayoutManagers(gui, assetDBManager);
+			registerLayoutHandlers();
+			Initialized = true;
 		}
 
 
 		private void InitializeLayoutManagers(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{	
+			layoutManager = new LayoutManager();
+			layoutManager.LayoutChangedEvent += layoutManager_LayoutChangedEvent;
+
+			HelpDefaultLayout layout = new HelpDefaultLayout();
+			layout.Initialize(gui, assetDBManager);
+			layoutManager.Initialize(layout);
+			gui.AddLayoutManager(layoutManager);
 		}
 
 		private void registerLayoutHandlers()
 		{	
+			HelpDefaultLayout layout = (HelpDefaultLayout)layoutManager.CurrentLayout;
+			layout.Back.MousePressEvent += Back_MousePressEvent;
+			layout.Video.MousePressEvent += Video_MousePressEvent;
 		}
 
 		void Back_MousePressEvent(IInteractiveObject clickedObject)
 		{	
+			if (Onback != null)
+				Onback();
 		}
 
 		void Video_MousePressEvent(IInteractiveObject clickedObject)
 		{	
+			if (OnVideo != null)
+				OnVideo();
 		}
 
 		/// <summary>
@@ -46,14 +64,18 @@ namespace JALDETO
 		/// </summary>
 		void layoutManager_LayoutChangedEvent(ILayout oldLayout, ILayout newLayout)
         {
+			if (Initialized)
+				registerLayoutHandlers();
 		}
 
 		public void Entered()
 		{
+			layoutManager.Entered();
 		}
 
 		public void Exited()
 		{
+			layoutManager.Exited();
 		}
 	}
 }

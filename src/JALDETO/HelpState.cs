@@ -18,22 +18,38 @@ namespace JALDETO
 
         public HelpState(Main main)
         {
+            this.main = main;
+            encoder = new JpegEncoder(Screen.width, Screen.height);
+
+            guiSection = new HelpGUISection();
+            guiSection.Initialize(main.gui, main.AssetDBManager);
+            guiSection.Onback += guiSection_OnBack;
+            guiSection.OnVideo += guiSection_Onvideo;
         }
+
+        /// <summary>
+        /// The tutorial movie the Video button plays, from the game's streaming assets.
+        /// </summary>
+        const string TutorialMovie = "Tutorial.mp4";
 
         void guiSection_OnBack()
         {
+            main.machine.TimedSwitchTo(Main.States.Menu, 0);
         }
 
         void guiSection_Onvideo()
         {
+            Handheld.PlayFullScreenMovie(TutorialMovie, Color.black, FullScreenMovieControlMode.Full);
         }
 
         public void DebugRender()
         {
+            GUI.Label(new Rect(10, 10, 400, 20), "help");
         }
 
         public void Entered()
         {
+            guiSection.Entered();
         }
 
         public void Update(float deltaTime)
@@ -42,6 +58,7 @@ namespace JALDETO
 
         public void Exited()
         {
+            guiSection.Exited();
         }
     }
 }

@@ -22,12 +22,32 @@ namespace JALDETO
 
         private Screenshot() 
         {
+            textureWidth = Screen.width;
+            textureHeight = Screen.height;
+            texture = new Texture2D(textureWidth, textureHeight);
+            encoder = new JpegEncoder(textureWidth, textureHeight);
         }
 
         static Screenshot _Instance = null;
 
+        public static Screenshot Instance
+        {
+            get
+            {
+                if (_Instance == null)
+                    _Instance = new Screenshot();
+                return _Instance;
+            }
+        }
+
+        /// <summary>
+        /// Reads the screen into the texture and keeps it as JPEG bytes in ImageData.
+        /// </summary>
         public void TakeScreenShot()
         {
+            texture.ReadPixels(new Rect(0, 0, textureWidth, textureHeight), 0, 0);
+            texture.Apply();
+            ImageData = encoder.Encode(texture.GetPixels32());
         }
 
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using Xunit;
@@ -23,6 +24,8 @@ namespace Game.Tests
 
 		protected void Start()
 		{
+			// Each play mode starts with no AR manager, as a new process would.
+			typeof(BRIVETO.AR.ARManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Host.SceneBuilder.Build(DataPath);
 			PlayerLoop.Frames(2);
 		}

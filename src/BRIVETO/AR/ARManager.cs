@@ -169,6 +169,7 @@ namespace BRIVETO.AR
             if (!cameraInitialized)
             {
                 cameraInitialized = true;
+                captureDevice.InitializeCamera(cameraIndex, frameWidth, frameHeight);
                 captureDevice.Start();
             }
 

@@ -1,7 +1,7 @@
 /*
- * Satisfies the capture backend interface without capturing: every control call returns at once
- * and the setters only store their values. As a result, CurrentFrame keeps its default null and
- * State keeps its default enum value.
+ * Satisfies the capture backend interface without a camera: Initialize makes a blank frame (one
+ * zero byte per pixel) of the size it is given, so the editor path still hands frames to the
+ * tracker, and the control calls only move State. The setters only store their values.
  */
 using BRIVETO.AR.Common;
 using UnityEngine;
@@ -22,17 +22,18 @@ namespace BRIVETO.AR
         public bool MirrorImage { get { return mirrorImage; } set { mirrorImage = value; } }
 
         /// <summary>
-        /// The camera index, texture and size it receives are ignored.
+        /// The camera index is ignored; the frame is blank, of the given size, over the given texture.
         /// </summary>
         public void Initialize(int cameraIndex, Texture2D texture, int width, int height)
         {
-
+            CurrentFrame = new Frame { Width = width, Height = height, Bytes = new byte[width * height], Texture = texture };
+            State = Captures.CaptureStates.Initialized;
         }
 
-        public void Start() { }
-        public void Stop() { }
-        public void Pause() { }
-        public void Resume() { }
+        public void Start() { State = Captures.CaptureStates.Running; }
+        public void Stop() { State = Captures.CaptureStates.Stopped; }
+        public void Pause() { State = Captures.CaptureStates.Paused; }
+        public void Resume() { State = Captures.CaptureStates.Running; }
 
         /// <summary>
         /// Reports whether there is a frame to track.

@@ -9,13 +9,18 @@ namespace BRIVETO.AR
 
         public FilteringARController() { }
 
-        public static SimpleARController Instance { private set; get; }
+        public static FilteringARController Instance { private set; get; }
 
         public void Initialize(ARManager arManager, int bufferSize)
         {
             this.bufferSize = bufferSize;
             this.arManager = arManager;
             this.markers = new Dictionary<int, Trackers.IMarker>();
+            this.positions = new Dictionary<int, CustomQueue<Vector3>>();
+            this.rotations = new Dictionary<int, CustomQueue<Quaternion>>();
+            this.vectorComparer = new VectorComparer();
+            this.quaternionComparer = new QuaternionComparer();
+            Instance = this;
         }
 
         public void AddMarker(Trackers.IMarker marker)
@@ -53,10 +58,41 @@ namespace BRIVETO.AR
             set { isFilteringActive = value; }
         }
 
+        /// <summary>
+        /// Replaces the pose of each detected marker by the average of its last bufferSize poses.
+        /// </summary>
         public void Update()
         {
             if (!isFilteringActive)
                 return;
+
+            foreach (var marker in markers.Values)
+            {
+                if (!marker.IsDetected)
+                    continue;
+
+                var matrix = marker.ModelViewMatrix;
+                Vector3 position = matrix.GetColumn(3);
+                var rotation = Quaternion.LookRotation(matrix.GetColumn(2), matrix.GetColumn(1));
+                var scale = new Vector3(((Vector3)matrix.GetColumn(0)).magnitude, ((Vector3)matrix.GetColumn(1)).magnitude, ((Vector3)matrix.GetColumn(2)).magnitude);
+
+                CustomQueue<Vector3> markerPositions;
+                if (!positions.TryGetValue(marker.Id, out markerPositions))
+                {
+                    // O buffer começa cheio com a primeira amostra
+                    positions[marker.Id] = markerPositions = new CustomQueue<Vector3>(bufferSize, position);
+                    rotations[marker.Id] = new CustomQueue<Quaternion>(bufferSize, rotation);
+                }
+                else
+                {
+                    markerPositions.Add(position);
+                    rotations[marker.Id].Add(rotation);
+                }
+
+                position = vectorComparer.Average(markerPositions.Values);
+                rotation = quaternionComparer.Average(rotations[marker.Id].Values);
+                marker.ModelViewMatrix = Matrix4x4.TRS(position, rotation, scale);
+            }
         }
         #endregion
 
@@ -77,6 +113,10 @@ namespace BRIVETO.AR
         private QuaternionComparer quaternionComparer;
 
         private bool isFilteringActive;
+
+        private Dictionary<int, CustomQueue<Vector3>> positions;
+
+        private Dictionary<int, CustomQueue<Quaternion>> rotations;
         #endregion
     }
 
@@ -85,12 +125,39 @@ namespace BRIVETO.AR
         public VectorComparer()
         {
         }
+
+        public Vector3 Average(Vector3[] values)
+        {
+            var sum = Vector3.zero;
+            foreach (var value in values)
+                sum += value;
+            return sum / Mathf.Max(values.Length, 1);
+        }
     }
 
     class QuaternionComparer
     {
         public QuaternionComparer()
         {
+        }
+
+        /// <summary>
+        /// q and -q are the same rotation: each sample is compared with the first and taken on its
+        /// side before the components are summed and normalized.
+        /// </summary>
+        public Quaternion Average(Quaternion[] values)
+        {
+            if (values.Length == 0)
+                return Quaternion.identity;
+
+            float x = 0, y = 0, z = 0, w = 0;
+            foreach (var value in values)
+            {
+                var sign = Quaternion.Dot(value, values[0]) < 0 ? -1f : 1f;
+                x += sign * value.x; y += sign * value.y; z += sign * value.z; w += sign * value.w;
+            }
+            var length = Mathf.Sqrt(x * x + y * y + z * z + w * w);
+            return new Quaternion(x / length, y / length, z / length, w / length);
         }
     }
 

@@ -1,7 +1,7 @@
 /*
  * Keeps a marker table keyed by id and forwards each add or remove to the AR manager given to
  * Initialize, which must be called before either. A second add with the same id throws from
- * Dictionary.Add before the manager sees the marker.
+ * Dictionary.Add before the manager sees the marker. The last controller initialized is Instance.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,6 +20,7 @@ namespace BRIVETO.AR
         {
             this.tracker = tracker;
             this.markers = new Dictionary<int, Trackers.IMarker>();
+            Instance = this;
         }
 
         public void AddMarker(Trackers.IMarker marker)

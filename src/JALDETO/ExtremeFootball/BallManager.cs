@@ -58,7 +58,7 @@ namespace JALDETO.ExtremeFootball
                 chipsPack = (GameObject)Object.Instantiate(PrefabManager.Instance.ChipsPrefab);
             Transform goal = goalController.goalObject.transform;
             chipsPack.transform.position = goal.position + goal.right * Random.Range(MinChipsPacksPosition, MaxChipsPacksPosition)
-                + Vector3.up * 0.9f + goal.forward * 0.3f;
+                + Vector3.up * 1.0f + goal.forward * 0.3f;
             chipsPack.SetActive(true);
         }
 

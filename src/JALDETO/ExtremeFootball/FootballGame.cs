@@ -236,7 +236,6 @@ namespace JALDETO.ExtremeFootball
             pauseMarkerManager = false;
             arMarkersManager.Start();
             gameStarted = true;
-            currentstate = GameState.notready;
         }
 
         /// <summary>
@@ -718,7 +717,7 @@ namespace JALDETO.ExtremeFootball
         }
 
         /// <summary>
-        /// Entering starts a new game, or goes on with the paused one.
+        /// Entering starts a new game (waiting for the markers), or goes on with the paused one.
         /// </summary>
         public void Entered()
         {
@@ -727,7 +726,9 @@ namespace JALDETO.ExtremeFootball
             isEntered = true;
             guiSectionForInGame.Entered();
 
-            if (_IsPaused)
+            if (!_IsPaused)
+                currentstate = GameState.notready;
+            else
             {
                 _IsPaused = false;
                 pauseMarkerManager = false;

@@ -195,6 +195,7 @@ namespace JALDETO.Gui
 			
 			this.rect = style.Rect;
 			this.quad.ResetMesh(this.rect.width, this.rect.height);
+			GuiManager.SetTexture(this.guiObject, style.Texture);
 		}
 
 		public float Depth
@@ -286,7 +287,6 @@ namespace JALDETO.Gui
 			set
 			{
 				this.parent = value;
-				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
 
 				if (this.parent != null) // Unparent parent, otherwise reset GUI overrides the current object's position
 					this.guiObject.transform.parent = null;			

@@ -33,6 +33,10 @@ namespace JALDETO.Gui
 			
 			this.machine.Initialize(this, initialState);
 			this.toggler.Initialize(this, this.machine, this.children);	
+
+			// The GUI updates the container and, through AddChild, its children
+			if (this.gui != null)
+				this.gui.Add(this);
 		}
 		
 		#region handling changes through the GUI stack
@@ -78,6 +82,9 @@ namespace JALDETO.Gui
 		{
 			child.Parent = this;
 			this.children.Add(child);
+
+			if (this.gui != null)
+				this.gui.Add(child);
 		}
 
 		public IGuiParent Parent
@@ -86,7 +93,6 @@ namespace JALDETO.Gui
 			set 
 			{ 
 				this.parent = value;
-				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
 			}
 		}
 

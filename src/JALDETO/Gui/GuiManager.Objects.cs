@@ -56,7 +56,7 @@ namespace JALDETO.Gui
 			image.Initialize(null, new Rect(x, y, width, height), GuiStateMachine.StateType.Normal);
 			image.Depth = depth;
 			image.GuiObject.transform.rotation = GuiManager.RotationZ(rotationZ, rotationW);
-			this.guiObjects.Add(image);
+			this.Add(image);
 			return image;
 		}
 
@@ -70,7 +70,7 @@ namespace JALDETO.Gui
 			guiText.Initialize(new Vector2(x, y), text, GUIAssetManager.Instance.NumberFont, characterSize, GuiStateMachine.StateType.Normal);
 			guiText.Depth = depth;
 			guiText.GuiObject.transform.rotation = GuiManager.RotationZ(rotationZ, rotationW);
-			this.guiObjects.Add(guiText);
+			this.Add(guiText);
 			return guiText;
 		}
 

@@ -44,6 +44,8 @@ namespace JALDETO.Gui
 			this.colliderParent = new GameObject("CollisionObjects");
 			this.collisionObjects = new Dictionary<GameObject, IInteractiveObject>();
             this.guiObjects = new List<IGuiObject>();
+            this.layoutManagers = new List<LayoutManager>();
+            this.assetDBManagers = new List<AssetDatabaseManager>();
 			
 			this.currentLanguage = PlatformSelector.Language.English;
             
@@ -52,10 +54,7 @@ namespace JALDETO.Gui
 
 		private void TestMouse()
 		{
-			// Only continue, if mouse button state has changed
-			if (Input.GetMouseButtonDown(0) == Input.GetMouseButtonUp(0))
-				return;
-				
+			// The pointer is tested every frame, so that mouse-over is seen between clicks too
 			// Get Ray according to current mouse position
 			Ray ray = this.camera.ScreenPointToRay(Input.mousePosition);
 			
@@ -78,7 +77,11 @@ namespace JALDETO.Gui
 				if (this.mouseButtonObject != null)
 				{
 					if (Input.GetMouseButtonUp(0))
-						this.mouseButtonObject.MouseController.MouseUp(true);
+					{
+						// A press only counts when the release is over the object that was pressed
+						this.mouseButtonObject.MouseController.MouseUp(this.mouseButtonObject == hitObject);
+						this.mouseButtonObject = null;
+					}
 					return;
 				}
 				
@@ -132,12 +135,10 @@ namespace JALDETO.Gui
 				}
 			}
 
+			// A release away from every object ends the press; a release over empty space without a press is no fault
 			if (Input.GetMouseButtonUp(0))
 				if (this.mouseButtonObject != null)
                     this.mouseButtonObject = null;
-				else
-					if (UnityEngine.Debug.isDebugBuild == true)
-                		UnityEngine.Debug.LogWarning("GuiManager.TestMouse(): Someone forgot to reset mouse button object!");
 		}
 
         #region Update methods
@@ -147,10 +148,11 @@ namespace JALDETO.Gui
         /// </summary>
         public void Update()
         {
-			 this.TestMouse();
-			
-            foreach (IGuiObject guiObject in this.guiObjects)
+            // The objects first reach the states asked of them (shown, hidden), so the mouse only finds what is on screen
+            foreach (IGuiObject guiObject in this.guiObjects.ToArray())
                 guiObject.Update();
+
+			 this.TestMouse();
         }
 
         /// <summary>
@@ -175,16 +177,58 @@ namespace JALDETO.Gui
         #region layout handling
 
         /// <summary>
+        /// The layout manager follows the language of the GUI from now on.
+        /// </summary>
+        public void AddLayoutManager(LayoutManager layoutManager)
+        {
+            this.layoutManagers.Add(layoutManager);
+            layoutManager.SetLanguage(this.currentLanguage);
+        }
+
+        /// <summary>
+        /// The asset database manager follows the language of the GUI from now on.
+        /// </summary>
+        public void AddAssetDatabaseManager(AssetDatabaseManager assetDBManager)
+        {
+            this.assetDBManagers.Add(assetDBManager);
+            assetDBManager.SetLanguage(this.currentLanguage);
+        }
+
+        /// <summary>
+        /// Registers a GUI object: it is updated with the GUI and drawn by the GUI camera, and an interactive
+        /// object's collision object receives the clicks.
+        /// </summary>
+        public void Add(IGuiObject guiObject)
+        {
+            if (this.guiObjects.Contains(guiObject))
+                return;
+
+            this.guiObjects.Add(guiObject);
+            guiObject.GuiObject.layer = GuiManager.guiLayer;
+
+            IInteractiveObject interactiveObject = guiObject as IInteractiveObject;
+            if (interactiveObject != null)
+            {
+                this.collisionObjects[interactiveObject.CollisionObject] = interactiveObject;
+                interactiveObject.CollisionObject.layer = GuiManager.guiLayer;
+                if (interactiveObject.CollisionObject.transform.parent == null)
+                    interactiveObject.CollisionObject.transform.parent = this.colliderParent.transform;
+            }
+        }
+
+        /// <summary>
         /// Changes the current language.
         /// </summary>
         public PlatformSelector.Language CurrentLanguage
         {
+            get { return this.currentLanguage; }
             set
             {
                 if (this.currentLanguage == value)
                     return;
 
                 this.currentLanguage = value;
+                LanguageValue.language = value;
                 foreach (LayoutManager man in this.layoutManagers)
                 {
                     man.SetLanguage(value);
@@ -207,6 +251,8 @@ namespace JALDETO.Gui
         public void Destroy(IGuiObject guiObject)
         {
             this.guiObjects.Remove(guiObject);
+            if (guiObject is IInteractiveObject)
+                this.collisionObjects.Remove(((IInteractiveObject)guiObject).CollisionObject);
         }
     }
 

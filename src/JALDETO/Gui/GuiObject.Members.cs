@@ -28,6 +28,28 @@ namespace JALDETO.Gui
 			transform.localScale = new Vector3(1, -1, 1);
 		}
 
+		/// <summary>
+		/// Shows the texture on the object's renderer; a renderer without a material gets an unlit one.
+		/// </summary>
+		internal static void SetTexture(GameObject guiObject, Texture2D texture)
+		{
+			Renderer renderer = guiObject.GetComponent<Renderer>();
+			if (renderer.material == null)
+				renderer.material = new Material(Shader.Find("Unlit/Transparent"));
+			renderer.material.mainTexture = texture;
+		}
+
+		/// <summary>
+		/// Gives every state of the GUI object a style with the texture, so it shows that texture in any state.
+		/// </summary>
+		internal static void SetTexture(IGuiObject guiObject, Texture2D texture)
+		{
+			Style style = new Style();
+			style.Texture = texture;
+			foreach (GuiStateMachine.StateType state in System.Enum.GetValues(typeof(GuiStateMachine.StateType)))
+				guiObject.SetStyle(state, style);
+		}
+
 		internal static void SetRotationX(Transform transform, float angle)
 		{
 			Vector3 angles = transform.eulerAngles;

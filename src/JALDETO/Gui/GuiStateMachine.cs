@@ -23,18 +23,24 @@ namespace JALDETO.Gui
 			public enum Rendering { Actve, Inactive}
 			private GuiStateMachine parent; 
 			private bool isGameObjectActive;
+			private Style style;
+			private StateType state;
 
 			public State(GuiStateMachine parent, Style style, StateType state, Rendering rendering)
 			{
 				this.parent = parent;
+				this.state = state;
 				this.Style = style;
 				this.Name = state.ToString();
 
 				this.isGameObjectActive = (rendering == Rendering.Actve);
 			}
 
+			// The GUI object takes on the style of the state it enters
 		    public  void Entered()
-		    {}
+		    {
+				this.parent.parent.ApplyStyle(this.style);
+			}
 
 		    public void Update(float deltaTime)
 		    {}
@@ -42,10 +48,15 @@ namespace JALDETO.Gui
 		    public void Exited()
 		    {}
 			
+			// A new style of the current state is applied at once
 			public Style Style
 			{
 				set
-				{}
+				{
+					this.style = value;
+					if ((this.parent.machine != null) && (this.parent.machine.FindState(this.parent.machine.CurrentState) == this))
+						this.parent.parent.ApplyStyle(value);
+				}
 			}
 			
 			public string Name
@@ -142,6 +153,7 @@ namespace JALDETO.Gui
 						if (this.DisabledEvent != null)
 							this.DisabledEvent();
 						
+						this.isEnabling = true; // the next Disabled entry completes the transition
                         this.machine.TimedSwitchTo(StateType.Disabled, 0.0f);
 					}
 					else // Disabling transition done -> now complete
@@ -154,12 +166,27 @@ namespace JALDETO.Gui
 							this.DisappearEvent();
 					}
 					
-					this.parent.GuiObject.SetActiveRecursively(false);
+					this.SetGuiObjectActive(false);
 					break;
 				default:
-					this.parent.GuiObject.SetActiveRecursively(true);
+					this.SetGuiObjectActive(true);
+					if ((this.isEnabling == true) && (this.AppearEvent != null))
+						this.AppearEvent();
 					break;
 			}
+		}
+
+		/// <summary>
+		/// Shows or hides the GUI object; an interactive object's collision object goes along, so a hidden
+		/// object cannot be clicked.
+		/// </summary>
+		private void SetGuiObjectActive(bool active)
+		{
+			this.parent.GuiObject.SetActiveRecursively(active);
+
+			IInteractiveObject interactiveObject = this.parent as IInteractiveObject;
+			if ((interactiveObject != null) && (interactiveObject.CollisionObject != null))
+				interactiveObject.CollisionObject.SetActiveRecursively(active);
 		}
 
 		/// <summary>

@@ -35,6 +35,12 @@ namespace JALDETO.Gui {
 	 * @return void
 	 */
 	void Destroy();
+
+	/// Applies the style of the state just entered (texture, rect, text settings).
+	void ApplyStyle(Style style);
+
+	/// Sets the style that the given state applies when it is entered.
+	void SetStyle(GuiStateMachine.StateType state, Style style);
 	
 	/// Getter/Setter for Debug Text.
 	/// Debug text is used to debug and see text in screen.

@@ -86,6 +86,7 @@ namespace JALDETO.Gui
 			
 			this.StretchTransform(style.Rect, this.guiObject.transform);
 			this.quad.ResetMesh(this.rect.width, this.rect.height);
+			GuiManager.SetTexture(this.guiObject, style.Texture);
 		}
 		
 		public float Depth
@@ -129,7 +130,6 @@ namespace JALDETO.Gui
 			get { return this.parent; }
 			set 
 			{ 
-				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
 				this.parent = value;
 				
 				if (this.parent != null) // Unparent parent, otherwise reset GUI overrides the current object's position

@@ -177,7 +177,6 @@ namespace JALDETO.Gui
 			set
 			{
 				this.parent = value;
-				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
 
 				if (this.parent != null) // Unparent parent, otherwise reset GUI overrides the current object's position
 					this.guiObject.transform.parent = null;			

@@ -131,23 +131,23 @@ namespace JALDETO.Gui
 		        if (this.MouseUpEvent != null)
 					this.MouseUpEvent(this.parent);
 		
-				if (isMouseOVer == true)
+				if (isMouseOVer == true) // Released over the object: that is a press
 				{
-					if (!((this.MouseLeaveEvent != null) && (this.MouseLeaveEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
+					if (!((this.MousePressEvent != null) && (this.MousePressEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
 					{
-						if (this.MouseLeaveEvent != null)
-   					 		this.MouseLeaveEvent(this.parent);
+						if (this.MousePressEvent != null)
+   					 		this.MousePressEvent(this.parent);
 					}
 					 else
 						if (UnityEngine.Debug.isDebugBuild == true)
     			         UnityEngine.Debug.LogWarning("StandardMouseController MouseUp different objects are triggering this event?!?");
 				}
-				else
+				else // Released away from the object: the pointer has left it
 				{
-					if (!((this.MouseOverEvent != null) && (this.MouseOverEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
+					if (!((this.MouseLeaveEvent != null) && (this.MouseLeaveEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
 					{
-						if (this.MouseOverEvent != null)
-        					this.MouseOverEvent(this.parent);
+						if (this.MouseLeaveEvent != null)
+        					this.MouseLeaveEvent(this.parent);
 					}
 					else
 						if (UnityEngine.Debug.isDebugBuild == true)

@@ -116,7 +116,6 @@ namespace JALDETO.Gui
 			get { return this.parent; }
 			set 
 			{ 
-				this.machine.Initialize(this, GuiStateMachine.StateType.Normal);
 				this.parent = value;
 				
 				if (this.parent != null) // Unparent parent, otherwise reset GUI overrides the current object's position

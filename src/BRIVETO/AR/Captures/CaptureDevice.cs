@@ -96,12 +96,14 @@ namespace BRIVETO.AR.Captures
         }
 
         /// <summary>
-        /// Hands the shared cameraTexture to the backend for the given camera index and size, then
-        /// marks the state dirty so the next Update refits the quad to the texture.
+        /// Creates the shared cameraTexture at the given size and hands it to the backend for the
+        /// given camera index, then marks the state dirty so the next Update refits the quad to the texture.
         /// </summary>
         public void InitializeCamera(int cameraIndex, int width, int height)
         {
             UnityEngine.Debug.Log("Inicializando câmera: " + cameraIndex + " " + width + ":" + height);
+            cameraTexture = new Texture2D(width, height);
+            backgroundImage.GetComponent<Renderer>().material.mainTexture = cameraTexture;
             captureDevice.Initialize(cameraIndex, cameraTexture, width, height);
             isDirty = true;
         }

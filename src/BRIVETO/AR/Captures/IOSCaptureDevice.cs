@@ -1,11 +1,14 @@
 /*
- * Implements the capture backend interface, holding its settings only in private fields: the
- * setters record the optimization mode, the initialized, updated and mirroring flags, and the
- * getters expose them with the last frame and the capture state; Update reports and clears the
- * updated flag. Initialize just logs a message, and Start, Stop and Pause return at once. Resume calls Start, so resuming follows the same path as a fresh
- * start. Until a frame is set, CurrentFrame is null and State is Stopped.
+ * Implements the capture backend interface over the native iOS camera: the setters record the
+ * optimization mode, the initialized, updated and mirroring flags. Initialize opens the camera with
+ * the preset nearest the frame width, hands it ARToolKit's update callback (the native side tracks
+ * each frame itself), and describes the frame by the native frame size. Start, Stop and Pause drive
+ * the native capture and the State. Resume calls Start, so resuming follows the same path as a
+ * fresh start. Update reports and clears the native updated flag. Until Initialize, CurrentFrame
+ * is null and State is Stopped.
  */
 using System;
+using System.Runtime.InteropServices;
 using BRIVETO.AR.Common;
 using UnityEngine;
 
@@ -56,21 +59,36 @@ namespace BRIVETO.AR.Captures
         public void Initialize (int cameraIndex, Texture2D texture, int width, int height)
         {
             UnityEngine.Debug.Log("Inicializando dispositivo de captura IOS");
+
+            NativeIOSCamera.initializeCamera(width <= 192 ? IPhoneCameraPreset.Low : width <= 480 ? IPhoneCameraPreset.Medium : IPhoneCameraPreset.High);
+            NativeIOSCamera.setUpdateCallback(Trackers.NativeARToolKit.getUpdateCallback());
+            _IsUpdatedPTR = NativeIOSCamera.getIsUpdatedFlagAddress();
+
+            // Tamanho real do frame: dois inteiros (largura, altura)
+            var size = NativeIOSCamera.getFrameSize();
+            CurrentFrame = new Frame { Width = Marshal.ReadInt32(size), Height = Marshal.ReadInt32(size, sizeof(int)), Texture = texture };
+            IsInitialized = true;
+            State = CaptureStates.Initialized;
         }
 
         /// <summary>
         /// Inicia a captura de frames.
         /// </summary>
         public void Start() {
+            NativeIOSCamera.startCapture();
+            State = CaptureStates.Running;
         }
 
         /// <summary>
         /// Para a captura de frames.
         /// </summary>
         public void Stop() {
+            NativeIOSCamera.stopCapture();
+            NativeIOSCamera.cleanupCamera();
+            State = CaptureStates.Stopped;
         }
 
-        public void Pause() { }
+        public void Pause() { NativeIOSCamera.pauseCapture(); State = CaptureStates.Paused; }
 
         public void Resume() { Start(); }
 
@@ -79,6 +97,13 @@ namespace BRIVETO.AR.Captures
         /// </summary>
         public bool Update()
         {
+            // A flag nativa (um byte) marca um novo frame
+            if (Marshal.ReadByte(_IsUpdatedPTR) != 0)
+            {
+                IsUpdated = true;
+                Marshal.WriteByte(_IsUpdatedPTR, 0);
+            }
+
             var updated = isUpdated;
             IsUpdated = false;
             return updated;

@@ -1,7 +1,8 @@
 /*
  * Static controller over the native ARToolKit bindings (NativeARToolKit), which exist only in the
  * device build. Initialize loads the calibration file for the frame size; the threshold and the
- * minimum confidence are kept and passed to the native side when set. GetMarkerTransformation
+ * minimum confidence are kept and passed to the native side when set. AddMarker loads a pattern;
+ * the native side numbers the patterns from 0 in the order they are loaded. GetMarkerTransformation
  * hands one frame to the native tracker and reads back the transformation of the detected marker.
  */
 using System;
@@ -19,6 +20,11 @@ namespace BRIVETO.AR.Trackers
             return NativeARToolKit.initializeAR(cameraCalibrationFile, frameWidth, frameHeight, false);
         }
 
+        public static bool AddMarker(string patternFile, float patternWidth)
+        {
+            return NativeARToolKit.addMarker(patternFile, patternWidth);
+        }
+
         public static float MinimumConfidence
         {
             get { return minimumConfidence; }
@@ -34,10 +40,10 @@ namespace BRIVETO.AR.Trackers
         /// <summary>
         /// Copies the frame (one byte per pixel, row by row) to the native tracker and returns the
         /// transformation it found. The native block holds the 16 floats of the matrix, column by
-        /// column, followed by the code of the detected marker. The native side projects with the
+        /// column, followed by the number of the detected pattern (-1 when none). The native side projects with the
         /// calibration loaded by Initialize, so the projection is not passed on.
         /// </summary>
-        public static Matrix4x4 GetMarkerTransformation(IntPtr frame, Matrix4x4 projection, Size frameSize, out int detectedMarkerHashCode)
+        public static Matrix4x4 GetMarkerTransformation(IntPtr frame, Matrix4x4 projection, Size frameSize, out int detectedPatternId)
         {
             var length = frameSize.Width * frameSize.Height;
             if (frameBuffer == null || frameBuffer.Length != length)
@@ -47,7 +53,7 @@ namespace BRIVETO.AR.Trackers
 
             var address = NativeARToolKit.getTransformationMatrixAddress();
             Marshal.Copy(address, transformation, 0, transformation.Length);
-            detectedMarkerHashCode = Marshal.ReadInt32(address, transformation.Length * sizeof(float));
+            detectedPatternId = Marshal.ReadInt32(address, transformation.Length * sizeof(float));
 
             var matrix = new Matrix4x4();
             for (int i = 0; i < 4; i++)

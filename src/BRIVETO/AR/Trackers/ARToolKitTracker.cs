@@ -1,8 +1,10 @@
 /*
  * Adapts ARToolKit's controller to the tracker interface. The properties only store values, and
  * Initialize loads the calibration file at the given frame size, so the file must be set before
- * it. Each Update pushes the stored threshold and confidence to the controller, asks it for the
- * detected marker's transform in the frame, and sets every marker's detection flag.
+ * it. AddMarker gives the marker's pattern to the controller, which numbers the patterns in the
+ * order they are added. Each Update pushes the stored threshold and confidence to the controller,
+ * asks it for the detected pattern and its transform in the frame, and sets every marker's
+ * detection flag; the detected marker takes the transform.
  */
 using System;
 using System.Collections.Generic;
@@ -31,6 +33,8 @@ namespace BRIVETO.AR.Trackers
         public void AddMarker(IMarker marker)
         {
             markers.Add(marker);
+            if (ARController.AddMarker(marker.PatternFile, marker.Width))
+                patterns.Add(marker);
         }
 
         public void RemoveMarker(IMarker marker)
@@ -54,15 +58,18 @@ namespace BRIVETO.AR.Trackers
             // Analisa frame corrente com ARController::getTransMatrix <-- can be overriden (e.g., cameraControllerMarker)
             var frameSize = new Size(frame.Width, frame.Height);
 
-            int detectedMarkerHashCode;
-            // The native call reports a single detected marker per frame, as a hash code through
-            // the out parameter, so at most one listed marker whose GetHashCode matches ends up
-            // detected.
-            var newTransform = ARController.GetMarkerTransformation(frame.Pointer, projectionMatrix, frameSize, out detectedMarkerHashCode);
+            int detectedPatternId;
+            // The native call reports a single detected marker per frame, as the number of its
+            // pattern through the out parameter, so at most one listed marker ends up detected.
+            var newTransform = ARController.GetMarkerTransformation(frame.Pointer, projectionMatrix, frameSize, out detectedPatternId);
 
             // Atualiza o estado de todos os markers atuais
             foreach (var marker in markers)
-                marker.IsDetected = marker.GetHashCode() == detectedMarkerHashCode;
+            {
+                marker.IsDetected = patterns.IndexOf(marker) == detectedPatternId;
+                if (marker.IsDetected)
+                    marker.ModelViewMatrix = newTransform;
+            }
         }
 
         public IMarker GetMarker(int index)
@@ -87,6 +94,8 @@ namespace BRIVETO.AR.Trackers
         private IntPtr transMatrixPtr;
         private float[] transMatrix;
         private readonly List<IMarker> markers = new List<IMarker>();
+        // Marcadores na ordem em que seus padrões foram dados ao ARToolKit
+        private readonly List<IMarker> patterns = new List<IMarker>();
         private int threshold;
         private float minimumConfidence;
         private bool isARTKInitialized;

@@ -41,6 +41,16 @@ namespace JALDETO.Gui.Multiplatform
         }
 
         /// <summary>
+        /// Returns the texture of the given key, or null.
+        /// </summary>
+        public Texture2D getTexture(string key)
+        {
+            Texture2D value;
+            this.TextureDictionary.TryGetValue(key, out value);
+            return value;
+        }
+
+        /// <summary>
         /// Sets the text for a given dictionary key.
         /// </summary>
         /// <param name="key">Dictionary key</param>

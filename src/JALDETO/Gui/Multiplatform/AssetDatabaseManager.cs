@@ -3,6 +3,15 @@ namespace JALDETO.Gui.Multiplatform
     class AssetDatabaseManager
     {
         private PlatformSelector selector;
+        private AssetDatabase currentAssetDatabase;
+
+        /// <summary>
+        /// The asset database of the current platform and language.
+        /// </summary>
+        public AssetDatabase CurrentAssetDatabase
+        {
+            get { return this.currentAssetDatabase; }
+        }
 
         public event AssetDatabaseChangedHandler AssetDatabaseChangedEvent;
 
@@ -24,6 +33,7 @@ namespace JALDETO.Gui.Multiplatform
 
         private void selector_PlatformSelectableChangedEvent(IPlatformSelectable oldPlatformSelectable, IPlatformSelectable newPlatformSelectable)
         {
+            this.currentAssetDatabase = (AssetDatabase)newPlatformSelectable;
             if (AssetDatabaseChangedEvent != null)
                 AssetDatabaseChangedEvent((AssetDatabase)oldPlatformSelectable, (AssetDatabase)newPlatformSelectable);
         }

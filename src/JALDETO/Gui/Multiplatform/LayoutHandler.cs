@@ -29,6 +29,14 @@ namespace JALDETO.Gui.Multiplatform
             this.mainContainer.Parent = null; // Don't add to default GUI container for nesting
         }
 
+        /// <summary>
+        /// The layout's GUI objects live in the main container, which shows and hides them together.
+        /// </summary>
+        public void AddChild(IGuiObject child)
+        {
+            this.mainContainer.AddChild(child);
+        }
+
         private bool UpdateEnabled;
         public void BeginUpdate()
         {

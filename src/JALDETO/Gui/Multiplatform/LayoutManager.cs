@@ -7,6 +7,7 @@ namespace JALDETO.Gui.Multiplatform
     {
         PlatformSelector selector;
         ILayout currentLayout;
+        bool isEntered;
 
         public event LayoutChangedHandler LayoutChangedEvent;
 
@@ -17,6 +18,24 @@ namespace JALDETO.Gui.Multiplatform
         public ILayout CurrentLayout
         {
             get { return this.currentLayout; }
+        }
+
+        /// <summary>
+        /// Enters the current layout (the section shows it); the layout selected later is entered in its place.
+        /// </summary>
+        public void Entered()
+        {
+            this.isEntered = true;
+            this.currentLayout.Entered();
+        }
+
+        /// <summary>
+        /// Exits the current layout (the section hides it).
+        /// </summary>
+        public void Exited()
+        {
+            this.isEntered = false;
+            this.currentLayout.Exited();
         }
 
         /// <summary>
@@ -42,11 +61,15 @@ namespace JALDETO.Gui.Multiplatform
 
         private void selector_PlatformSelectableChangedEvent (IPlatformSelectable oldPlatformSelectable, IPlatformSelectable newPlatformSelectable)
         {
-            if (this.currentLayout != null)
+            // The layouts are shown while the section has entered them: a new layout takes over the old one's place
+            if ((this.currentLayout != null) && this.isEntered)
                 this.currentLayout.Exited();
             
             this.currentLayout = ((ILayout)newPlatformSelectable);
-            this.currentLayout.Entered();
+            if (!this.currentLayout.Started)
+                this.currentLayout.Start();
+            if (this.isEntered)
+                this.currentLayout.Entered();
 
             if (LayoutChangedEvent != null)
                 LayoutChangedEvent((ILayout)oldPlatformSelectable, (ILayout)newPlatformSelectable);

@@ -1,0 +1,90 @@
+using System.Reflection;
+using BRIVETO.AR;
+using BRIVETO.AR.Captures;
+using BRIVETO.AR.Trackers;
+using JALDETO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class ARTests : SceneTest
+	{
+		static object Field(object owner, string name)
+		{
+			return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>Starts the football markers as the football game does.</summary>
+		static ARMarkersManager StartFootballMarkers()
+		{
+			FilteringARController controller = new FilteringARController();
+			controller.Initialize(ARManager.Instance, 3);
+			ARMarkersManager markers = new ARMarkersManager();
+			markers.InitializeFootballMarkers(controller);
+			markers.Start();
+			return markers;
+		}
+
+		[Fact]
+		public void The_AR_camera_wakes_the_manager_and_its_frames_detect_all_four_football_markers_once()
+		{
+			Start();
+			Assert.Same(ARManager.Instance, GameObject.Find("ARCamera").GetComponent<ARTrackerBehaviour>().manager);
+			Assert.Contains("Inicializando câmera: 0 640:480", Printed);
+
+			ARMarkersManager markers = StartFootballMarkers();
+			int raised = 0;
+			markers.OnAllMarkersDetected += type => raised++;
+			for (int i = 0; i < 5; i++)
+			{
+				PlayerLoop.Frame();
+				markers.Update(Time.deltaTime);
+			}
+
+			ITracker tracker = (ITracker)Field(ARManager.Instance, "tracker");
+			Assert.Equal(4, tracker.GetMarkersCount());
+			for (int i = 0; i < 4; i++)
+				Assert.True(tracker.GetMarker(i).IsDetected, "marker " + tracker.GetMarker(i).PatternFile);
+			Assert.Equal(1, raised);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+
+		[Fact]
+		public void Pause_and_resume_reach_the_capture_device_while_the_markers_run()
+		{
+			Start();
+			StartFootballMarkers();
+			ICaptureDevice device = (ICaptureDevice)Field(Field(ARManager.Instance, "captureDevice"), "captureDevice");
+			Assert.Equal(CaptureStates.Running, device.State);
+
+			Run("pause");
+			Assert.Equal(CaptureStates.Paused, device.State);
+			Run("resume");
+			Assert.Equal(CaptureStates.Running, device.State);
+			Assert.DoesNotContain("error", Printed);
+		}
+
+		[Fact]
+		public void The_filter_averages_a_marker_pose_over_the_last_samples()
+		{
+			FilteringARController controller = new FilteringARController();
+			controller.Initialize(ARManager.Instance, 3);
+			controller.IsFilteringActive = true;
+			Marker marker = new Marker(7, "pattern") { IsDetected = true };
+			controller.AddMarker(marker);
+
+			foreach (int x in new[] { 1, 2, 6 })
+			{
+				marker.ModelViewMatrix = Matrix4x4.TRS(new Vector3(x, 0, 0), Quaternion.Euler(0, 10 * x, 0), Vector3.one);
+				controller.Update();
+			}
+
+			// the buffer holds the samples 1, 2, 6 (angles 10, 20, 60 degrees)
+			Matrix4x4 filtered = marker.ModelViewMatrix;
+			Assert.Equal(3f, filtered.GetColumn(3).x, 4);
+			Quaternion rotation = Quaternion.LookRotation(filtered.GetColumn(2), filtered.GetColumn(1));
+			Assert.InRange(Quaternion.Angle(rotation, Quaternion.Euler(0, 30, 0)), 0f, 0.5f);
+		}
+	}
+}
