@@ -250,13 +250,13 @@ class Main : MonoBehaviour
         if (isGamePaused)
             return;
         savedState = machine.CurrentState;
-        machine.TimedSwitchTo(States.Pause, 0);
+        machine.State = States.Pause;
     }
 
     public void OnSnapshot(IInteractiveObject obj)
     {
         SnapshotSound.Play();
-        machine.TimedSwitchTo(States.Facebook, 0);
+        machine.State = States.Facebook;
     }
 
     #endregion

@@ -34,7 +34,7 @@ namespace JALDETO
 
         void guiSection_OnBack()
         {
-            main.machine.TimedSwitchTo(Main.States.Menu, 0);
+            main.machine.State = Main.States.Menu;
         }
 
         void guiSection_Onvideo()

@@ -47,7 +47,7 @@ namespace JALDETO
         {
             playFootballMouseDownSound();
             exitLastGameIfRunning();
-            parent.machine.TimedSwitchTo(Main.States.FootballGame, 0);
+            parent.machine.State = Main.States.FootballGame;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace JALDETO
 
         void guiSection_onTutorialButtonPressed()
         {
-            parent.machine.TimedSwitchTo(Main.States.Help, 0);
+            parent.machine.State = Main.States.Help;
         }
 
         /// <summary>

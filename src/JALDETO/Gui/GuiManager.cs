@@ -148,11 +148,10 @@ namespace JALDETO.Gui
         /// </summary>
         public void Update()
         {
-            // The objects first reach the states asked of them (shown, hidden), so the mouse only finds what is on screen
+			 this.TestMouse();
+			
             foreach (IGuiObject guiObject in this.guiObjects.ToArray())
                 guiObject.Update();
-
-			 this.TestMouse();
         }
 
         /// <summary>

@@ -1,0 +1,58 @@
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class MenuTests : SceneTest
+	{
+		[Fact]
+		public void StartShowsTheMenuInEnglish()
+		{
+			Start();
+			string screen = Screen();
+			foreach (string element in new[] { "BackGroundImage at 0,0", "HomeButtonImage", "EnglishHighScoreImage", "EnglishButtonImage",
+				"HelpButtonImage", "EnglishFootballImage", "EnglishDanceImage", "EnglishPLayButtonImage", "FootballPlayButtonBall", "DancePlayButtonSign" })
+				Assert.Contains(element, screen);
+			Assert.DoesNotContain("HighScoresImage", screen);
+			Assert.Contains("sound: MainMenuAmbientSound", Printed);
+		}
+
+		[Fact]
+		public void LanguageButtonSwitchesTheImagesAndEmptySpaceDoesNothing()
+		{
+			Start();
+			string before = Screen(), printed = Printed;
+			Run("click 500 200", "click 500 720");
+			Assert.Equal(before, Screen());
+			Assert.Equal(printed, Printed);
+
+			Run("click 220 52");
+			Assert.Contains("ArabicFootballImage at 112,120", Screen());
+			Assert.Contains("ArabicPLayButtonImage at 152,270", Screen());
+			Assert.DoesNotContain("English", Screen());
+			Run("click 220 52");
+			Assert.Equal(before, Screen());
+		}
+
+		[Fact]
+		public void HighScoreButtonShowsTheSavedScoresAndBackHidesThem()
+		{
+			File.WriteAllText(Path.Combine(DataPath, "playerprefs.txt"), "i\tFootballHighScore0\t45\ni\tFootballHighScore1\t120\n");
+			Start();
+			Run("click 136 52");
+			string screen = Screen();
+			Assert.Contains("\"120\" at 262,450", screen);
+			Assert.Contains("\"45\" at 262,525", screen);
+			Assert.Contains("\"-\" at 262,600", screen);
+			Assert.Contains("BackImage at 480,680", screen);
+
+			Run("click 512 712");
+			Assert.DoesNotContain("HighScoresImage", Screen());
+			Assert.DoesNotContain("\"120\"", Screen());
+
+			Run("click 252 310");
+			Assert.Contains("sound: MainMenuFootballPLayMouseDownSound", Printed);
+			Assert.DoesNotContain("EnglishFootballImage", Screen());
+		}
+	}
+}
