@@ -236,6 +236,12 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	// IPlatformSelectable Methods
 	public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 	{	
+		this.gui = gui;
+		this.assetDBManager = assetDBManager;
+		this.assetDBManager.AssetDatabaseChangedEvent += this.assetDBManager_AssetDatabaseChangedEvent;
+
+		this.layoutHandler = new LayoutHandler();
+		this.layoutHandler.Initialize(gui, "InGameFootballLayout");
 	}
 	
 	/// <summary>
@@ -243,23 +249,112 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	/// </summary>
 	void assetDBManager_AssetDatabaseChangedEvent (AssetDatabase oldAssetDatabase, AssetDatabase newAssetDatabase)
     {
+		if (this.started)
+			this.SetTextures(newAssetDatabase);
+	}
+
+	/// <summary>
+	/// Every image and button takes its texture from the asset database of the current language.
+	/// </summary>
+	void SetTextures(AssetDatabase db)
+	{
+		GuiManager.SetTexture(Image_PopupCorner, db.getTexture("popupCornerImage"));
+		GuiManager.SetTexture(Image_PopupGoolTitle, db.getTexture("popupGoolTextImage"));
+		GuiManager.SetTexture(Image_PopupMissedTitle, db.getTexture("popupMissedTextImage"));
+		GuiManager.SetTexture(Image_LionLogo, db.getTexture("FootballLionLogo"));
+		foreach (Image ball in Image_rightArrow)
+			GuiManager.SetTexture(ball, db.getTexture("ballTexture"));
+		GuiManager.SetTexture(Button_Pause, db.getTexture("PasuedButton"));
+		GuiManager.SetTexture(Button_Screenshot, db.getTexture("ScreenshotButton"));
+		GuiManager.SetTexture(Image_FacebookStatusIcon, db.getTexture("FacebookStatusSucceeded"));
+		GuiManager.SetTexture(Image_PlaceAllMarkers, db.getTexture("PlaceAllMarkers"));
+		GuiManager.SetTexture(Image_PlaceAllMarkersIcon, db.getTexture("PlaceAllMarkersIcon"));
+		GuiManager.SetTexture(Image_SearchForMarkersIcon, db.getTexture("Ring"));
+		GuiManager.SetTexture(Image_ScoreBackground, db.getTexture("ScoreBackground"));
 	}
 	
 	//========================================================================================================================================================
 	// ILayout Methods
+	/// <summary>
+	/// Creates the HUD on a 1024 x 768 screen: logo, score and buttons along the top, one ammunition ball per shot
+	/// along the bottom, the popups in the middle, the marker prompt over a black background. All start hidden.
+	/// </summary>
 	public void Start()
 	{	
+		Image_LionLogo = CreateImage(new Rect(20, 20, 128, 64), -90);
+		Image_ScoreBackground = CreateImage(new Rect(412, 10, 200, 64), -91);
+		Text_Score = CreateText(new Vector2(512, 42));
+		Image_FacebookStatusIcon = CreateImage(new Rect(776, 20, 64, 64), -90);
+		Button_Screenshot = CreateButton(new Rect(858, 20, 64, 64));
+		Button_Pause = CreateButton(new Rect(940, 20, 64, 64));
+		Image_rightArrow = new Image[Preferences.Instance.NumberOfShotsPerGame];
+		for (int i = 0; i < Image_rightArrow.Length; i++)
+			Image_rightArrow[i] = CreateImage(new Rect(20 + i * 40, 716, 32, 32), -90);
+
+		Image_PopupGoolTitle = CreateImage(new Rect(262, 200, 500, 150), -90);
+		Text_PopupGool = CreateText(new Vector2(512, 420));
+		Image_PopupMissedTitle = CreateImage(new Rect(262, 200, 500, 150), -90);
+		Image_PopupCorner = CreateImage(new Rect(744, 110, 260, 130), -90);
+
+		Image_PlaceAllMarkersBlackBackground = CreateImage(new Rect(0, 0, Screen.width, Screen.height), -97);
+		Texture2D black = new Texture2D(1, 1);
+		black.name = "PlaceAllMarkersBlackBackground";
+		black.SetPixel(0, 0, Color.black);
+		black.Apply();
+		GuiManager.SetTexture(Image_PlaceAllMarkersBlackBackground, black);
+		Image_PlaceAllMarkers = CreateImage(new Rect(212, 184, 600, 300), -95);
+		Image_PlaceAllMarkersIcon = CreateImage(new Rect(480, 520, 64, 64), -95);
+		Image_SearchForMarkersIcon = CreateImage(new Rect(480, 352, 64, 64), -95);
+
+		SetTextures(assetDBManager.CurrentAssetDatabase);
+		started = true;
+	}
+
+	Image CreateImage(Rect rect, float depth)
+	{
+		Image image = new Image();
+		image.Initialize(null, rect, GuiStateMachine.StateType.Disabled);
+		image.Depth = depth;
+		layoutHandler.AddChild(image);
+		return image;
+	}
+
+	Button CreateButton(Rect rect)
+	{
+		Button button = new Button();
+		button.Initialize(null, rect, Button.CollisionType.Static, GuiStateMachine.StateType.Disabled);
+		button.Depth = -90;
+		layoutHandler.AddChild(button);
+		return button;
+	}
+
+	Text CreateText(Vector2 position)
+	{
+		Text text = new Text();
+		text.Initialize(position, "0", GUIAssetManager.Instance.NumberFont, 1, GuiStateMachine.StateType.Disabled);
+		text.Depth = -90;
+		layoutHandler.AddChild(text);
+		return text;
 	}
 	
 	public void setScore(int score)
 	{	
+		Text_Score.Value = "" + score;
 	}
 
 	/// <summary>
-	/// Shows the icon that matches the given upload status.
+	/// Shows the icon that matches the given upload status: its shown (Normal) style takes the status texture.
 	/// </summary>
 	public void ShowFacebookStatus(FacebookStatus status)
 	{	
+		bool shown = (status == FacebookStatus.Succeeded) || (status == FacebookStatus.Failed);
+		if (shown)
+		{
+			Style style = new Style();
+			style.Texture = assetDBManager.CurrentAssetDatabase.getTexture("FacebookStatus" + status);
+			Image_FacebookStatusIcon.SetStyle(GuiStateMachine.StateType.Normal, style);
+		}
+		Image_FacebookStatusIcon.Enabled = shown;
 	}
 
 	/// <summary>
@@ -275,13 +370,16 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	
 	public void Entered()
 	{	
+		layoutHandler.Entered();
 	}
 
 	public void Exited()
 	{	
+		layoutHandler.Exited();
 	}
 	
     public void Destroy()
 	{	
+		layoutHandler.Destroy();
 	}
 }

@@ -59,7 +59,9 @@ class Main : MonoBehaviour
 
     private void AddFacebookListeners()
     {
+        FacebookStandaloneManager.AuthSucceeded += () => UnityEngine.Debug.Log("Facebook: signed in");
         FacebookStandaloneManager.AuthFailed += error => UnityEngine.Debug.LogWarning("Facebook sign-in failed: " + error);
+        FacebookStandaloneManager.ImageUploadSucceeded += () => UnityEngine.Debug.Log("Facebook: photo uploaded");
         FacebookStandaloneManager.ImageUploadFailed += error => UnityEngine.Debug.LogWarning("Facebook upload failed: " + error);
     }
 
@@ -250,12 +252,16 @@ class Main : MonoBehaviour
         if (isGamePaused)
             return;
         savedState = machine.CurrentState;
+        // Held before the switch: leaving the football state ends a game that is not paused
+        ((FootballGame)machine.FindState(States.FootballGame)).PauseGame(true);
         machine.State = States.Pause;
     }
 
     public void OnSnapshot(IInteractiveObject obj)
     {
         SnapshotSound.Play();
+        Screenshot.Instance.TakeScreenShot();
+        ((FootballGame)machine.FindState(States.FootballGame)).PauseGame(true);
         machine.State = States.Facebook;
     }
 

@@ -57,6 +57,14 @@ namespace Host
 			prefabs.FlamePrefab.AddComponent<ParticleRenderer>();
 			prefabs.BallFramePrefab.AddComponent<ParticleRenderer>();
 			prefabs.SparksPrefab.AddComponent<ParticleRenderer>();
+
+			// The score screen's flames (Resources "Particle Systems/flame_left" and "flame_right"), found by tag.
+			foreach (string side in new string[] { "Left", "Right" })
+			{
+				GameObject flame = PlayerLoop.CreatePrefab("flame_" + side.ToLower());
+				flame.tag = side;
+				flame.AddComponent<ParticleRenderer>();
+			}
 		}
 
 		static void Defenders(GameObject prefab, int count)

@@ -14,6 +14,7 @@ namespace Host
 			string dataPath = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), "hostdata");
 			Directory.CreateDirectory(dataPath);
 			SceneBuilder.Build(dataPath);
+			global::Main.Instance.GUIDebug = Array.IndexOf(args, "--debug") >= 0;
 			PlayerLoop.Frame();
 
 			string line;

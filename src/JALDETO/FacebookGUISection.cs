@@ -24,26 +24,46 @@ namespace JALDETO
 
 		public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{	
+			this.gui = gui;
+			InitializeLayoutManagers(gui, assetDBManager);
+			registerLayoutHandlers();
+			Initialized = true;
 		}
 
 		private void InitializeLayoutManagers(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{	
+			layoutManager = new LayoutManager();
+			layoutManager.LayoutChangedEvent += layoutManager_LayoutChangedEvent;
+
+			FacebookDefaultLayout layout = new FacebookDefaultLayout();
+			layout.Initialize(gui, assetDBManager);
+			layoutManager.Initialize(layout);
+			gui.AddLayoutManager(layoutManager);
 		}
 
 		private void registerLayoutHandlers()
 		{	
+			FacebookDefaultLayout layout = (FacebookDefaultLayout)layoutManager.CurrentLayout;
+			layout.Upload.MousePressEvent += HandleCurrentLayoutUploadMousePressEvent;
+			layout.Cancel.MousePressEvent += HandleCurrentLayoutCancelMousePressEvent;
 		}
 
 		void HandleCurrentLayoutUploadMousePressEvent(IInteractiveObject clickedObject)
 		{	
+			if (OnUpload != null)
+				OnUpload();
 		}
 
 		void HandleCurrentLayoutCancelMousePressEvent(IInteractiveObject clickedObject)
 		{	
+			if (OnCancel != null)
+				OnCancel();
 		}
 
 		void HandleCurrentLayoutSaveMousePressEvent(IInteractiveObject clickedObject)
 		{	
+			if (OnSave != null)
+				OnSave();
 		}
 
 		/// <summary>
@@ -51,14 +71,18 @@ namespace JALDETO
 		/// </summary>
 		void layoutManager_LayoutChangedEvent(ILayout oldLayout, ILayout newLayout)
         {
+			if (Initialized)
+				registerLayoutHandlers();
 		}
 
 		public void Entered()
 		{		
+			layoutManager.Entered();
 		}
 
 		public void Exited()
 		{		
+			layoutManager.Exited();
 		}
 	}
 }

@@ -35,6 +35,12 @@ namespace JALDETO
 		private List<Image> goalFlags = new List<Image>();
 		private List<Image> socks = new List<Image>();
 		private GameObject root;
+		private Vector2[] firstRow;
+		private Vector2[] secondRow;
+		private Vector2 dimensions;
+		// The slot images SetList shows, and the texture key of each goal flag and sock image they copy
+		private List<Image> slots = new List<Image>();
+		private Dictionary<Image, string> textureKeys = new Dictionary<Image, string>();
 		#endregion
 		#region Constructors
 		public PlayerScoreDefaultLayout()
@@ -63,6 +69,7 @@ namespace JALDETO
 		
 		internal Button ContinueButton
 		{
+			get { return continueButton; }
 			set { continueButton = value; }
 		}
 
@@ -72,17 +79,17 @@ namespace JALDETO
 		}
 
 		/// <summary>
-		/// These setters discard the value, so the row positions and Dimensions assigned by the
-		/// score section have no effect here.
+		/// Where SetList puts the slots: the first row (slots 0-1) and the second row (slots 2-5) in the
+		/// units of GuiManager.CreateImage, and the size of a slot image in pixels.
 		/// </summary>
 		internal Vector2[] FirstRow{
-			set{}
+			set{ firstRow = value; }
 		}
 		internal Vector2[] SecondRow{
-			set{}
+			set{ secondRow = value; }
 		}
 		internal Vector2 Dimensions{
-			set{}
+			set{ dimensions = value; }
 		}
 		/// <summary>
 		/// The flames created in Start.
@@ -127,17 +134,31 @@ namespace JALDETO
 		#region Functions
 		public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{		
+			this.gui = gui;
+			this.assetDBManager = assetDBManager;
+			this.assetDBManager.AssetDatabaseChangedEvent += this.assetDBManager_AssetDatabaseChangedEvent;
+
+			this.layoutHandler = new LayoutHandler();
+			this.layoutHandler.Initialize(gui, "PlayerScoreLayout");
 		}
 
 		private void assetDBManager_AssetDatabaseChangedEvent(AssetDatabase oldAssetDatabase, AssetDatabase newAssetDatabase)
 		{
-			// This function is not implemented
+			if (this.started)
+				this.SetTextures(newAssetDatabase);
+		}
+
+		/// <summary>
+		/// The title and continue images of the current language.
+		/// </summary>
+		private void SetTextures(AssetDatabase db)
+		{
+			GuiManager.SetTexture(playerScoreBackGround, db.getTexture("PlayerScoreTitle"));
+			GuiManager.SetTexture(continueButton, db.getTexture("PlayerScoreContinue"));
 		}
 	
 		public virtual void Start()
 		{
-			// gui is never assigned by Initialize here, so calling Start without a gui set
-			// elsewhere throws.
 			Image title = gui.CreateImage( -1.164742e-05f, 0.6707f, this.Depth, 1.08f, 1.08f, 1f, 1f);
 			title.SetPivot(GuiManager.Pivot.LEFT);
 			title.RotationX = 0.6931987f;
@@ -150,11 +171,29 @@ namespace JALDETO
 			images.Add(title);
 			images.Add(star1);
 			images.Add(star2);
-			// The score text is created but not kept in a field, so it cannot be updated later
-			// from this class.
 			Text txt = gui.CreateText( "0", 0f, this.Depth, 1f, 1f, 1f, 1f);
 			txt.SetPivot(GuiManager.Pivot.LEFT);
 			txt.RotationX = -2.187424f;
+			playerScore = txt;
+			layoutHandler.AddChild(txt);
+
+			// The title on top, continue in the upper right corner; the goal flag and sock images are
+			// hidden patterns that SetList copies into its slots.
+			playerScoreBackGround = gui.CreateImage(-4f, 5.5f, this.Depth, 8f, 2f, 0f, 1f);
+			layoutHandler.AddChild(playerScoreBackGround);
+			continueButton = new Button();
+			continueButton.Initialize(null, new Rect(824, 24, 180, 72), Button.CollisionType.Static, GuiStateMachine.StateType.Disabled);
+			continueButton.Depth = -90;
+			layoutHandler.AddChild(continueButton);
+			foreach (string key in new string[] { "PlayerScoreActiveBall", "PlayerScoreInactiveBall", "PlayerScoreActiveChipsBag", "PlayerScoreInactiveChipsBag" })
+			{
+				Image pattern = new Image();
+				pattern.Initialize(null, new Rect(0, 0, 1, 1), GuiStateMachine.StateType.Disabled);
+				pattern.GuiObject.SetActive(false);
+				textureKeys[pattern] = key;
+				(key.EndsWith("Ball") ? goalFlags : socks).Add(pattern);
+			}
+			SetTextures(assetDBManager.CurrentAssetDatabase);
 		
 
 			//Flames
@@ -181,17 +220,40 @@ namespace JALDETO
 		
 		public void Entered()
 		{
+			layoutHandler.Entered();
 		}
 		
 		
+		/// <summary>
+		/// Shows in each slot a copy of the image the slot names: slots 0-1 on the first row, 2-5 on the
+		/// second, the chips bags from 6 on in two rows along the bottom; shows only the flames named.
+		/// </summary>
 		public void SetList(List<Image> images, List<GameObject> flames) {
+			for (int i = 0; i < images.Count; i++)
+			{
+				if (images[i] == null)
+					continue;
+				while (slots.Count <= i)
+					slots.Add(null);
+				if (slots[i] == null)
+				{
+					Vector2 at = (i < 2) ? firstRow[i] : (i < 6) ? secondRow[i - 2] : new Vector2(-7.5f + (i - 6) % 16, -3.5f - (i - 6) / 16);
+					slots[i] = gui.CreateImage(at.x, at.y, this.Depth, dimensions.x / GuiManager.Unit, dimensions.y / GuiManager.Unit, 0f, 1f);
+					layoutHandler.AddChild(slots[i]);
+				}
+				GuiManager.SetTexture(slots[i], assetDBManager.CurrentAssetDatabase.getTexture(textureKeys[images[i]]));
+			}
+			foreach (GameObject flame in this.flames)
+				flame.SetActive(flames.Contains(flame));
 		}
 		public void Exited()
 		{
+			layoutHandler.Exited();
 		}
 	
 		public void Destroy()
 		{		
+			layoutHandler.Destroy();
 		}
 		
 		#endregion

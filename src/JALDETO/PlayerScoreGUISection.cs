@@ -36,29 +36,49 @@ namespace JALDETO
 		#region Functions
 		public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{
+			this.gui = gui;
+			this.assetDBManager = assetDBManager;
+			InitializeLayoutManagers(gui, assetDBManager);
+			registerLayoutHandlers();
+			Initialized = true;
 		}
 		
 		private void InitializeLayoutManagers(GuiManager gui, AssetDatabaseManager assetDBManager)
 		{
+			layoutManager = new LayoutManager();
+			layoutManager.LayoutChangedEvent += layoutManager_LayoutChangedEvent;
+
+			FootballPlayerScoreLayout layout = new FootballPlayerScoreLayout();
+			layout.Initialize(gui, assetDBManager);
+			layoutManager.Initialize(layout);
+			gui.AddLayoutManager(layoutManager);
 		}
 		
 		private void registerLayoutHandlers()
 		{
+			PlayerScoreDefaultLayout layout = (PlayerScoreDefaultLayout)layoutManager.CurrentLayout;
+			layout.ContinueButton.MousePressEvent += Continue_MousePressEvent;
 		}
 		
 		private void Continue_MousePressEvent(IInteractiveObject clickedObject)
 		{
+			if (onContinueButtonPressed != null)
+				onContinueButtonPressed();
 		}
 		private void layoutManager_LayoutChangedEvent(ILayout oldLayout, ILayout newLayout)
 		{
+			if (Initialized)
+				registerLayoutHandlers();
 		}
 		
 		public void Entered()
 		{
+			layoutManager.Entered();
 		}
 		
 		public void Exited()
 		{
+			layoutManager.Exited();
 		}
 		
 		public void SetFootballScore(int score, bool[] goals, bool[] chipsBags)
@@ -113,9 +133,9 @@ namespace JALDETO
 				}
 				for(int i = 6; i < 38; i++)
 				{
-					// Chip bag slots up to the number of bags use Socks[0]; for example 5 bags
+					// Chip bag slots up to the number of bags hit use Socks[0]; for example 5 bags
 					// fill slots 6-10 and the rest get Socks[1].
-					if(i < (6+chipsBags.Length))
+					if(i < (6+System.Array.FindAll(chipsBags, hit => hit).Length))
 					{
 						images[i] = layout.Socks[0];
 					}else
@@ -197,7 +217,7 @@ namespace JALDETO
 				}
 				for(int i = 6; i < 38; i++)
 				{
-					if(i < (6+chipsBags.Length))
+					if(i < (6+System.Array.FindAll(chipsBags, hit => hit).Length))
 					{
 						images[i] = layout.Socks[0];
 					}else

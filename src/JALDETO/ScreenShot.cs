@@ -20,11 +20,17 @@ namespace JALDETO
 		JpegEncoder encoder = null;
 		byte[] imageBuffer;
 
+        /// <summary>
+        /// The screen as last read, for the share screen to show.
+        /// </summary>
+        public Texture2D Texture { get { return texture; } }
+
         private Screenshot() 
         {
             textureWidth = Screen.width;
             textureHeight = Screen.height;
             texture = new Texture2D(textureWidth, textureHeight);
+            texture.name = "Screenshot";
             encoder = new JpegEncoder(textureWidth, textureHeight);
         }
 

@@ -82,6 +82,7 @@ namespace UnityEngine
 			RunInvocations();
 			RunRoutines();
 			Broadcast("LateUpdate");
+			GUI.Labels.Clear();
 			Broadcast("OnGUI");
 			EndOfFrame();
 		}
@@ -195,6 +196,9 @@ namespace UnityEngine
 				}
 				lines.AddRange(shown.OrderBy(t => t.Item1).ThenBy(t => t.Item2).Select(t => t.Item3));
 			}
+			if (GUI.Labels.Count > 0)
+				lines.Add("gui labels");
+			lines.AddRange(GUI.Labels);
 			return lines;
 		}
 

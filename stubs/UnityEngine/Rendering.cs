@@ -342,8 +342,11 @@ namespace UnityEngine
 		public static bool enabled { get; set; } = true;
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
-		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
+		/// <summary>The labels of the last OnGUI pass; the printed screen lists them.</summary>
+		internal static readonly System.Collections.Generic.List<string> Labels = new System.Collections.Generic.List<string>();
+
+		public static void Label(Rect position, string text) { Labels.Add(Mathf.Format("  \"{0}\" at {1},{2}", text, (int)position.x, (int)position.y)); }
+		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 		public static void Label(Rect position, Texture image) { }
 		public static void Box(Rect position, string text) { }
 		public static void Box(Rect position, string text, GUIStyle style) { }

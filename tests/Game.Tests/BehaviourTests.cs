@@ -32,6 +32,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void The_debug_overlay_shows_the_current_state_only_when_asked()
+		{
+			Start();
+			Assert.DoesNotContain("menu: language English", Screen());
+			global::Main.Instance.GUIDebug = true;
+			PlayerLoop.Frame();
+			Assert.Contains("\"menu: language English\" at 10,10", Screen());
+		}
+
+		[Fact]
 		public void TestQuaternionInterpolation_puts_the_average_object_half_way()
 		{
 			GameObject go = new GameObject("Average");

@@ -24,8 +24,10 @@ namespace Game.Tests
 
 		protected void Start()
 		{
-			// Each play mode starts with no AR manager, as a new process would.
+			// Each play mode starts as a new process would: no AR manager, no listeners on the Facebook events.
 			typeof(BRIVETO.AR.ARManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			foreach (string name in new[] { "AuthSucceeded", "AuthFailed", "ImageUploadSucceeded", "ImageUploadFailed" })
+				typeof(JALDETO.FacebookStandaloneManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Host.SceneBuilder.Build(DataPath);
 			PlayerLoop.Frames(2);
 		}

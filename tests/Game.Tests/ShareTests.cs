@@ -20,35 +20,41 @@ namespace Game.Tests
 			Assert.Equal(UnityEngine.Screen.height, image.Height);
 		}
 
+		/// <summary>Through the game: screenshot, the share screen, upload; the stand-in keeps the JPEG, then, stopped, fails.</summary>
 		[Fact]
-		public void Login_then_upload_reaches_the_server_and_fails_once_it_is_gone()
+		public void Upload_from_the_game_reaches_the_server_and_fails_once_it_is_gone()
 		{
-			string results = "";
-			SuccessEventHandler loggedIn = () => results += "login ";
-			SuccessEventHandler uploaded = () => results += "uploaded ";
-			JALDETO.ErrorEventHandler failed = error => results += "failed ";
-			FacebookStandaloneManager.AuthSucceeded += loggedIn;
-			FacebookStandaloneManager.ImageUploadSucceeded += uploaded;
-			FacebookStandaloneManager.ImageUploadFailed += failed;
+			PhotoServer server = new PhotoServer(FreePort(), Path.Combine(DataPath, "photos"));
+			FacebookStandaloneManager.GraphUrl = server.Url;
+			FacebookStandaloneManager.AuthHelper = "dotnet " + typeof(PhotoServer).Assembly.Location;
+			Start();
+			Main main = UnityEngine.Object.FindObjectOfType<Main>();
+			main.machine.State = Main.States.FootballGame;
+			UnityEngine.PlayerLoop.Frames(3);
 			try
 			{
-				PhotoServer server = new PhotoServer(FreePort(), Path.Combine(DataPath, "photos"));
-				FacebookStandaloneManager.GraphUrl = server.Url;
-				FacebookStandaloneManager.AuthHelper = "dotnet " + typeof(PhotoServer).Assembly.Location;
-				FacebookStandaloneManager.Init("app");
-				FacebookStandaloneManager.Login(new[] { "publish_stream" });
-				FacebookStandaloneManager.PostImage(new byte[] { 1, 2, 3 }, "goal!");
-				server.Dispose();
-				FacebookStandaloneManager.PostImage(new byte[] { 1, 2, 3 }, "goal!");
+				main.OnSnapshot(null);
+				Assert.Contains("sound: CameraClickSound", Printed);
+				Run("wait 1");
+				Assert.Contains("ShareOnFaceBookEnglish", Screen());
+				Run("click 412 640", "wait 1");
+				Assert.Equal(Main.States.FootballGame, main.machine.CurrentState);
+				Assert.Contains("FacebookStatusSucceeded", Screen());
+				Run("wait 110");
+				Assert.DoesNotContain("FacebookStatus", Screen());
+				JpegImage image = new JpegImage(new MemoryStream(File.ReadAllBytes(Path.Combine(server.Folder, "photo-1.jpg"))));
+				Assert.Equal(UnityEngine.Screen.width, image.Width);
+				Assert.Equal(UnityEngine.Screen.height, image.Height);
 
-				Assert.Equal("login uploaded failed ", results);
-				Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(server.Folder, "photo-1.jpg")));
+				server.Dispose();
+				main.OnSnapshot(null);
+				Run("wait 1", "click 412 640", "wait 1");
+				Assert.Contains("FacebookStatusFailed", Screen());
+				Assert.Equal(Main.States.FootballGame, main.machine.CurrentState);
 			}
 			finally
 			{
-				FacebookStandaloneManager.AuthSucceeded -= loggedIn;
-				FacebookStandaloneManager.ImageUploadSucceeded -= uploaded;
-				FacebookStandaloneManager.ImageUploadFailed -= failed;
+				main.machine.FindState(Main.States.FootballGame).Exited();
 			}
 		}
 

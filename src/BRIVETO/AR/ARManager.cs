@@ -106,11 +106,12 @@ namespace BRIVETO.AR
         }
 
         /// <summary>
-        /// Informa o index da câmera a ser utilizada.
+        /// Informa o index da câmera a ser utilizada; outro index reabre a câmera no próximo Update.
         /// </summary>
         public int CameraIndex
         {
-            set { cameraIndex = value; }
+            get { return cameraIndex; }
+            set { cameraIndex = value; cameraInitialized = false; }
         }
 
         /// <summary>
@@ -118,6 +119,7 @@ namespace BRIVETO.AR
         /// </summary>
         public bool MirrorImage
         {
+            get { return mirrorImage; }
             set { mirrorImage = value; captureDevice.MirrorImage = value; }
         }
         #endregion

@@ -37,8 +37,15 @@ namespace JALDETO.Debug
             this.Render(this.prefix + this.debugState + " (" + this.debugTime + ")", Vector3.zero, Color.white);
         }
 
+        /// <summary>
+        /// Draws the text as a GUI label at the position (GUI pixels) in the color.
+        /// </summary>
         public void Render(string text, Vector3 position, Color color)
         {
+            Color previous = UnityEngine.GUI.color;
+            UnityEngine.GUI.color = color;
+            UnityEngine.GUI.Label(new Rect(position.x, position.y, 400, 20), text);
+            UnityEngine.GUI.color = previous;
         }
 
         #region Private Instance Members

@@ -166,16 +166,29 @@ namespace JALDETO.ExtremeFootball
                 idleball.gameObject.SetActive(true);
         }
 
+        /// <summary>
+        /// Holds the balls where they are, unseen until the game resumes.
+        /// </summary>
         public void PauseGame()
         {
             for (int i = 0; i < numberOfBalls; i++)
+            {
                 balls[i].paused = true;
+                balls[i].GetComponent<Renderer>().enabled = false;
+                if (balls[i].trail != null)
+                    balls[i].trail.Hide();
+            }
         }
 
         public void ResumeGame()
         {
             for (int i = 0; i < numberOfBalls; i++)
+            {
                 balls[i].paused = false;
+                balls[i].GetComponent<Renderer>().enabled = true;
+                if (balls[i].trail != null && balls[i] != idleball && balls[i].currentState != BallState.dead)
+                    balls[i].trail.Show();
+            }
         }
 
         public void Exit()

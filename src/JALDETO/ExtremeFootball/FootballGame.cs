@@ -869,6 +869,19 @@ namespace JALDETO.ExtremeFootball
         }
 
         /// <summary>
+        /// Ends the paused game (the pause screen's main menu): its objects go and the markers are let go.
+        /// </summary>
+        public void EndPausedGame()
+        {
+            _IsPaused = false;
+            pauseMarkerManager = false;
+            main.pauseMarkerManager = false;
+            main.IsGamePaused = false;
+            if (gameStarted)
+                EndGame();
+        }
+
+        /// <summary>
         /// Kept apart from Main's pause flag; both need to agree when going back into the game.
         /// </summary>
         bool _IsPaused;

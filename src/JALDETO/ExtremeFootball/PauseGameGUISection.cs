@@ -10,7 +10,7 @@ namespace JALDETO.ExtremeFootball
 {
 	using JALDETO.Gui.Multiplatform;
 	/// <summary>
-	/// Pause section; the events are declared but the empty handlers never raise them.
+	/// Pause section that exposes the back, main menu and flip camera presses of its layout as events.
 	/// </summary>
 	internal class PauseGameGUISection : ISection
 	{
@@ -20,7 +20,7 @@ namespace JALDETO.ExtremeFootball
 		private GuiManager gui;
 
 	/// <summary>
-	/// Stays false because Initialize does nothing.
+	/// Set once Initialize has run.
 	/// </summary>
 	private bool Initialized = false;
 
@@ -47,30 +47,51 @@ namespace JALDETO.ExtremeFootball
 	#region Functions
 	public void Initialize(GuiManager gui, AssetDatabaseManager assetDBManager)
 	{
+		this.gui = gui;
+		this.InitializeLayoutManagers(gui, assetDBManager);
+		this.registerLayoutHandlers();
+		this.Initialized = true;
 	}
 	private void InitializeLayoutManagers(GuiManager gui, AssetDatabaseManager assetDBManager)
 	{
+		this.layoutManager = new LayoutManager();
+		this.layoutManager.LayoutChangedEvent += this.layoutManager_LayoutChangedEvent;
+
+		PauseGameDefaultLayout layout = new PauseGameDefaultLayout();
+		layout.Initialize(gui, assetDBManager);
+		this.layoutManager.Initialize(layout);
+		gui.AddLayoutManager(this.layoutManager);
 	}
 	
 	private void registerLayoutHandlers()
 	{
+		IPauseLayout layout = (IPauseLayout)this.layoutManager.CurrentLayout;
+		layout.Back.MousePressEvent += this.Back_MousePressEvent;
+		layout.FlipCamera.MousePressEvent += this.FlipCamera_MousePressEvent;
+		layout.MainMenu.MousePressEvent += this.MainMenu_MousePressEvent;
 	}
 
 
 	
 	private void FlipCamera_MousePressEvent(IInteractiveObject clickedObject)
 	{
+		if (this.onFlipCameraButtonPressed != null)
+			this.onFlipCameraButtonPressed();
 	}
 	
 
 	
 	private void Back_MousePressEvent(IInteractiveObject clickedObject)
 	{
+		if (this.onBackButtonPressed != null)
+			this.onBackButtonPressed();
 	}
 	
 
 	private void MainMenu_MousePressEvent(IInteractiveObject clickedObject)
 	{
+		if (this.onMainMenuButtonPressed != null)
+			this.onMainMenuButtonPressed();
 	}
 	
 	
@@ -79,16 +100,20 @@ namespace JALDETO.ExtremeFootball
 	
 	private void layoutManager_LayoutChangedEvent(ILayout oldLayout, ILayout newLayout)
 	{
+		if (this.Initialized)
+			this.registerLayoutHandlers();
 	}
 	
 	
 	
 	public void Entered()
 	{
+		this.layoutManager.Entered();
 	}
 
 	public void Exited()
 	{
+		this.layoutManager.Exited();
 	}
 	#endregion
 

@@ -39,19 +39,70 @@ namespace JALDETO.ExtremeFootball
 
         public PopupManager(InGameFootballGUISection guiSection)
         {
+            this.guiSection = guiSection;
+            timetolive = 1.5f;
+            timeToLiveForPopUp = 1.5f;
+            bonusPopUps = new Stack<string>();
         }
 
+        /// <summary>
+        /// A goal shows its points and title; a chips-bag hit adds the corner popup as a bonus.
+        /// </summary>
         public void ShowPopups(bool chipsHit)
         {
+            guiSection.ShowPopUp_Gool();
+            guiSection.ShowPopUp_GoolText();
+            timeleft = timetolive;
+            GoalPointsHideCalled = false;
+            GoalTextHideCalled = false;
+            if (chipsHit)
+                bonusPopUps.Push("Corner");
         }
 
-
+        /// <summary>
+        /// Hides each popup once its time is over; the bonus popups show one after another.
+        /// </summary>
         public void update()
         {
+            float deltaTime = UnityEngine.Time.deltaTime;
+            timeleft -= deltaTime;
+            if (timeleft <= 0 && !GoalPointsHideCalled)
+            {
+                guiSection.HidePopUp_Gool();
+                GoalPointsHideCalled = true;
+            }
+            if (timeleft <= 0 && !GoalTextHideCalled)
+            {
+                guiSection.HidePopUp_GoolText();
+                GoalTextHideCalled = true;
+            }
+
+            timeleftformissed -= deltaTime;
+            if (timeleftformissed <= 0 && !MissedTextHideCalled)
+            {
+                guiSection.HidePopUp_MissedText();
+                MissedTextHideCalled = true;
+            }
+
+            timeLeftForPopUp -= deltaTime;
+            if (oldPopup != null && timeLeftForPopUp <= 0)
+            {
+                guiSection.HidePopUp_Corner();
+                oldPopup = null;
+            }
+            if (oldPopup == null && bonusPopUps.Count > 0)
+            {
+                oldPopup = bonusPopUps.Pop();
+                guiSection.ShowPopUp_Corner();
+                timeLeftForPopUp = timeToLiveForPopUp;
+            }
         }
 
         public void ShowMissedPopUps()
         {
+            guiSection.ShowPopUp_MissedText();
+            timeleftformissed = timetolive;
+            MissedTextHideCalled = false;
         }
     }
 }

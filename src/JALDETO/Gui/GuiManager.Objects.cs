@@ -47,13 +47,28 @@ namespace JALDETO.Gui
 		}
 
 		/// <summary>
-		/// Creates an image without texture at (x, y) with the given depth and size, rotated about z by the
-		/// quaternion components (rotationZ, rotationW).
+		/// Pixels per unit of the Create* helpers: they place in units of a screen 12 units high, origin at its
+		/// centre, y up (the placement of a scene laid out in the editor).
+		/// </summary>
+		internal static float Unit
+		{
+			get { return Screen.height / 12f; }
+		}
+
+		private static Vector2 UnitToPixel(float x, float y)
+		{
+			return new Vector2(Screen.width / 2f + x * GuiManager.Unit, Screen.height / 2f - y * GuiManager.Unit);
+		}
+
+		/// <summary>
+		/// Creates a hidden image without texture at (x, y) with the given depth and size, rotated about z by the
+		/// quaternion components (rotationZ, rotationW); a layout shows it.
 		/// </summary>
 		public Image CreateImage(float x, float y, float depth, float width, float height, float rotationZ, float rotationW)
 		{
 			Image image = new Image();
-			image.Initialize(null, new Rect(x, y, width, height), GuiStateMachine.StateType.Normal);
+			Vector2 pixel = GuiManager.UnitToPixel(x, y);
+			image.Initialize(null, new Rect(pixel.x, pixel.y, width * GuiManager.Unit, height * GuiManager.Unit), GuiStateMachine.StateType.Disabled);
 			image.Depth = depth;
 			image.GuiObject.transform.rotation = GuiManager.RotationZ(rotationZ, rotationW);
 			this.Add(image);
@@ -61,13 +76,13 @@ namespace JALDETO.Gui
 		}
 
 		/// <summary>
-		/// Creates a text in the number font at (x, y) with the given depth and character size, rotated about z
-		/// by the quaternion components (rotationZ, rotationW).
+		/// Creates a hidden text in the number font at (x, y) with the given depth and character size, rotated
+		/// about z by the quaternion components (rotationZ, rotationW); a layout shows it.
 		/// </summary>
 		public Text CreateText(string text, float x, float depth, float y, float characterSize, float rotationZ, float rotationW)
 		{
 			Text guiText = new Text();
-			guiText.Initialize(new Vector2(x, y), text, GUIAssetManager.Instance.NumberFont, characterSize, GuiStateMachine.StateType.Normal);
+			guiText.Initialize(GuiManager.UnitToPixel(x, y), text, GUIAssetManager.Instance.NumberFont, characterSize, GuiStateMachine.StateType.Disabled);
 			guiText.Depth = depth;
 			guiText.GuiObject.transform.rotation = GuiManager.RotationZ(rotationZ, rotationW);
 			this.Add(guiText);
@@ -81,14 +96,16 @@ namespace JALDETO.Gui
 		}
 
 		/// <summary>
-		/// Instantiates the particle system prefab at the resource path, names it and places it at (x, y, z) with
-		/// a uniform scale.
+		/// Instantiates the particle system prefab at the resource path, names it and places it on the GUI at
+		/// (x, y, z) with a uniform scale.
 		/// </summary>
 		public GuiParticleSystem CreateParticleSystem(string resourcePath, string name, float x, float y, float z, float scale)
 		{
-			GameObject particles = GameObject.Instantiate(Resources.Load(resourcePath), new Vector3(x, y, z), Quaternion.identity) as GameObject;
+			Vector2 pixel = GuiManager.UnitToPixel(x, y);
+			GameObject particles = GameObject.Instantiate(Resources.Load(resourcePath), new Vector3(pixel.x, -pixel.y, z), Quaternion.identity) as GameObject;
 			particles.name = name;
-			particles.transform.localScale = new Vector3(scale, scale, scale);
+			particles.layer = GuiManager.guiLayer;
+			particles.transform.localScale = Vector3.one * (scale * GuiManager.Unit);
 			return new GuiParticleSystem(particles);
 		}
 	}
