@@ -14,13 +14,9 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public bool playOnAwake { get; set; } = true;
 		public float volume { get; set; } = 1;
-		public float pitch { get; set; } = 1;
 		/// <summary>Until Stop or Pause; a clip that does not loop stops after its length.</summary>
 		public bool isPlaying { get { return playing && (loop || clip == null || Time.time - startTime < clip.length); } }
-		public float time { get { return playing ? Time.time - startTime : 0; } set { } }
 
 		bool playing;
 		float startTime;
@@ -31,11 +27,7 @@ namespace UnityEngine
 			startTime = Time.time;
 			Console.WriteLine("sound: " + (clip != null ? clip.name : ""));
 		}
-		public void Play(ulong delay) { Play(); }
 		public void PlayOneShot(AudioClip clip) { Console.WriteLine("sound: " + (clip != null ? clip.name : "")); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
 		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Console.WriteLine("sound: " + (clip != null ? clip.name : "")); }
 	}
 }

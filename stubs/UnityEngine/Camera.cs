@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
 		float? fixedAspect;
@@ -17,8 +15,6 @@ namespace UnityEngine
 		public float farClipPlane { get; set; } = 1000;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0);
 		/// <summary>The normalized viewport rect.</summary>
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 
@@ -34,7 +30,6 @@ namespace UnityEngine
 			get { return fixedAspect ?? (pixelHeight == 0 ? 1 : pixelRect.width / pixelRect.height); }
 			set { fixedAspect = value; }
 		}
-		public void ResetAspect() { fixedAspect = null; }
 
 		/// <summary>The enabled camera of an active object tagged "MainCamera".</summary>
 		public static Camera main
@@ -53,7 +48,6 @@ namespace UnityEngine
 				return found.ToArray();
 			}
 		}
-		public static int allCamerasCount { get { return allCameras.Length; } }
 
 		// Half extents of the view at camera-space depth z.
 		float HalfHeight(float z) { return orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * z; }
@@ -83,11 +77,6 @@ namespace UnityEngine
 			Rect p = pixelRect;
 			return new Vector3((position.x - p.x) / p.width, (position.y - p.y) / p.height, position.z);
 		}
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			Rect p = pixelRect;
-			return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
-		}
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 
 		/// <summary>From the near plane: along the view direction (orthographic) or away from the eye (perspective).</summary>
@@ -102,6 +91,5 @@ namespace UnityEngine
 			Vector3 direction = orthographic ? transform.forward : origin - transform.position;
 			return new Ray(origin, direction);
 		}
-		public void Render() { }
 	}
 }

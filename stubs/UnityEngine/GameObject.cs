@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Sphere, Plane = 4, Quad }
 
 	public sealed class GameObject : Object
 	{
@@ -29,10 +29,8 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return ownTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy
@@ -44,8 +42,6 @@ namespace UnityEngine
 				return ReferenceEquals(p, null) ? !isPrefab : p.gameObject.activeInHierarchy;
 			}
 		}
-		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		/// <summary>Activating wakes (Awake) the components that were never awake.</summary>
 		public void SetActive(bool value)
@@ -82,7 +78,7 @@ namespace UnityEngine
 		internal Component AddComponentQuiet(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+				foreach (Type t in new[] { req.m_Type0 })
 					if (t != null && GetComponent(t) == null)
 						AddComponentQuiet(t);
 			Component c = (Component)Activator.CreateInstance(type, true);
@@ -99,18 +95,8 @@ namespace UnityEngine
 					return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed)
-					return c;
-			return null;
-		}
 		public T[] GetComponents<T>() { return Collect<T>(false, false).ToArray(); }
-		public Component[] GetComponents(Type type) { return Collect<Component>(false, false).FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
 		public T GetComponentInChildren<T>() { List<T> all = Collect<T>(true, false); return all.Count > 0 ? all[0] : default(T); }
-		public Component GetComponentInChildren(Type type) { return Collect<Component>(true, false).Find(c => type.IsInstanceOfType(c)); }
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(true, includeInactive).ToArray(); }
 		public T GetComponentInParent<T>()
 		{
@@ -142,29 +128,9 @@ namespace UnityEngine
 					child.gameObject.CollectInto(found, true, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value)
-		{
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour)
-					PlayerLoop.Send(c, methodName, value);
-		}
-		public void BroadcastMessage(string methodName, object value = null)
-		{
-			foreach (MonoBehaviour c in GetComponentsInChildren<MonoBehaviour>())
-				PlayerLoop.Send(c, methodName, value);
-		}
-
 		// Legacy shortcuts (Unity 4).
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
 		/// <summary>An active object by name, or a path "a/b/c" from a root object ("/a/b" for a root only).</summary>
 		public static GameObject Find(string name)
@@ -186,7 +152,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
 			GameObject[] all = FindGameObjectsWithTag(tag);

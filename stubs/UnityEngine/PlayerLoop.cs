@@ -17,14 +17,10 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by the scripts' messages: Unity logs them and goes on; so does the loop, and keeps them here.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 
-		/// <summary>Set by Application.Quit and by Quit().</summary>
-		public static bool QuitRequested { get; set; }
-
 		static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<GameObject> Prefabs = new List<GameObject>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly List<Routine> routines = new List<Routine>();
-		static readonly List<Invocation> invocations = new List<Invocation>();
 		static Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static Vector3 mouse;
@@ -46,7 +42,7 @@ namespace UnityEngine
 				Frame();
 		}
 
-		/// <summary>One frame: input, time, Start, FixedUpdate + physics, Update, Invoke/coroutines, LateUpdate, OnGUI,
+		/// <summary>One frame: input, time, Start, FixedUpdate + physics, Update, coroutines, LateUpdate, OnGUI,
 		/// then the objects destroyed during the frame go.</summary>
 		public static void Frame()
 		{
@@ -79,7 +75,6 @@ namespace UnityEngine
 				CheckContacts();
 			}
 			Broadcast("Update");
-			RunInvocations();
 			RunRoutines();
 			Broadcast("LateUpdate");
 			GUI.Labels.Clear();
@@ -99,7 +94,6 @@ namespace UnityEngine
 		/// <summary>Leaves the game as Unity does: OnApplicationQuit, then every object is destroyed (OnDestroy).</summary>
 		public static void Quit()
 		{
-			QuitRequested = true;
 			foreach (GameObject go in LiveObjects())
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour && !c.destroyed)
@@ -122,10 +116,8 @@ namespace UnityEngine
 			Prefabs.Clear();
 			doomed.Clear();
 			routines.Clear();
-			invocations.Clear();
 			touching.Clear();
 			Errors.Clear();
-			QuitRequested = false;
 			clock = unscaledClock = 0;
 			Time.time = Time.unscaledTime = Time.deltaTime = Time.unscaledDeltaTime = 0;
 			Time.frameCount = 0;
@@ -259,7 +251,6 @@ namespace UnityEngine
 					Call(comp, "OnDestroy");
 				comp.gameObject.components.Remove(comp);
 				routines.RemoveAll(r => ReferenceEquals(r.owner, comp));
-				invocations.RemoveAll(i => ReferenceEquals(i.owner, comp));
 			}
 			obj.destroyed = true;
 		}
@@ -334,11 +325,6 @@ namespace UnityEngine
 			Debug.LogException(e);
 		}
 
-		internal static object Send(Component c, string name, object value)
-		{
-			return value == null ? Call(c, name) : Call(c, name, value);
-		}
-
 		static void CallAll(GameObject go, string name, object arg)
 		{
 			foreach (Component c in go.components.ToArray())
@@ -385,51 +371,13 @@ namespace UnityEngine
 			CallAll(b.gameObject, "OnCollision" + phase, new Collision { collider = a, relativeVelocity = va - vb });
 		}
 
-		// ---- Invoke and coroutines ----
-
-		class Invocation
-		{
-			public MonoBehaviour owner;
-			public string name;
-			public float time, repeat;
-		}
-
-		internal static void AddInvoke(MonoBehaviour owner, string name, float delay, float repeat)
-		{
-			invocations.Add(new Invocation { owner = owner, name = name, time = Time.time + delay, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string name)
-		{
-			invocations.RemoveAll(i => ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			return invocations.Exists(i => ReferenceEquals(i.owner, owner) && (name == null || i.name == name));
-		}
-
-		static void RunInvocations()
-		{
-			foreach (Invocation i in invocations.ToArray())
-			{
-				if (i.owner.destroyed)
-					invocations.Remove(i);
-				else if (i.time <= Time.time)
-				{
-					if (i.repeat > 0)
-						i.time += i.repeat;
-					else
-						invocations.Remove(i);
-					Call(i.owner, i.name);
-				}
-			}
-		}
+		// ---- Coroutines ----
 
 		class Routine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator root;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-			public float waitUntil;
 			public Coroutine waitFor;
 			public readonly Coroutine handle = new Coroutine();
 		}
@@ -455,8 +403,8 @@ namespace UnityEngine
 				}
 		}
 
-		/// <summary>Runs the coroutine to its next yield: null and anything else wait a frame; WaitForSeconds waits
-		/// its time; a nested IEnumerator runs inside; a Coroutine is waited for.</summary>
+		/// <summary>Runs the coroutine to its next yield: null and anything else wait a frame; a nested
+		/// IEnumerator runs inside; a Coroutine is waited for.</summary>
 		static void Step(Routine r)
 		{
 			while (true)
@@ -484,9 +432,7 @@ namespace UnityEngine
 					continue;
 				}
 				object y = top.Current;
-				if (y is WaitForSeconds)
-					r.waitUntil = Time.time + ((WaitForSeconds)y).seconds;
-				else if (y is IEnumerator)
+				if (y is IEnumerator)
 				{
 					r.stack.Push((IEnumerator)y);
 					continue;
@@ -511,7 +457,7 @@ namespace UnityEngine
 					routines.Remove(r);
 					continue;
 				}
-				if (Time.time < r.waitUntil - 1e-5f || (r.waitFor != null && !r.waitFor.done))
+				if (r.waitFor != null && !r.waitFor.done)
 					continue;
 				r.waitFor = null;
 				Step(r);

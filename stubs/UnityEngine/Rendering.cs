@@ -4,12 +4,9 @@ using System;
 
 namespace UnityEngine
 {
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, BGRA32 = 14 }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextAlignment { Left, Center, Right }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FilterMode { Bilinear = 1, Trilinear }
+	public enum TextureFormat { RGBA32 = 4 }
+	public enum TextAnchor { MiddleLeft = 3, MiddleCenter }
 
 	public class Renderer : Component
 	{
@@ -18,22 +15,6 @@ namespace UnityEngine
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public Material material { get { return materials[0]; } set { materials[0] = value; } }
 		public Material sharedMaterial { get { return materials[0]; } set { materials[0] = value; } }
-		public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
-		public bool isVisible { get { return isEnabled && gameObject.activeInHierarchy; } }
-		public bool castShadows { get; set; }
-		public bool receiveShadows { get; set; }
-		public int sortingOrder { get; set; }
-
-		/// <summary>World bounds of the mesh (MeshFilter) vertices; else a point at the position.</summary>
-		public Bounds bounds
-		{
-			get
-			{
-				MeshFilter filter = GetComponent<MeshFilter>();
-				Mesh mesh = filter != null ? filter.sharedMesh : null;
-				return mesh != null ? mesh.WorldBounds(transform) : new Bounds(transform.position, Vector3.zero);
-			}
-		}
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -51,8 +32,6 @@ namespace UnityEngine
 		public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = (Vector3[])value.Clone(); } }
 		public Vector3[] normals { get; set; }
 		public Vector2[] uv { get; set; }
-		public Vector2[] uv2 { get; set; }
-		public Color[] colors { get; set; }
 		public int[] triangles { get; set; } = new int[0];
 		public Bounds bounds { get; set; }
 		public int vertexCount { get { return verts.Length; } }
@@ -77,9 +56,6 @@ namespace UnityEngine
 				n[i] = n[i].normalized;
 			normals = n;
 		}
-		public void Clear() { verts = new Vector3[0]; triangles = new int[0]; normals = null; uv = null; colors = null; }
-		public void SetTriangles(int[] triangles, int submesh) { this.triangles = triangles; }
-		public void MarkDynamic() { }
 
 		internal Vector3[] RawVertices { get { return verts; } }
 		internal Bounds WorldBounds(Transform t)
@@ -131,28 +107,8 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
-		public Material(Material source)
-		{
-			name = source.name;
-			shader = source.shader;
-			color = source.color;
-			mainTexture = source.mainTexture;
-			mainTextureOffset = source.mainTextureOffset;
-			mainTextureScale = source.mainTextureScale;
-			renderQueue = source.renderQueue;
-		}
-		public Shader shader { get; set; }
-		public Color color { get; set; } = Color.white;
+		public Material(Shader shader) { name = shader != null ? shader.name : ""; }
 		public Texture mainTexture { get; set; }
-		public Vector2 mainTextureOffset { get; set; }
-		public Vector2 mainTextureScale { get; set; } = Vector2.one;
-		public int renderQueue { get; set; }
-		public void SetTexture(string propertyName, Texture texture) { if (propertyName == "_MainTex") mainTexture = texture; }
-		public Texture GetTexture(string propertyName) { return propertyName == "_MainTex" ? mainTexture : null; }
-		public void SetColor(string propertyName, Color value) { if (propertyName == "_Color") color = value; }
-		public Color GetColor(string propertyName) { return color; }
-		public void SetFloat(string propertyName, float value) { }
 	}
 
 	public class Texture : Object
@@ -161,22 +117,18 @@ namespace UnityEngine
 		public virtual int width { get { return texWidth; } set { texWidth = value; } }
 		public virtual int height { get { return texHeight; } set { texHeight = value; } }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; }
 	}
 
 	/// <summary>Keeps its pixels (black until set); ReadPixels reads the blank screen.</summary>
 	public class Texture2D : Texture
 	{
 		Color32[] pixels;
-		public TextureFormat format { get; private set; }
 
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
 		{
 			texWidth = width;
 			texHeight = height;
-			this.format = format;
 			pixels = Blank(width * height);
 		}
 		static Color32[] Blank(int n)
@@ -188,11 +140,7 @@ namespace UnityEngine
 		}
 
 		public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
-		public Color[] GetPixels() { return Array.ConvertAll(pixels, c => (Color)c); }
-		public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
 		public void SetPixel(int x, int y, Color c) { pixels[Index(x, y)] = c; }
-		public void SetPixels(Color[] colors) { for (int i = 0; i < pixels.Length && i < colors.Length; i++) pixels[i] = colors[i]; }
-		public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
 		int Index(int x, int y) { return Mathf.Clamp(y, 0, texHeight - 1) * texWidth + Mathf.Clamp(x, 0, texWidth - 1); }
 
 		/// <summary>Reads the screen rect into the texture at (destX, destY): the stand-in's screen is blank (black).</summary>
@@ -203,21 +151,11 @@ namespace UnityEngine
 					if (destX + x < texWidth && destY + y < texHeight)
 						pixels[(destY + y) * texWidth + destX + x] = new Color32(0, 0, 0, 255);
 		}
-		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels(source, destX, destY); }
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public bool Resize(int width, int height)
-		{
-			texWidth = width;
-			texHeight = height;
-			pixels = Blank(width * height);
-			return true;
-		}
 	}
 
 	public class Font : Object
 	{
-		public Font() : this("Font") { }
 		public Font(string name)
 		{
 			this.name = name;
@@ -230,16 +168,9 @@ namespace UnityEngine
 	{
 		public string text { get; set; } = "";
 		public float characterSize { get; set; } = 1;
-		public float lineSpacing { get; set; } = 1;
-		public float offsetZ { get; set; }
-		public float tabSize { get; set; } = 4;
-		public int fontSize { get; set; }
-		public FontStyle fontStyle { get; set; }
 		public TextAnchor anchor { get; set; }
-		public TextAlignment alignment { get; set; }
 		public Font font { get; set; }
 		public Color color { get; set; } = Color.white;
-		public bool richText { get; set; } = true;
 	}
 
 	public class GUIElement : Behaviour { }
@@ -247,114 +178,40 @@ namespace UnityEngine
 	public class GUIText : GUIElement
 	{
 		public string text { get; set; } = "";
-		public Color color { get; set; } = Color.white;
-		public Font font { get; set; }
-		public int fontSize { get; set; }
-		public TextAnchor anchor { get; set; }
-		public TextAlignment alignment { get; set; }
-		public Vector2 pixelOffset { get; set; }
-		public Material material { get; set; }
 	}
 
 	/// <summary>Legacy particles: nothing is simulated; Emit counts what would be emitted.</summary>
 	public class ParticleEmitter : Component
 	{
-		public bool enabled { get; set; } = true;
-		public bool emit { get; set; } = true;
 		public float minEnergy { get; set; } = 3;
 		public float maxEnergy { get; set; } = 3;
-		public float minSize { get; set; } = 0.1f;
-		public float maxSize { get; set; } = 0.1f;
-		public float minEmission { get; set; } = 50;
-		public float maxEmission { get; set; } = 50;
-		public Vector3 worldVelocity { get; set; }
-		public Vector3 localVelocity { get; set; }
-		public int particleCount { get; private set; }
-		public void Emit() { particleCount += Mathf.RoundToInt((minEmission + maxEmission) / 2); }
-		public void Emit(int count) { particleCount += count; }
-		public void ClearParticles() { particleCount = 0; }
 	}
-
-	public class ParticleSystem : Component
-	{
-		public bool isPlaying { get; private set; }
-		public bool isPaused { get; private set; }
-		public bool loop { get; set; } = true;
-		public bool playOnAwake { get; set; } = true;
-		public float duration { get; set; } = 5;
-		public float emissionRate { get; set; } = 10;
-		public int particleCount { get; private set; }
-		public void Play() { Play(true); }
-		public void Play(bool withChildren) { isPlaying = true; isPaused = false; }
-		public void Stop() { Stop(true); }
-		public void Stop(bool withChildren) { isPlaying = false; isPaused = false; }
-		public void Pause() { isPaused = true; isPlaying = false; }
-		public void Clear() { particleCount = 0; }
-		public void Emit(int count) { particleCount += count; }
-	}
-
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
 
 	/// <summary>Legacy animation: no clips run; Play records the playing clip until Stop.</summary>
 	public class Animation : Behaviour
 	{
 		public string playing { get; private set; }
-		public bool playAutomatically { get; set; } = true;
-		public WrapMode wrapMode { get; set; }
-		public bool isPlaying { get { return playing != null; } }
 		public bool IsPlaying(string name) { return playing == name; }
-		public bool Play() { playing = playing ?? "default"; return true; }
 		public bool Play(string animation) { playing = animation; return true; }
-		public void CrossFade(string animation) { playing = animation; }
-		public void CrossFade(string animation, float fadeLength) { playing = animation; }
-		public void Stop() { playing = null; }
-		public void Stop(string name) { if (playing == name) playing = null; }
 	}
 
 	public sealed class AnimationEvent
 	{
-		public string stringParameter = "";
-		public float floatParameter;
-		public int intParameter;
 		public Object objectReferenceParameter;
-		public string functionName = "";
-		public float time;
 	}
 
 	public class GUIStyle
 	{
-		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; wordWrap = other.wordWrap; }
-		public int fontSize { get; set; }
-		public FontStyle fontStyle { get; set; }
-		public TextAnchor alignment { get; set; }
-		public Font font { get; set; }
-		public bool wordWrap { get; set; }
 	}
 
 	/// <summary>Immediate-mode GUI: nothing is drawn or recorded; buttons are never pressed.</summary>
 	public static class GUI
 	{
 		public static Color color { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
-		public static Color contentColor { get; set; } = Color.white;
-		public static int depth { get; set; }
-		public static bool enabled { get; set; } = true;
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
 		/// <summary>The labels of the last OnGUI pass; the printed screen lists them.</summary>
 		internal static readonly System.Collections.Generic.List<string> Labels = new System.Collections.Generic.List<string>();
 
 		public static void Label(Rect position, string text) { Labels.Add(Mathf.Format("  \"{0}\" at {1},{2}", text, (int)position.x, (int)position.y)); }
-		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
-		public static void Label(Rect position, Texture image) { }
-		public static void Box(Rect position, string text) { }
-		public static void Box(Rect position, string text, GUIStyle style) { }
-		public static void Box(Rect position, Texture image) { }
-		public static bool Button(Rect position, string text) { return false; }
-		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
-		public static bool Button(Rect position, Texture image) { return false; }
-		public static void DrawTexture(Rect position, Texture image) { }
-		public static string TextField(Rect position, string text) { return text; }
 	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		/// <summary>The prefab named path (or its last part); null when there is none, as Unity.</summary>
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string last = path.Substring(path.LastIndexOf('/') + 1);
@@ -16,6 +15,5 @@ namespace UnityEngine
 				?? PlayerLoop.Prefabs.Find(p => !p.destroyed && p.name == last);
 			return found != null && systemTypeInstance.IsInstanceOfType(found) ? found : null;
 		}
-		public static void UnloadUnusedAssets() { }
 	}
 }
