@@ -32,10 +32,6 @@ namespace JALDETO
 		/// </summary>
 		internal Image Frame
 		{
-			get
-			{
-				return this.Image_Frame;
-			}
 			set
 			{
 				this.Image_Frame = value;
@@ -44,10 +40,6 @@ namespace JALDETO
 		
 		internal Image CapturedImage
 		{
-			get
-			{
-				return this.Image_CapturedImage;
-			}
 			set
 			{
 				this.Image_CapturedImage = value;

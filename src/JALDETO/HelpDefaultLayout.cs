@@ -27,7 +27,6 @@ namespace JALDETO
 		
 		internal Image HelpImage
 		{
-			get { return Image_HelpImage; }
 			set { Image_HelpImage = value; }
 		}
 		

@@ -64,7 +64,6 @@ namespace JALDETO
 		
 		internal Image BackGround
 		{
-			get { return backGround; }
 			set { backGround = value; }
 		}
 	
@@ -94,13 +93,11 @@ namespace JALDETO
 	
 		internal Image FootballTitle
 		{
-			get { return footballTitle; }
 			set { footballTitle = value; }
 		}
 	
 		internal Image DanceTitle
 		{
-			get { return danceTitle; }
 			set { danceTitle = value; }
 		}
 	
@@ -112,7 +109,6 @@ namespace JALDETO
 	
 		internal Button FootballPlayButtonBall
 		{
-			get { return footballPlayButtonBall; }
 			set { footballPlayButtonBall = value; }
 		}
 	
@@ -123,7 +119,6 @@ namespace JALDETO
 		}
 
 		internal Button DancePlayButtonSign {
-			get { return dancePlayButtonSign; }
 			set { dancePlayButtonSign = value; }
 		}
 	

@@ -12,6 +12,9 @@ namespace BRIVETO.AR
         #region Singleton
         private static ARManager _instance;
 
+        /// <summary>
+        /// Obtém ou cria a instância desta classe.
+        /// </summary>
         public static ARManager Instance
         {
             get
@@ -22,9 +25,6 @@ namespace BRIVETO.AR
             }
         }
 
-        /// <summary>
-        /// Obtém ou cria a instância desta classe.
-        /// </summary>
         private ARManager()
         {
             // Inicia os componentes básicos

@@ -38,13 +38,14 @@ namespace JALDETO.Debug
         }
 
         /// <summary>
-        /// Draws the text as a GUI label at the position (GUI pixels) in the color.
+        /// Draws the text as a GUI label in the color, at the position in the GUI's world, where a
+        /// unit is a pixel and y runs down the screen as -y.
         /// </summary>
         public void Render(string text, Vector3 position, Color color)
         {
             Color previous = UnityEngine.GUI.color;
             UnityEngine.GUI.color = color;
-            UnityEngine.GUI.Label(new Rect(position.x, position.y, 400, 20), text);
+            UnityEngine.GUI.Label(new Rect(position.x, -position.y, 400, 20), text);
             UnityEngine.GUI.color = previous;
         }
 

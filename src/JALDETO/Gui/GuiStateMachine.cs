@@ -24,12 +24,10 @@ namespace JALDETO.Gui
 			private GuiStateMachine parent; 
 			private bool isGameObjectActive;
 			private Style style;
-			private StateType state;
 
 			public State(GuiStateMachine parent, Style style, StateType state, Rendering rendering)
 			{
 				this.parent = parent;
-				this.state = state;
 				this.Style = style;
 				this.Name = state.ToString();
 

@@ -15,17 +15,7 @@ namespace JALDETO.Gui.Utils
 			this.particleObject = particleObject;
 		}
 
-		public GameObject GuiObject
-		{
-			get { return this.particleObject; }
-		}
-
 		/// <summary>The emitter sits at the object's position; the pivot names which point of the effect that is</summary>
-		public GuiManager.Pivot Pivot
-		{
-			get { return this.pivot; }
-		}
-
 		public void SetPivot(GuiManager.Pivot pivot)
 		{
 			this.pivot = pivot;
