@@ -63,6 +63,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void A_goal_earns_its_levels_points_plus_the_chips_bag_and_each_shot_keeps_its_flags()
+		{
+			ScoreManager score = new ScoreManager(3);
+			score.CurrentLevel = ARMarkersManager.MarkerType.OpponentChallenging;
+			score.Goal(false);
+			score.Miss();
+			score.CurrentLevel = ARMarkersManager.MarkerType.OpponentExtreme;
+			score.Goal(true);
+
+			Assert.Equal(125 + 150 + 100, score.Score);
+			Assert.Equal(new[] { true, false, true }, score.GoalScore);
+			Assert.Equal(new[] { false, false, true }, score.ChipsBagScore);
+		}
+
+		[Fact]
 		public void The_scene_shows_once_the_markers_are_seen()
 		{
 			StartGame(3);

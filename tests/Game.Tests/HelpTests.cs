@@ -6,7 +6,7 @@ namespace Game.Tests
 	public class HelpTests : SceneTest
 	{
 		[Fact]
-		public void HelpShowsAloneItsVideoPlaysAndBackReturns()
+		public void Help_shows_alone_its_video_plays_and_back_returns()
 		{
 			Start();
 			string menu = Screen();

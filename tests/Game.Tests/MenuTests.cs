@@ -6,7 +6,7 @@ namespace Game.Tests
 	public class MenuTests : SceneTest
 	{
 		[Fact]
-		public void StartShowsTheMenuInEnglish()
+		public void Start_shows_the_menu_in_English()
 		{
 			Start();
 			string screen = Screen();
@@ -18,7 +18,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void LanguageButtonSwitchesTheImagesAndEmptySpaceDoesNothing()
+		public void The_language_button_switches_the_images_and_empty_space_does_nothing()
 		{
 			Start();
 			string before = Screen(), printed = Printed;
@@ -35,7 +35,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HighScoreButtonShowsTheSavedScoresAndBackHidesThem()
+		public void A_press_released_away_from_its_button_does_not_press_it()
+		{
+			Start();
+			Run("drag 252 310 500 500 3");
+			Assert.Contains("EnglishFootballImage", Screen());
+			Run("click 252 310");
+			Assert.DoesNotContain("EnglishFootballImage", Screen());
+		}
+
+		[Fact]
+		public void The_high_score_button_shows_the_saved_scores_and_back_hides_them()
 		{
 			File.WriteAllText(Path.Combine(DataPath, "playerprefs.txt"), "i\tFootballHighScore0\t45\ni\tFootballHighScore1\t120\n");
 			Start();
