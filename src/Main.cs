@@ -272,6 +272,7 @@ class Main : MonoBehaviour
     /// The state to go back to when the pause ends; Menu until a game is paused.
     /// </summary>
     States savedState = States.Menu;
+    internal States SavedState { get { return savedState; } }
     bool isGamePaused = false;
 
     internal bool IsGamePaused { get { return isGamePaused; } set { isGamePaused = value; } }

@@ -57,7 +57,7 @@ namespace JALDETO
 
         void GUISection_onBackButtonPressed()
         {
-            main.machine.State = Main.States.FootballGame;
+            main.machine.State = main.SavedState;
         }
 
         public void DebugRender()
