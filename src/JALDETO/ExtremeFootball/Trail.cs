@@ -117,6 +117,14 @@ namespace JALDETO.ExtremeFootball
             Vector3 across = Vector3.Cross(direction, cameraLookAt).normalized * (trailHeight / 2);
             vertices[0] = ObjectToFollow.position + across;
             vertices[1] = ObjectToFollow.position - across;
+            ApplyVertices();
+        }
+
+        /// <summary>
+        /// Gives the mesh the moved vertices and their normals.
+        /// </summary>
+        void ApplyVertices()
+        {
             CalculateNOrmals();
             mesh.vertices = vertices;
             mesh.uv = uvs;
@@ -147,12 +155,7 @@ namespace JALDETO.ExtremeFootball
                 return;
             for (int i = 0; i < vertices.Length; i++)
                 vertices[i] = position;
-            CalculateNOrmals();
-            mesh.vertices = vertices;
-            mesh.uv = uvs;
-            mesh.normals = normals;
-            mesh.triangles = indices;
-            mesh.RecalculateBounds();
+            ApplyVertices();
         }
 
         public void Kill()
