@@ -8,14 +8,14 @@ namespace Host
 	{
 		public static void Build(PrefabManager prefabs)
 		{
-			// The goal: 3 wide, 1.2 high; the net behind its line is the "Goal" trigger, the posts and the bar
-			// send the ball back ("GoalBar").
+			// The goal: 4 wide (the chips pack is hung up to 1.8 right of its centre), 1.2 high; the net behind its
+			// line is the "Goal" trigger, the posts and the bar send the ball back ("GoalBar").
 			GameObject goal = prefabs.GoalPrefab;
-			Box(goal, new Vector3(0, 0.6f, 0.5f), new Vector3(3.2f, 1.3f, 1));
-			Part(goal, "GoalNet", "Goal", true, new Vector3(0, 0.6f, 0.5f), new Vector3(3, 1.2f, 1));
-			Part(goal, "LeftPost", "GoalBar", false, new Vector3(-1.55f, 0.6f, 0), new Vector3(0.1f, 1.3f, 0.1f));
-			Part(goal, "RightPost", "GoalBar", false, new Vector3(1.55f, 0.6f, 0), new Vector3(0.1f, 1.3f, 0.1f));
-			Part(goal, "Crossbar", "GoalBar", false, new Vector3(0, 1.25f, 0), new Vector3(3.2f, 0.1f, 0.1f));
+			Box(goal, new Vector3(0, 0.6f, 0.5f), new Vector3(4.2f, 1.3f, 1));
+			Part(goal, "GoalNet", "Goal", true, new Vector3(0, 0.6f, 0.5f), new Vector3(4, 1.2f, 1));
+			Part(goal, "LeftPost", "GoalBar", false, new Vector3(-2.05f, 0.6f, 0), new Vector3(0.1f, 1.3f, 0.1f));
+			Part(goal, "RightPost", "GoalBar", false, new Vector3(2.05f, 0.6f, 0), new Vector3(0.1f, 1.3f, 0.1f));
+			Part(goal, "Crossbar", "GoalBar", false, new Vector3(0, 1.25f, 0), new Vector3(4.2f, 0.1f, 0.1f));
 
 			// The keeper catches what touches it.
 			GameObject keeper = prefabs.GoalkeeperPrefab;

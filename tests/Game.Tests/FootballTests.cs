@@ -105,6 +105,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void A_drag_bent_onto_the_chips_bag_hits_it_for_the_bonus()
+		{
+			StartGame(3);
+			Assert.Contains("ChipsPrefab(Clone) at (-0.3, 0.6, 10.3)", Screen());
+			Run("drag 512 600 500 300 5", "wait 25");
+			Assert.DoesNotContain("ChipsPrefab", Screen());
+
+			Run("wait 45");
+			Assert.Equal(100 + 100, Score);
+			Assert.Contains("ChipsPrefab", Screen());
+			NoFootballErrors();
+		}
+
+		[Fact]
 		public void A_wide_drag_misses_and_a_click_does_not_shoot()
 		{
 			StartGame(3);

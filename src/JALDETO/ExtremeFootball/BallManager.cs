@@ -50,7 +50,8 @@ namespace JALDETO.ExtremeFootball
         bool _GoalHit = false;
 
         /// <summary>
-        /// Puts a chips pack in the goal mouth, at a random place across it, up under the bar.
+        /// Puts a chips pack in the goal mouth, at a random place across it, at the height the
+        /// shots cross it.
         /// </summary>
         private void CreateNewChipsPack()
         {
@@ -58,7 +59,7 @@ namespace JALDETO.ExtremeFootball
                 chipsPack = (GameObject)Object.Instantiate(PrefabManager.Instance.ChipsPrefab);
             Transform goal = goalController.goalObject.transform;
             chipsPack.transform.position = goal.position + goal.right * Random.Range(MinChipsPacksPosition, MaxChipsPacksPosition)
-                + Vector3.up * 1.0f + goal.forward * 0.3f;
+                + Vector3.up * ShootingController.targetHeight + goal.forward * 0.3f;
             chipsPack.SetActive(true);
         }
 

@@ -58,7 +58,7 @@ namespace JALDETO.ExtremeFootball
         /// camera (camera targeting) or the player marker (marker targeting) points at.
         /// </summary>
         public Vector3 Target { get; private set; }
-        const float targetHeight = 0.6f;
+        public const float targetHeight = 0.6f;
 
 
 
