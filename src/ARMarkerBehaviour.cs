@@ -1,7 +1,7 @@
 /*
  * Makes a GameObject act as a trackable marker: a tracker writes detection state and pose through
- * the IMarker properties. Setting detection activates or deactivates the GameObject, so its
- * content appears only while the marker is seen. Position and Rotation go straight to the
+ * the IMarker properties. Setting detection activates or deactivates the GameObject and enables or
+ * disables the scripts under it, so its content appears and runs only while the marker is seen. Position and Rotation go straight to the
  * transform, while the model-view matrix is only stored and read back. The pattern file name, width and id live
  * in fields that the inspector or code can set.
  */
@@ -50,8 +50,9 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
         {
             isDetected = value;
             // Deactivating the GameObject also stops Unity from calling its scripts' Update while
-            // it is hidden; setting true reactivates it.
+            // it is hidden; setting true reactivates it and enables the scripts that Awake disabled.
             gameObject.SetActive(value);
+            SetVisiblityRecursively(value);
         }
     }
 

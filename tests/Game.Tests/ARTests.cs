@@ -51,6 +51,40 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Clearing_all_markers_without_a_camera_controller_marker_removes_them_from_the_tracker()
+		{
+			Start();
+			StartFootballMarkers();
+			ARManager.Instance.ClearAllMarkers();
+
+			Assert.Equal(0, ((ITracker)Field(ARManager.Instance, "tracker")).GetMarkersCount());
+		}
+
+		[Fact]
+		public void The_camera_image_is_drawn_behind_the_scene_on_a_quad_at_the_frame_ratio()
+		{
+			Start();
+			string screen = Screen();
+			Assert.True(screen.IndexOf("camera Background Camera") < screen.IndexOf("camera ARCamera"), screen);
+			Assert.Equal(640f / 480f, GameObject.Find("BackgroundImage").transform.localScale.x, 4);
+		}
+
+		[Fact]
+		public void A_detected_marker_shows_its_object_and_enables_the_scripts_that_Awake_disabled()
+		{
+			GameObject target = new GameObject("Target");
+			ARMarkerBehaviour marker = target.AddComponent<ARMarkerBehaviour>();
+			ARObject content = target.AddComponent<ARObject>();
+			Assert.False(target.activeSelf);
+
+			marker.IsDetected = true;
+			Assert.True(target.activeSelf);
+			Assert.True(marker.enabled && content.enabled);
+			marker.IsDetected = false;
+			Assert.False(target.activeSelf || content.enabled);
+		}
+
+		[Fact]
 		public void Pause_and_resume_reach_the_capture_device_while_the_markers_run()
 		{
 			Start();

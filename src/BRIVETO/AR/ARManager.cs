@@ -182,6 +182,9 @@ namespace BRIVETO.AR
                 return;
 
 #if !UNITY_IOS
+            if (isMaskSet)
+                ApplyMask(captureDevice.CurrentFrame);
+
             // Atualiza tracker
             tracker.Threshold = threshold;
             tracker.Update(captureDevice.CurrentFrame);
@@ -213,10 +216,10 @@ namespace BRIVETO.AR
         public void ClearAllMarkers() {
             foreach (var marker in markers.ToArray())
             {
-                if (marker.Id != cameraControllerMarker.Id)
+                if (cameraControllerMarker == null || marker.Id != cameraControllerMarker.Id)
                 {
                     this.RemoveMarker(marker);
-                    GameObject.Destroy(((MonoBehaviour)marker).gameObject);
+                    GameObject.Destroy(marker.gameObject);
                 }
             }
         }

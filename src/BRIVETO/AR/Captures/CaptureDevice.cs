@@ -178,8 +178,8 @@ namespace BRIVETO.AR.Captures
             // camera draws the background quad alone.
             cam.cullingMask = 1 << BackgroundLayer;
 
-            // Prioridade mais alta
-            cam.depth = 999;
+            // Menor prioridade: desenhada antes da câmera principal, atrás da cena virtual
+            cam.depth = -999;
 
             // A camera de background deve ser posicionada acima da camera principal
             backgroundCamera.transform.position = new Vector3(0, 3, 0);
@@ -199,14 +199,11 @@ namespace BRIVETO.AR.Captures
         private static void ScaleTexture(GameObject gameObject, Texture2D texture, int width, int height)
         {
             // The float cast avoids integer division: a 640 by 480 texture gives 1.333 rather than
-            // 1, so each child is stretched to 1.333 by 1.
+            // 1, so the quad is stretched to 1.333 by 1.
             float targetRatio = width / (float)height;
 
-            foreach (Transform child in gameObject.transform)
-            {
-                child.localScale = new Vector3(targetRatio, 1, 1);
-                child.GetComponent<Renderer>().material.mainTexture = texture;
-            }
+            gameObject.transform.localScale = new Vector3(targetRatio, 1, 1);
+            gameObject.GetComponent<Renderer>().material.mainTexture = texture;
         }
 
         private void FixAspectRatio(int width, int height, AspectRatioModes aspectMode)
