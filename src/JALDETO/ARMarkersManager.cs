@@ -112,6 +112,10 @@ namespace JALDETO
         /// unchanged.
         /// </summary>
         bool calibrating = false;
+        /// <summary>
+        /// The calibrating value the last update announced through the calibration events.
+        /// </summary>
+        bool wasCalibrating = false;
         int thresholdFrames = 0;
         int totalThresholdFrames = 0;
         /// <summary>
@@ -411,7 +415,7 @@ namespace JALDETO
                 OpponentMarkerTimeSinceLastDetected = 0f;
                 ++MultiOpponentMarkerTimeSinceLastDetected;
             }
-            else
+            else if (!Markers[MarkerType.OpponentEasy].IsDetected && !Markers[MarkerType.OpponentChallenging].IsDetected)
             {
                 OpponentMarkerTimeSinceLastDetected += deltaTime;
                 MultiOpponentMarkerTimeSinceLastDetected = 0f;
@@ -497,7 +501,7 @@ namespace JALDETO
                     if (isPlayerChangeDetected == true)
                     {
                         if (onGameModeChanged != null)
-                            onGameModeChanged(GameMode, GameModes.Easy);
+                            onGameModeChanged(GameMode, GameModes.Challenging);
 
                         if (onPlayerMarkerChanged != null)
                             onPlayerMarkerChanged(true);
@@ -534,7 +538,7 @@ namespace JALDETO
                     if (isPlayerChangeDetected == true)
                     {
                         if (onGameModeChanged != null)
-                            onGameModeChanged(GameMode, GameModes.Easy);
+                            onGameModeChanged(GameMode, GameModes.Extreme);
 
                         if (onPlayerMarkerChanged != null)
                             onPlayerMarkerChanged(true);
@@ -566,9 +570,15 @@ namespace JALDETO
                 }
             }
 
-            if (onCalibrationStarted != null)
-                onCalibrationStarted();
-
+            // The calibration events are raised on the update where calibrating turns on or off.
+            if (calibrating != wasCalibrating)
+            {
+                wasCalibrating = calibrating;
+                if (calibrating && onCalibrationStarted != null)
+                    onCalibrationStarted();
+                else if (!calibrating && onCalibrationEnded != null)
+                    onCalibrationEnded();
+            }
         }
 
         public float MarkerAbsenceTime { private get; set; }

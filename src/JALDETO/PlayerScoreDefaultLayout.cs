@@ -199,14 +199,14 @@ namespace JALDETO
 			//Flames
 			(gui.CreateParticleSystem("Particle Systems/flame_left", "Flame_Left", 0f, 0.25f, -0.1f, 1f)).SetPivot(GuiManager.Pivot.CENTER);
 			// FindGameObjectWithTag returns the first object with the tag, so the second Left and
-			// Right lookups can return the same flame as the first.
+			// Right flames are looked up by their names.
 			flames.Add(GameObject.FindGameObjectWithTag("Left"));
 			(gui.CreateParticleSystem("Particle Systems/flame_right", "Flame_Right", 0f, 0.25f, -0.1f, 1f)).SetPivot(GuiManager.Pivot.CENTER);
 			flames.Add(GameObject.FindGameObjectWithTag("Right"));
 			(gui.CreateParticleSystem("Particle Systems/flame_left", "Flame_Left2", -0f, -1.5f, -0.1f, 1f)).SetPivot(GuiManager.Pivot.CENTER);
-			flames.Add(GameObject.FindGameObjectWithTag("Left"));
+			flames.Add(GameObject.Find("Flame_Left2"));
 			(gui.CreateParticleSystem("Particle Systems/flame_right", "Flame_Right2", 0f, -1.5f, -0.1f, 1f)).SetPivot(GuiManager.Pivot.CENTER);
-			flames.Add(GameObject.FindGameObjectWithTag("Right"));
+			flames.Add(GameObject.Find("Flame_Right2"));
 			
 		
 

@@ -51,6 +51,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void One_opponent_marker_in_view_counts_as_all_markers_seen_and_no_calibration_is_announced()
+		{
+			Start();
+			ARMarkersManager markers = StartFootballMarkers();
+			var roles = (System.Collections.Generic.SortedDictionary<ARMarkersManager.MarkerType, Marker>)markers.GetType().GetField("Markers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(markers);
+			int detected = 0, calibrations = 0;
+			markers.OnAllMarkersDetected += type => detected++;
+			markers.OnCalibrationStarted += () => calibrations++;
+			foreach (ARMarkersManager.MarkerType opponent in new[] { ARMarkersManager.MarkerType.OpponentEasy, ARMarkersManager.MarkerType.OpponentChallenging })
+			{
+				foreach (Marker marker in roles.Values)
+					marker.IsDetected = marker == roles[opponent];
+				markers.Update(Time.deltaTime);
+				Assert.Equal(1, detected);
+			}
+			Assert.Equal(0, calibrations);
+		}
+
+		[Fact]
 		public void Clearing_all_markers_without_a_camera_controller_marker_removes_them_from_the_tracker()
 		{
 			Start();

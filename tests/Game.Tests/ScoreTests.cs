@@ -20,6 +20,7 @@ namespace Game.Tests
 			Assert.Contains("\"" + main.soccerHighScore.LastScore + "\" at 512,320", screen);
 			Assert.Contains("PlayerScoreActiveBall at 77,160", screen);
 			Assert.Contains("PlayerScoreInactiveBall at 320,160", screen);
+			Assert.DoesNotContain("PlayerScoreActiveChipsBag", screen);
 			Run("click 914 60", "wait 3", "click 136 52", "wait 3");
 			Assert.Equal(Main.States.Menu, main.machine.CurrentState);
 			Assert.Contains("\"" + main.soccerHighScore.LastScore + "\" at 262,450", Screen());
