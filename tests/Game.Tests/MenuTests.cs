@@ -1,4 +1,6 @@
 using System.IO;
+using JALDETO.Gui;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -38,10 +40,37 @@ namespace Game.Tests
 		public void A_press_released_away_from_its_button_does_not_press_it()
 		{
 			Start();
-			Run("drag 252 310 500 500 3");
+			global::Main.Instance.GUIDebug = true;
+			Run("drag 252 310 500 500 3", "wait 2");
 			Assert.Contains("EnglishFootballImage", Screen());
+			Assert.DoesNotContain("State MouseOver", Screen());
 			Run("click 252 310");
 			Assert.DoesNotContain("EnglishFootballImage", Screen());
+		}
+
+		[Fact]
+		public void Destroying_a_container_destroys_its_own_and_each_childs_objects_and_never_the_prefab()
+		{
+			GameObject prefab = PlayerLoop.CreatePrefab("ShootButton");
+			Container container = new Container();
+			container.Initialize(Vector2.zero, GuiStateMachine.StateType.Normal, null);
+			Image image = new Image();
+			image.Initialize(null, new Rect(0, 0, 10, 10), GuiStateMachine.StateType.Normal);
+			Button button = new Button();
+			button.Initialize(null, new Rect(20, 0, 10, 10), Button.CollisionType.Static, GuiStateMachine.StateType.Normal);
+			PrefabButton prefabButton = new PrefabButton();
+			prefabButton.Initialize(prefab, Vector3.zero, PrefabButton.CollisionType.Static, GuiStateMachine.StateType.Normal);
+			foreach (IGuiObject child in new IGuiObject[] { image, button, prefabButton })
+				container.AddChild(child);
+			Button lone = new Button();
+			lone.Initialize(null, new Rect(40, 0, 10, 10), Button.CollisionType.Static, GuiStateMachine.StateType.Normal);
+			GameObject[] objects = { container.GuiObject, image.GuiObject, button.GuiObject, button.CollisionObject, prefabButton.GuiObject, lone.GuiObject };
+
+			container.Destroy();
+			lone.Destroy();
+			PlayerLoop.Frame();
+			Assert.All(objects, o => Assert.True(o == null));
+			Assert.True(prefab != null);
 		}
 
 		[Fact]

@@ -295,7 +295,11 @@ namespace JALDETO.Gui
 		
 		public void Destroy()
 		{
-			GameObject.Destroy(this.parent.GuiObject);
+			if (this.parent != null)
+				this.parent.RemoveChild(this);
+
+			GameObject.Destroy(this.guiObject);
+			GameObject.Destroy(this.collisionObject);
 		}
 		
 	}

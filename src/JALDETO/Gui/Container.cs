@@ -113,17 +113,20 @@ namespace JALDETO.Gui
 		{
 			if (this.parent == null)
 			{
-				foreach (IGuiObject child in this.children)
+				foreach (IGuiObject child in this.children.ToArray())
 				{
 					this.childBeingDestroyed = child;					
     		       	child.Destroy();
 				}
+
+				GameObject.Destroy(this.guiObject);
+				this.guiObject = null;
 			}
 			else
 			{
 				this.parent.RemoveChild(this);
 				
-				foreach (IGuiObject child in this.children)
+				foreach (IGuiObject child in this.children.ToArray())
 				{
 					this.childBeingDestroyed = child;
     		       	child.Destroy();
@@ -141,11 +144,9 @@ namespace JALDETO.Gui
 		public void RemoveChild(IGuiObject child)
 		{
 			// During child's Destroy call, the child is still in the children
-            // list. If we remove the child here, we get an exception in the
-            // foreach loop that iterates all children (modifiying the 
-            // collection inside a foreach loop is not allowed in C#). To avoid
-            // this problem, we ignore the child in the list in the Destroy
-            // method above and do the actual child removal here.
+            // list. The Destroy method above loops over a copy of the list, so
+            // the child can be removed here without breaking that loop (modifiying
+            // the collection inside a foreach loop is not allowed in C#).
             if (this.childBeingDestroyed != child)
             {
                 this.children.Remove(child);

@@ -61,8 +61,8 @@ namespace JALDETO.Gui
 			
 			this.machine.Initialize(this, initialState);
 			
-			this.guiObject = prefabButton;
-			this.collisionObject = GameObject.Instantiate(prefabButton, position, prefabButton.transform.rotation) as GameObject;
+			this.guiObject = GameObject.Instantiate(prefabButton, position, prefabButton.transform.rotation) as GameObject;
+			this.collisionObject = this.guiObject;
 			
 			this.animator = new Animator<GuiStateMachine.StateType>(this.machine);
 
@@ -185,7 +185,10 @@ namespace JALDETO.Gui
 		
 		public void Destroy()
 		{
-			GameObject.Destroy(this.parent.GuiObject);
+			if (this.parent != null)
+				this.parent.RemoveChild(this);
+
+			GameObject.Destroy(this.guiObject);
 		}
 		#endregion		
 		

@@ -125,7 +125,7 @@ namespace JALDETO.Gui
 		{
 			if (this.isMouseButtonHeld == true)
 			{
-		 		this.parent.TimedStateSwitch(GuiStateMachine.StateType.MouseOver, this.MouseUpTransitionTime);
+		 		this.parent.TimedStateSwitch(isMouseOVer ? GuiStateMachine.StateType.MouseOver : GuiStateMachine.StateType.Normal, this.MouseUpTransitionTime);
 		 			this.isMouseButtonHeld = false;
 				
 		        if (this.MouseUpEvent != null)

@@ -143,7 +143,8 @@ namespace JALDETO.Gui
 		#region IGuiObject implementation
 		public void Destroy()
         {
-            this.parent.RemoveChild(this);
+            if (this.parent != null)
+                this.parent.RemoveChild(this);
 
 			this.machine = null;
 			

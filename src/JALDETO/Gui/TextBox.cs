@@ -247,7 +247,7 @@ namespace JALDETO.Gui
 
 			// Update the textfield position as soon a style is getting applied
 			UnityInputPosition.center = (this.GUICamera.WorldToScreenPoint(new Vector3(style.Rect.center.x + this.GUICamera.orthographicSize / 2,
-																					   Screen.width - (style.Rect.center.y + Screen.height - this.GUICamera.orthographicSize / 2),
+																					   Screen.height - (style.Rect.center.y + Screen.height - this.GUICamera.orthographicSize / 2),
 																					   this.Depth)));
 		}
 
@@ -356,7 +356,11 @@ namespace JALDETO.Gui
 		
 		public void Destroy()
 		{
-			GameObject.Destroy(this.parent.GuiObject);
+			if (this.parent != null)
+				this.parent.RemoveChild(this);
+
+			GameObject.Destroy(this.guiObject);
+			GameObject.Destroy(this.collisionObject);
 		}
 		#endregion		
 		
