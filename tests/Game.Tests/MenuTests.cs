@@ -60,11 +60,13 @@ namespace Game.Tests
 			button.Initialize(null, new Rect(20, 0, 10, 10), Button.CollisionType.Static, GuiStateMachine.StateType.Normal);
 			PrefabButton prefabButton = new PrefabButton();
 			prefabButton.Initialize(prefab, Vector3.zero, PrefabButton.CollisionType.Static, GuiStateMachine.StateType.Normal);
-			foreach (IGuiObject child in new IGuiObject[] { image, button, prefabButton })
+			TextBox textBox = new TextBox();
+			textBox.Initialize("", null, new Rect(60, 0, 10, 10), TextBox.CollisionType.Static, GuiStateMachine.StateType.Normal, null, false);
+			foreach (IGuiObject child in new IGuiObject[] { image, button, prefabButton, textBox })
 				container.AddChild(child);
 			Button lone = new Button();
 			lone.Initialize(null, new Rect(40, 0, 10, 10), Button.CollisionType.Static, GuiStateMachine.StateType.Normal);
-			GameObject[] objects = { container.GuiObject, image.GuiObject, button.GuiObject, button.CollisionObject, prefabButton.GuiObject, lone.GuiObject };
+			GameObject[] objects = { container.GuiObject, image.GuiObject, button.GuiObject, button.CollisionObject, prefabButton.GuiObject, textBox.GuiObject, lone.GuiObject };
 
 			container.Destroy();
 			lone.Destroy();
