@@ -1,9 +1,10 @@
 /*
  * Makes a GameObject act as a trackable marker: a tracker writes detection state and pose through
  * the IMarker properties. Setting detection activates or deactivates the GameObject and enables or
- * disables the scripts under it, so its content appears and runs only while the marker is seen. Position and Rotation go straight to the
- * transform, while the model-view matrix is only stored and read back. The pattern file name, width and id live
- * in fields that the inspector or code can set.
+ * disables the scripts under it, so its content appears and runs only while the marker is seen.
+ * Position and Rotation go straight to the transform, while the model-view matrix is only stored
+ * and read back. The pattern file name, width and id live in fields that the inspector or code
+ * can set.
  */
 using BRIVETO.AR.Trackers;
 using UnityEngine;

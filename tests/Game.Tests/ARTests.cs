@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using BRIVETO.AR;
 using BRIVETO.AR.Captures;
@@ -55,7 +56,7 @@ namespace Game.Tests
 		{
 			Start();
 			ARMarkersManager markers = StartFootballMarkers();
-			var roles = (System.Collections.Generic.SortedDictionary<ARMarkersManager.MarkerType, Marker>)markers.GetType().GetField("Markers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(markers);
+			SortedDictionary<ARMarkersManager.MarkerType, Marker> roles = (SortedDictionary<ARMarkersManager.MarkerType, Marker>)Field(markers, "Markers");
 			int detected = 0, calibrations = 0;
 			markers.OnAllMarkersDetected += type => detected++;
 			markers.OnCalibrationStarted += () => calibrations++;
