@@ -6,13 +6,12 @@
 using JALDETO;
 using BRIVETO.AR;
 using UnityEngine;
-using MarkersManager = JALDETO.ARMarkersManager;
 
 public class ARMain : MonoBehaviour
 {
     private void OnDestroy()
     {
-        Debug.Log(string.Format("Desinicializando toolkit e threads"));
+        Debug.Log("Desinicializando toolkit e threads");
 
         // Stop all threads
         ARManager.Instance.Dispose();
@@ -25,12 +24,12 @@ public class ARMain : MonoBehaviour
         // called on the iOS device pause button or Android HOME button
         if (pause)
         {
-            if (MarkersManager.Instance.IsRunning)
+            if (ARMarkersManager.Instance.IsRunning)
                 ARManager.Instance.Pause();
         }
         else
         {
-            if (MarkersManager.Instance.IsRunning)
+            if (ARMarkersManager.Instance.IsRunning)
                 ARManager.Instance.Resume();
         }
     }

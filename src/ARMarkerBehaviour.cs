@@ -37,8 +37,8 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     [HideInInspector]
     public int Id
     {
-        get { return authorId; }
-        set { authorId = value; }
+        get { return id; }
+        set { id = value; }
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
             // Deactivating the GameObject also stops Unity from calling its scripts' Update while
             // it is hidden; setting true reactivates it and enables the scripts that Awake disabled.
             gameObject.SetActive(value);
-            SetVisiblityRecursively(value);
+            SetVisibilityRecursively(value);
         }
     }
 
@@ -70,7 +70,7 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     /// Matrix model/view para posicionamento do marcador.
     /// </summary>
     [HideInInspector]
-    public Matrix4x4 ModelViewMatrix { get { return localToWorldMatrix; } set { localToWorldMatrix = value; } }
+    public Matrix4x4 ModelViewMatrix { get { return modelViewMatrix; } set { modelViewMatrix = value; } }
 
     public Vector3 Position { set { transform.position = value; } }
 
@@ -110,7 +110,7 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     /// https://stackoverflow.com/questions/28090213/toggle-visibility-of-object-and-all-its-children
     /// </summary>
     /// <param name="enabled"></param>
-    private void SetVisiblityRecursively(bool enabled)
+    private void SetVisibilityRecursively(bool enabled)
     {
         // The true argument includes inactive children, so scripts under a hidden object are
         // reached as well.
@@ -129,12 +129,12 @@ public class ARMarkerBehaviour : MonoBehaviour, IMarker
     {
         // Começa invisível
         IsDetected = false;
-        SetVisiblityRecursively(IsDetected);
+        SetVisibilityRecursively(IsDetected);
     }
     #endregion
 
     #region Private members
-    private int authorId;
-    private Matrix4x4 localToWorldMatrix;
+    private int id;
+    private Matrix4x4 modelViewMatrix;
     #endregion
 }

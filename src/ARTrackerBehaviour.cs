@@ -11,7 +11,7 @@ using BRIVETO.AR;
 using BRIVETO.AR.Captures;
 using BRIVETO.AR.Trackers;
 using UnityEngine;
-using MarkersManager = JALDETO.ARMarkersManager;
+using JALDETO;
 
 /// <summary>
 /// RequireComponent makes Unity add a Camera when this script is attached, and it blocks removing
@@ -146,12 +146,12 @@ public class ARTrackerBehaviour : MonoBehaviour
     {
         if (pause)
         {
-            if (MarkersManager.Instance.IsRunning)
+            if (ARMarkersManager.Instance.IsRunning)
                 manager.Pause();
         }
         else
         {
-            if (MarkersManager.Instance.IsRunning)
+            if (ARMarkersManager.Instance.IsRunning)
                 manager.Resume();
         }
     }

@@ -175,11 +175,7 @@ namespace BRIVETO.AR
         public void Add(T value)
         {
             var bufferSize = Values.Length;
-#if UNITY_IOS && !UNITY_EDITOR
             var tempValues = new T[bufferSize];
-#else
-            var tempValues = new T[bufferSize];
-#endif
             for (int i = 0; i < bufferSize; i++)
             {
                 if (i == bufferSize - 1)

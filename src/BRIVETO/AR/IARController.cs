@@ -7,7 +7,7 @@ namespace BRIVETO.AR
 	/// </summary>
 	interface IARController
 	{
-		bool Exists(int marrkerId);
+		bool Exists(int markerId);
 		void Update();
 		ARManager Tracker { get; }
 		void AddMarker(IMarker marker);

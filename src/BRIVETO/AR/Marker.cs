@@ -28,12 +28,12 @@ namespace BRIVETO.AR
         /// </summary>
         public string PatternFile { get { return PatternFileName; } set { PatternFileName = value; } }
 
-        public bool ControlCamera { set { pControlCamera = value; } }
+        public bool ControlCamera { set { controlCamera = value; } }
 
         /// <summary>
         /// Informa ou obtem o identificador do marcador.
         /// </summary>
-        [HideInInspector] public int Id { get { return authorId; } set { authorId = value; } }
+        [HideInInspector] public int Id { get { return id; } set { id = value; } }
 
         /// <summary>
         /// Informa se o marcador está visível ou não.
@@ -49,7 +49,7 @@ namespace BRIVETO.AR
         /// Matrix model/view para posicionamento do marcador.
         /// </summary>
         [HideInInspector]
-        public Matrix4x4 ModelViewMatrix { get { return localToWorldMatrix; } set { localToWorldMatrix = value; } }
+        public Matrix4x4 ModelViewMatrix { get { return modelViewMatrix; } set { modelViewMatrix = value; } }
 
         /// <summary>
         /// A plain marker has no scene object.
@@ -98,13 +98,13 @@ namespace BRIVETO.AR
         #endregion
 
         #region Private fields
-        bool pControlCamera;
+        bool controlCamera;
         /// <summary>
         /// Backs Id; SimpleARController and DummyTracker use this value as a dictionary key, so it
         /// must be unique while the marker is registered.
         /// </summary>
-        int authorId;
-        Matrix4x4 localToWorldMatrix;
+        int id;
+        Matrix4x4 modelViewMatrix;
         #endregion
     }
 }

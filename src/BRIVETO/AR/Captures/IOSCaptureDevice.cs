@@ -62,7 +62,7 @@ namespace BRIVETO.AR.Captures
 
             NativeIOSCamera.initializeCamera(width <= 192 ? IPhoneCameraPreset.Low : width <= 480 ? IPhoneCameraPreset.Medium : IPhoneCameraPreset.High);
             NativeIOSCamera.setUpdateCallback(Trackers.NativeARToolKit.getUpdateCallback());
-            _IsUpdatedPTR = NativeIOSCamera.getIsUpdatedFlagAddress();
+            isUpdatedFlagAddress = NativeIOSCamera.getIsUpdatedFlagAddress();
 
             // Tamanho real do frame: dois inteiros (largura, altura)
             var size = NativeIOSCamera.getFrameSize();
@@ -98,10 +98,10 @@ namespace BRIVETO.AR.Captures
         public bool Update()
         {
             // A flag nativa (um byte) marca um novo frame
-            if (Marshal.ReadByte(_IsUpdatedPTR) != 0)
+            if (Marshal.ReadByte(isUpdatedFlagAddress) != 0)
             {
                 IsUpdated = true;
-                Marshal.WriteByte(_IsUpdatedPTR, 0);
+                Marshal.WriteByte(isUpdatedFlagAddress, 0);
             }
 
             var updated = isUpdated;
@@ -111,7 +111,7 @@ namespace BRIVETO.AR.Captures
         #endregion
 
         #region Private members
-        private IntPtr _IsUpdatedPTR = IntPtr.Zero;
+        private IntPtr isUpdatedFlagAddress = IntPtr.Zero;
         private Frame currentFrame = null;
         private OptimizationModes optimizationMode;
         private bool isInitialized = false;
