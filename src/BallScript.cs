@@ -13,8 +13,8 @@ class BallScript : MonoBehaviour
     public BallState currentState;
 
     float time;
-    float horizontalCurvtre;
-    float verticalCurvtre;
+    float horizontalCurve;
+    float verticalCurve;
 
     /// <summary>
     /// Separate horizontal and vertical offsets from the target.
@@ -53,14 +53,14 @@ class BallScript : MonoBehaviour
     public event GoalEvent Goal;
     public event BallEvent CaughtByGoalkeeper;
     /// <summary>
-    /// Isgoal lets the manager count a death as a goal or a miss from one event.
+    /// isGoal lets the manager count a death as a goal or a miss from one event.
     /// </summary>
     public event DeathEvent Death;
     public event BallEvent ChipsPack;
-    public event BallDisappear BallDisappered;
+    public event BallDisappear BallDisappeared;
 
     public delegate void GoalEvent(BallScript ball);
-    public delegate void DeathEvent(BallScript ball, bool Isgoal);
+    public delegate void DeathEvent(BallScript ball, bool isGoal);
     public delegate void BallEvent(BallScript ball);
     public delegate void BallDisappear();
 
@@ -117,7 +117,7 @@ class BallScript : MonoBehaviour
         {
             case BallState.shoot:
             case BallState.simulated:
-                Simulate(horizontalCurvtre, horizontalCurvtre < 0 ? -1 : 1, shootForce);
+                Simulate(horizontalCurve, horizontalCurve < 0 ? -1 : 1, shootForce);
                 break;
             case BallState.caughtbygoalkeeper:
                 time += Time.fixedDeltaTime;
@@ -192,8 +192,8 @@ class BallScript : MonoBehaviour
     public void Shoot(float force, float hcurve, float vcurve, Vector3 target)
     {
         shootForce = Mathf.Clamp01(force);
-        horizontalCurvtre = hcurve;
-        verticalCurvtre = vcurve;
+        horizontalCurve = hcurve;
+        verticalCurve = vcurve;
         htargetError = hcurve * maxHorizontalError;
         vtargetError = (vcurve - 1) * maxVerticalError;
 
@@ -223,7 +223,7 @@ class BallScript : MonoBehaviour
             Vector3 right = Vector3.Cross(Vector3.up, flat.normalized);
             Vector3 crossing = target + right * htargetError;
             float side = Vector3.Dot(crossing - goalie.goalkeeperObject.transform.position, right);
-            goalie.CurrenState = side < 0 ? GoalKeeperstate.MovingLeft : GoalKeeperstate.MovingRight;
+            goalie.CurrentState = side < 0 ? GoalKeeperstate.MovingLeft : GoalKeeperstate.MovingRight;
         }
     }
 
@@ -336,16 +336,16 @@ class BallScript : MonoBehaviour
             trail.Hide();
         if (Death != null)
             Death(this, isGoal);
-        if (BallDisappered != null)
-            BallDisappered();
+        if (BallDisappeared != null)
+            BallDisappeared();
     }
 
 
-    public void caughtbygoalkeeper(Transform golie)
+    public void caughtbygoalkeeper(Transform goalkeeper)
     {
         currentState = BallState.caughtbygoalkeeper;
         velocity = Vector3.zero;
-        transform.position = golie.position + Vector3.up * 0.6f;
+        transform.position = goalkeeper.position + Vector3.up * 0.6f;
         if (CaughtByGoalkeeper != null)
             CaughtByGoalkeeper(this);
     }

@@ -17,7 +17,7 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	
 	//========================================================================================================================================================
 	// GUI Elements
-	// Game Feilds
+	// Game Fields
 	Text Text_PopupGool = null;
 	Image Image_PopupCorner = null;
 	Image Image_PopupGoolTitle = null;
@@ -26,7 +26,7 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	/// <summary>
 	/// Images assigned through footballImages.
 	/// </summary>
-	Image[] Image_rightArrow = null;
+	Image[] Image_FootballImages = null;
     Button Button_Pause = null;
 	Button Button_Screenshot = null;
 	/// <summary>
@@ -108,17 +108,17 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 	}
 	
 	/// <summary>
-	/// Assigns the Image_rightArrow array.
+	/// Assigns the Image_FootballImages array.
 	/// </summary>
 	public Image[] footballImages 
 	{
 		get
 		{
-			return this.Image_rightArrow;
+			return this.Image_FootballImages;
 		}
 		set
 		{
-			this.Image_rightArrow = value;
+			this.Image_FootballImages = value;
 		}
 	}
 	
@@ -262,7 +262,7 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 		GuiManager.SetTexture(Image_PopupGoolTitle, db.getTexture("popupGoolTextImage"));
 		GuiManager.SetTexture(Image_PopupMissedTitle, db.getTexture("popupMissedTextImage"));
 		GuiManager.SetTexture(Image_LionLogo, db.getTexture("FootballLionLogo"));
-		foreach (Image ball in Image_rightArrow)
+		foreach (Image ball in Image_FootballImages)
 			GuiManager.SetTexture(ball, db.getTexture("ballTexture"));
 		GuiManager.SetTexture(Button_Pause, db.getTexture("PasuedButton"));
 		GuiManager.SetTexture(Button_Screenshot, db.getTexture("ScreenshotButton"));
@@ -287,9 +287,9 @@ internal class InGameFootballDefaultLayout : ILayout, JALDETO.Gui.Multiplatform.
 		Image_FacebookStatusIcon = CreateImage(new Rect(776, 20, 64, 64), -90);
 		Button_Screenshot = CreateButton(new Rect(858, 20, 64, 64));
 		Button_Pause = CreateButton(new Rect(940, 20, 64, 64));
-		Image_rightArrow = new Image[Preferences.Instance.NumberOfShotsPerGame];
-		for (int i = 0; i < Image_rightArrow.Length; i++)
-			Image_rightArrow[i] = CreateImage(new Rect(20 + i * 40, 716, 32, 32), -90);
+		Image_FootballImages = new Image[Preferences.Instance.NumberOfShotsPerGame];
+		for (int i = 0; i < Image_FootballImages.Length; i++)
+			Image_FootballImages[i] = CreateImage(new Rect(20 + i * 40, 716, 32, 32), -90);
 
 		Image_PopupGoolTitle = CreateImage(new Rect(262, 200, 500, 150), -90);
 		Text_PopupGool = CreateText(new Vector2(512, 420));

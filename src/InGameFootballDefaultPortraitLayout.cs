@@ -17,7 +17,7 @@ class InGameFootballDefaultPortraitLayout : ILayout, IPlatformSelectable
 	
 	//========================================================================================================================================================
 	// GUI Elements
-	// Game Feilds
+	// Game Fields
 	Text Text_Score = null;
 	
 	Image Image_PopupCorner = null;

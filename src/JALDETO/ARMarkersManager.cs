@@ -49,7 +49,7 @@ namespace JALDETO
         /// A counter must exceed 50, so 51 counted updates are needed, which is about 1.7 s at 30
         /// updates per second.
         /// </summary>
-        private const int FramesCountToRaiseOppnentMarkerChangedEvent = 50;
+        private const int FramesCountToRaiseOpponentMarkerChangedEvent = 50;
 
         /// <summary>
         /// Used to run the controller's Update on Start, to remove markers and to receive the
@@ -87,20 +87,20 @@ namespace JALDETO
         /// </summary>
         GameModes gameMode;
         //variables to check wich marker has been detected at and after  50 frames at gameStart
-        int FramesCountFotEasyOpponentMarker = 0;
+        int FramesCountForEasyOpponentMarker = 0;
         /// <summary>
         /// Each counter counts the updates in which its opponent is seen; all three return to 0
         /// whenever any one of them is committed, and on Reset.
         /// </summary>
-        int FramesCountFotChallengingOpponentMarker = 0;
-        int FramesCountFotExtremeOpponentMarker = 0;
+        int FramesCountForChallengingOpponentMarker = 0;
+        int FramesCountForExtremeOpponentMarker = 0;
         //variables to control switching to another threshold value every 3 seconds if no opponent Marker has been detected in the current threshold.
         float TimeInSecondToSwitchToAnotherThresholdValue = 3f;
         /// <summary>
         /// Seconds accumulated at the current threshold index; reaching 3 advances the index and
         /// sets this back to 0.
         /// </summary>
-        float CurrentTimeInSecondsToSiwtchToAnotherThresholdValue = 0;
+        float CurrentTimeInSecondsToSwitchToAnotherThresholdValue = 0;
         /// <summary>
         /// Index into BestDetectedThresholdValues that steps from 0 to 8 and then wraps to 0.
         /// </summary>
@@ -119,7 +119,7 @@ namespace JALDETO
         int thresholdFrames = 0;
         int totalThresholdFrames = 0;
         /// <summary>
-        /// switchToAvarageThresholdValue sorts this list in place and picks its middle entry.
+        /// switchToAverageThresholdValue sorts this list in place and picks its middle entry.
         /// </summary>
         List<int> thresholdList = new List<int>();
         bool easyMarker = false;
@@ -352,9 +352,9 @@ namespace JALDETO
             easyMarker = false;
             challengingMarker = false;
             extremeMarker = false;
-            FramesCountFotEasyOpponentMarker = 0;
-            FramesCountFotChallengingOpponentMarker = 0;
-            FramesCountFotExtremeOpponentMarker = 0;
+            FramesCountForEasyOpponentMarker = 0;
+            FramesCountForChallengingOpponentMarker = 0;
+            FramesCountForExtremeOpponentMarker = 0;
             isPlayerChangeDetected = false;
             gameMode = GameModes.Easy;
         }
@@ -372,7 +372,7 @@ namespace JALDETO
         {
             // Snapshot of the previous update's combined state, used below to detect the change
             // from not all visible to all visible.
-            var wasMarkerDetected = IsAllMarkersDetected;
+            var wereAllMarkersDetected = IsAllMarkersDetected;
             Markers[MarkerType.Player].IsDetected = true;
 
             if (Markers[MarkerType.Player].IsDetected)
@@ -391,7 +391,7 @@ namespace JALDETO
             // which beats Easy.
             if (Markers[MarkerType.OpponentEasy].IsDetected) //Dificuldade de Vale
             {
-                ++FramesCountFotEasyOpponentMarker;
+                ++FramesCountForEasyOpponentMarker;
                 if (!calibrating)
                     gameMode = GameModes.Easy;
                 OpponentMarkerTimeSinceLastDetected = 0f;
@@ -400,7 +400,7 @@ namespace JALDETO
 
             if (Markers[MarkerType.OpponentChallenging].IsDetected)//Dificuldade de Meia
             {
-                ++FramesCountFotChallengingOpponentMarker;
+                ++FramesCountForChallengingOpponentMarker;
                 if (!calibrating)
                     gameMode = GameModes.Challenging;
                 OpponentMarkerTimeSinceLastDetected = 0f;
@@ -409,7 +409,7 @@ namespace JALDETO
 
             if (Markers[MarkerType.OpponentExtreme].IsDetected)//// Dificuldade de Prazo
             {
-                ++FramesCountFotExtremeOpponentMarker;
+                ++FramesCountForExtremeOpponentMarker;
                 if (!calibrating)
                     gameMode = GameModes.Extreme;
                 OpponentMarkerTimeSinceLastDetected = 0f;
@@ -433,7 +433,7 @@ namespace JALDETO
 
             // True only on the update where the state turns from false to true, not on every
             // update while it stays true.
-            var isDesiredChange = (wasMarkerDetected == false && IsAllMarkersDetected);
+            var isDesiredChange = (wereAllMarkersDetected == false && IsAllMarkersDetected);
             if (isDesiredChange)
             {
                 // Notifica usuário que ambos marcadores estão visíveis
@@ -448,7 +448,7 @@ namespace JALDETO
             {
                 // For example, Easy seen in 51 updates gives 51 > 50, which commits Easy and
                 // resets all three counters to 0.
-                if (FramesCountFotEasyOpponentMarker > FramesCountToRaiseOppnentMarkerChangedEvent)
+                if (FramesCountForEasyOpponentMarker > FramesCountToRaiseOpponentMarkerChangedEvent)
                 {
                     easyMarker = true;
                     challengingMarker = false;
@@ -468,13 +468,13 @@ namespace JALDETO
 
                     }
                     GameMode = GameModes.Easy;
-                    FramesCountFotEasyOpponentMarker = 0;
-                    FramesCountFotChallengingOpponentMarker = 0;
-                    FramesCountFotExtremeOpponentMarker = 0;
+                    FramesCountForEasyOpponentMarker = 0;
+                    FramesCountForChallengingOpponentMarker = 0;
+                    FramesCountForExtremeOpponentMarker = 0;
 
                     // The rising-edge test is repeated inside the commit, so the opponent events
                     // fire only when the commit falls in that same update.
-                    if (wasMarkerDetected == false && IsAllMarkersDetected)
+                    if (wereAllMarkersDetected == false && IsAllMarkersDetected)
                     {
                         // Notifica usuário que ambos marcadores estão visíveis
 
@@ -493,7 +493,7 @@ namespace JALDETO
                         }
                     }
                 }
-                else if (FramesCountFotChallengingOpponentMarker > FramesCountToRaiseOppnentMarkerChangedEvent)
+                else if (FramesCountForChallengingOpponentMarker > FramesCountToRaiseOpponentMarkerChangedEvent)
                 {
                     easyMarker = false;
                     challengingMarker = true;
@@ -510,11 +510,11 @@ namespace JALDETO
                         isPlayerChangeDetected = false;
                     }
                     GameMode = GameModes.Challenging;
-                    FramesCountFotEasyOpponentMarker = 0;
-                    FramesCountFotChallengingOpponentMarker = 0;
-                    FramesCountFotExtremeOpponentMarker = 0;
+                    FramesCountForEasyOpponentMarker = 0;
+                    FramesCountForChallengingOpponentMarker = 0;
+                    FramesCountForExtremeOpponentMarker = 0;
 
-                    if (wasMarkerDetected == false && IsAllMarkersDetected)
+                    if (wereAllMarkersDetected == false && IsAllMarkersDetected)
                     {
                         // Notifica usuário que ambos marcadores estão visíveis
 
@@ -530,7 +530,7 @@ namespace JALDETO
                         }
                     }
                 }
-                else if (FramesCountFotExtremeOpponentMarker > FramesCountToRaiseOppnentMarkerChangedEvent)
+                else if (FramesCountForExtremeOpponentMarker > FramesCountToRaiseOpponentMarkerChangedEvent)
                 {
                     easyMarker = false;
                     challengingMarker = false;
@@ -548,11 +548,11 @@ namespace JALDETO
 
                     }
                     GameMode = GameModes.Extreme;
-                    FramesCountFotEasyOpponentMarker = 0;
-                    FramesCountFotChallengingOpponentMarker = 0;
-                    FramesCountFotExtremeOpponentMarker = 0;
+                    FramesCountForEasyOpponentMarker = 0;
+                    FramesCountForChallengingOpponentMarker = 0;
+                    FramesCountForExtremeOpponentMarker = 0;
 
-                    if (wasMarkerDetected == false && IsAllMarkersDetected)
+                    if (wereAllMarkersDetected == false && IsAllMarkersDetected)
                     {
                         // Notifica usuário que ambos marcadores estão visíveis
 
@@ -593,7 +593,7 @@ namespace JALDETO
 
         public bool IsMultiOpponentMarkerDetected { protected set; get; }
 
-        public bool IsPlayerMarkerDetceted { protected set; get; }
+        public bool IsPlayerMarkerDetected { protected set; get; }
 
         #region Switching To Another ThresholdValue
         /// <summary>
@@ -604,10 +604,10 @@ namespace JALDETO
         {
             // At 60 updates per second about 180 calls reach 3 s; the index then either wraps from
             // 8 to 0 or moves up by one, and the timer restarts at 0, dropping any leftover time.
-            CurrentTimeInSecondsToSiwtchToAnotherThresholdValue += deltaTime;
+            CurrentTimeInSecondsToSwitchToAnotherThresholdValue += deltaTime;
             // if 3 seconds have passed switch to another Threshold based on the value of the index
             //the max value of the index is 8 (0..8 best Detected Threshold Values as the most [suitable])
-            if (CurrentTimeInSecondsToSiwtchToAnotherThresholdValue >= TimeInSecondToSwitchToAnotherThresholdValue)
+            if (CurrentTimeInSecondsToSwitchToAnotherThresholdValue >= TimeInSecondToSwitchToAnotherThresholdValue)
             {
                 if (CurrentBestDetectedThresholdValueIndex == 8)
                 {
@@ -618,20 +618,20 @@ namespace JALDETO
                 {
                     ++CurrentBestDetectedThresholdValueIndex;
                 }
-                CurrentTimeInSecondsToSiwtchToAnotherThresholdValue = 0;
+                CurrentTimeInSecondsToSwitchToAnotherThresholdValue = 0;
 
             }
         }
         /// <summary>
         /// always runs to calculate the average threshold value.
         /// </summary>
-        protected void switchToAvarageThresholdValue()
+        protected void switchToAverageThresholdValue()
         {
             // Sorts the list and takes the middle entry. For {90, 30, 60, 10} the sorted list is
             // {10, 30, 60, 90}, Count / 2 is 2 and 60 is chosen; an empty list throws
             // ArgumentOutOfRangeException.
             thresholdList.Sort();
-            ARController.MarkerThreshold = thresholdList[Mathf.FloorToInt(thresholdList.Count / 2)];
+            ARController.MarkerThreshold = thresholdList[thresholdList.Count / 2];
         }
         /// <summary>
         /// resets the switchToAnotherThresholdValue Variables when an opponent marker has been detected in the current threshold value.
@@ -640,7 +640,7 @@ namespace JALDETO
         {
             // Both the timer and the index return to 0, so the next search starts again from the
             // first candidate.
-            CurrentTimeInSecondsToSiwtchToAnotherThresholdValue = 0;
+            CurrentTimeInSecondsToSwitchToAnotherThresholdValue = 0;
             CurrentBestDetectedThresholdValueIndex = 0;
         }
         /// <summary>

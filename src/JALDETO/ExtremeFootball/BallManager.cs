@@ -67,13 +67,13 @@ namespace JALDETO.ExtremeFootball
         /// There are two Death overloads; this one matches BallScript.DeathEvent and carries
         /// whether the ball scored.
         /// </summary>
-        private void BallManager_Death(BallScript ball, bool Isgoal)
+        private void BallManager_Death(BallScript ball, bool isGoal)
         {
             ballsDied++;
             ball.gameObject.SetActive(false);
-            goalie.CurrenState = GoalKeeperstate.idle;
+            goalie.CurrentState = GoalKeeperstate.idle;
 
-            if (Isgoal)
+            if (isGoal)
             {
                 if (Goal != null)
                     Goal(_ChipsBagHit);
@@ -112,7 +112,7 @@ namespace JALDETO.ExtremeFootball
 
         private void BallManager_CaughtByGoalkeeper(BallScript ball)
         {
-            goalie.CurrenState = GoalKeeperstate.catchball;
+            goalie.CurrentState = GoalKeeperstate.catchball;
             if (CaughtByGoalKeeper != null)
                 CaughtByGoalKeeper();
         }

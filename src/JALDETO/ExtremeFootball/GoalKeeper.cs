@@ -22,8 +22,8 @@ namespace JALDETO.ExtremeFootball
         /// <summary>
         /// Set from outside, for example by BallManager when a ball is caught.
         /// </summary>
-        GoalKeeperstate currenState;
-        public GoalKeeperstate CurrenState { set { currenState = value; } }
+        GoalKeeperstate currentState;
+        public GoalKeeperstate CurrentState { set { currentState = value; } }
 
         public Vector3 Position { set { goalkeeperObject.transform.position = value; } }
 
@@ -38,7 +38,7 @@ namespace JALDETO.ExtremeFootball
             goalkeeperObject = (GameObject)Object.Instantiate(PrefabManager.Instance.GoalkeeperPrefab);
             Animation animation = goalkeeperObject.GetComponentInChildren<Animation>();
             goalKeeperAnimationObject = animation != null ? animation.transform : goalkeeperObject.transform;
-            currenState = GoalKeeperstate.idle;
+            currentState = GoalKeeperstate.idle;
             Transform goal = goalController.goalObject.transform;
             Position = goal.position - goal.forward * keeperForwardDistance - goal.right * keeperDistanceFromCenter;
         }
@@ -55,7 +55,7 @@ namespace JALDETO.ExtremeFootball
             float x = Vector3.Dot(goalkeeperObject.transform.position - line, goal.right);
             float step = keeperSpeed * Time.deltaTime;
 
-            switch (currenState)
+            switch (currentState)
             {
                 case GoalKeeperstate.MovingLeft:
                     x -= step;
@@ -71,8 +71,8 @@ namespace JALDETO.ExtremeFootball
             Position = line + goal.right * x;
 
             Animation animation = goalKeeperAnimationObject.GetComponent<Animation>();
-            if (animation != null && !animation.IsPlaying(currenState.ToString()))
-                animation.Play(currenState.ToString());
+            if (animation != null && !animation.IsPlaying(currentState.ToString()))
+                animation.Play(currentState.ToString());
         }
     }
 }
