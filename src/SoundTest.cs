@@ -10,7 +10,7 @@ public class SoundTest : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameObject soundObject = (GameObject)Instantiate(SoundObjectPrefab);
+		GameObject soundObject = Instantiate(SoundObjectPrefab);
 		soundObject.GetComponent<AudioSource>().Play();
 	}
 	

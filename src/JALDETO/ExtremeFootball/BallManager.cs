@@ -56,7 +56,7 @@ namespace JALDETO.ExtremeFootball
         private void CreateNewChipsPack()
         {
             if (chipsPack == null)
-                chipsPack = (GameObject)Object.Instantiate(PrefabManager.Instance.ChipsPrefab);
+                chipsPack = Object.Instantiate(PrefabManager.Instance.ChipsPrefab);
             Transform goal = goalController.goalObject.transform;
             chipsPack.transform.position = goal.position + goal.right * Random.Range(MinChipsPacksPosition, MaxChipsPacksPosition)
                 + Vector3.up * ShootingController.targetHeight + goal.forward * 0.3f;
@@ -139,7 +139,7 @@ namespace JALDETO.ExtremeFootball
             balls = new BallScript[numberOfBalls];
             for (int i = 0; i < numberOfBalls; i++)
             {
-                GameObject ball = (GameObject)Object.Instantiate(ballPrefab);
+                GameObject ball = Object.Instantiate(ballPrefab);
                 balls[i] = ball.GetComponent<BallScript>();
                 balls[i].Enable(goalie, goalController);
                 balls[i].Goal += BallManager_Goal;
@@ -150,7 +150,7 @@ namespace JALDETO.ExtremeFootball
             }
 
             CreateNewChipsPack();
-            sparks = (GameObject)Object.Instantiate(PrefabManager.Instance.SparksPrefab);
+            sparks = Object.Instantiate(PrefabManager.Instance.SparksPrefab);
             sparks.SetActive(false);
             Reset();
         }

@@ -59,7 +59,7 @@ namespace JALDETO.ExtremeFootball
                     prefab = PrefabManager.Instance.EasyDefenderPrefab;
                     break;
             }
-            DefendersObject = (GameObject)Object.Instantiate(prefab);
+            DefendersObject = Object.Instantiate(prefab);
             DefendersObject.SetActive(visible);
             defenders = DefendersObject.GetComponentsInChildren<DefenderScript>(true);
             numberOfDefenders = defenders.Length;

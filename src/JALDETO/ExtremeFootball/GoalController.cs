@@ -24,7 +24,7 @@ namespace JALDETO.ExtremeFootball
         {
             this.arController = arController;
             this.arMarkerManager = arMarkerManager;
-            goalObject = (GameObject)Object.Instantiate(PrefabManager.Instance.GoalPrefab);
+            goalObject = Object.Instantiate(PrefabManager.Instance.GoalPrefab);
             goalSoccerTransform = goalObject.transform;
             GoalPosition = new Vector3(0, 0, goalDistanceFromPlayer);
         }

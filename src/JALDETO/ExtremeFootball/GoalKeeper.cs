@@ -35,7 +35,7 @@ namespace JALDETO.ExtremeFootball
         public void Initialize(Scene scene, GoalController goalController, ARMarkersManager arMarkersManager)
         {
             this.goalController = goalController;
-            goalkeeperObject = (GameObject)Object.Instantiate(PrefabManager.Instance.GoalkeeperPrefab);
+            goalkeeperObject = Object.Instantiate(PrefabManager.Instance.GoalkeeperPrefab);
             Animation animation = goalkeeperObject.GetComponentInChildren<Animation>();
             goalKeeperAnimationObject = animation != null ? animation.transform : goalkeeperObject.transform;
             currentState = GoalKeeperstate.idle;

@@ -53,7 +53,7 @@ namespace JALDETO.Gui
             this.Update((StateType)(object)this.machine.CurrentState);
         }
 
-        public void Update(StateType currentStateIndex)
+        public void Update(StateType currentState)
         {
         }
 

@@ -20,7 +20,7 @@ namespace JALDETO.Gui
 		private Dictionary<GameObject, IInteractiveObject> collisionObjects;
 		private GameObject colliderParent;
         private List<IGuiObject> guiObjects;
-        private IInteractiveObject currentMouseOverobject;
+        private IInteractiveObject currentMouseOverObject;
 		private IInteractiveObject mouseButtonObject;
 
         #region layoutDependentVariables
@@ -67,7 +67,7 @@ namespace JALDETO.Gui
 			}
 				
 			// Sort results by closest distance, find object with smallest depth
-			builder.Sort((Comparison<RaycastHit>)
+			builder.Sort(
 				   ((RaycastHit first, RaycastHit second) => { return first.distance.CompareTo(second.distance); }));
 			RaycastHit[] hitResults = builder.ToArray();
 			
@@ -100,12 +100,12 @@ namespace JALDETO.Gui
 				
 				
 				// Check for mouse-over events
-				if ((this.currentMouseOverobject == null) || (this.currentMouseOverobject.GetInstanceID() != hitObject.GetInstanceID()))
+				if ((this.currentMouseOverObject == null) || (this.currentMouseOverObject.GetInstanceID() != hitObject.GetInstanceID()))
 				{
-                    if (this.currentMouseOverobject != null)
+                    if (this.currentMouseOverObject != null)
                     {
-                        IInteractiveObject backup = this.currentMouseOverobject;
-                        this.currentMouseOverobject = null;
+                        IInteractiveObject backup = this.currentMouseOverObject;
+                        this.currentMouseOverObject = null;
 
                         backup.MouseController.MouseLeave();
                     }
@@ -115,15 +115,15 @@ namespace JALDETO.Gui
 					else
 					 	UnityEngine.Debug.LogWarning("InteractiveObject: Right object instance got mouse down event callback for a different instance?!?");
                     
-                    this.currentMouseOverobject = hitObject;
+                    this.currentMouseOverObject = hitObject;
 				}
 			} 
 			else // Mouse not over any active GuiObject!
 			{
-                if (this.currentMouseOverobject != null)
+                if (this.currentMouseOverObject != null)
 				{
-					IInteractiveObject backup = this.currentMouseOverobject;
-                    this.currentMouseOverobject = null;
+					IInteractiveObject backup = this.currentMouseOverObject;
+                    this.currentMouseOverObject = null;
 
                     backup.MouseController.MouseLeave();
 				}

@@ -140,8 +140,6 @@ namespace JALDETO.Gui
 		/// </param>
 		private void machine_StateEntered(StateType state)
 		{
-			State fsmState = this.machine.FindState(state) as State;
-
 			// Switch GUI on and off according to current state
 			switch (state)
 	    	{

@@ -61,7 +61,7 @@ namespace JALDETO.Gui
 			
 			this.machine.Initialize(this, initialState);
 			
-			this.guiObject = GameObject.Instantiate(prefabButton, position, prefabButton.transform.rotation) as GameObject;
+			this.guiObject = GameObject.Instantiate(prefabButton, position, prefabButton.transform.rotation);
 			this.collisionObject = this.guiObject;
 			
 			this.animator = new Animator<GuiStateMachine.StateType>(this.machine);

@@ -121,17 +121,17 @@ namespace JALDETO.Gui
 			}
 		}
 
-		public void MouseUp(bool isMouseOVer)
+		public void MouseUp(bool isMouseOver)
 		{
 			if (this.isMouseButtonHeld == true)
 			{
-		 		this.parent.TimedStateSwitch(isMouseOVer ? GuiStateMachine.StateType.MouseOver : GuiStateMachine.StateType.Normal, this.MouseUpTransitionTime);
+		 		this.parent.TimedStateSwitch(isMouseOver ? GuiStateMachine.StateType.MouseOver : GuiStateMachine.StateType.Normal, this.MouseUpTransitionTime);
 		 			this.isMouseButtonHeld = false;
 				
 		        if (this.MouseUpEvent != null)
 					this.MouseUpEvent(this.parent);
 		
-				if (isMouseOVer == true) // Released over the object: that is a press
+				if (isMouseOver == true) // Released over the object: that is a press
 				{
 					if (!((this.MousePressEvent != null) && (this.MousePressEvent.Method.ReflectedType.Name != this.parent.GetType().Name)))
 					{

@@ -28,7 +28,7 @@ namespace JALDETO.Gui
     /// The flag lets the implementer tell a release over the object from one after the pointer left
     /// it.
     /// </summary>
-    void MouseUp(bool isMouseOVer);
+    void MouseUp(bool isMouseOver);
     void MouseEnter();
     void MouseLeave();
     void MouseDown();

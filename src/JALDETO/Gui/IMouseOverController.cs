@@ -4,7 +4,7 @@ namespace JALDETO.Gui
 {
   /// <summary>
   /// Interface used to control mouse over events automatically. Implemented by 
-  /// GuiMouseOverController.
+  /// StandardMouseOverController.
   /// </summary>
   interface IMouseOverController
   {
@@ -49,7 +49,7 @@ namespace JALDETO.Gui
     /// <summary>
     /// The flag separates a release over the object from one outside it.
     /// </summary>
-    void MouseUp(bool isMouseOVer);
+    void MouseUp(bool isMouseOver);
     #endregion
   }
 }

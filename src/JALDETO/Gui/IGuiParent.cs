@@ -14,7 +14,7 @@ namespace JALDETO.Gui
     /// until someone acknowledges. An object should not need a parent to
     /// handle all of it's own parent events.
     /// </summary>
-    void AddChild(IGuiObject Parent);
+    void AddChild(IGuiObject child);
     /// <summary>
     /// A child not handled here is passed on to further parents, as for add.
     /// </summary>
