@@ -261,7 +261,7 @@ internal class InGameFootballGUISection : ISection
 	/// <summary>
 	/// Hides the balls already shot, those before the current shot.
 	/// </summary>
-	public void DeactiveBalls (int currentShot)
+	public void DeactivateBalls (int currentShot)
 	{
 		for (int i = 0; i < currentShot; i++)
 			Layout.footballImages[i].Enabled = false;

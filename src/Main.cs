@@ -281,8 +281,8 @@ class Main : MonoBehaviour
     /// <summary>
     /// Written by game states so the marker manager is held along with the pause.
     /// </summary>
-    bool pauseMarkerManager_;
-    public bool pauseMarkerManager { set{pauseMarkerManager_=value;}}
+    bool markerManagerPaused;
+    public bool pauseMarkerManager { set{markerManagerPaused=value;}}
 
     /// <summary>
     /// Only this class sets it; callers read it once Awake has run.

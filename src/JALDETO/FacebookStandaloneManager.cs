@@ -92,10 +92,9 @@ namespace JALDETO
 
 
         /// <summary>
-        /// The parameter is named for PNG bytes, so callers are expected to pass an encoded image,
-        /// not raw pixels.
+        /// Callers pass an encoded JPEG image, not raw pixels.
         /// </summary>
-        public static void PostImage(byte[] pngData, string imageCaption)
+        public static void PostImage(byte[] jpegData, string imageCaption)
         {
             string error = null;
             try
@@ -103,7 +102,7 @@ namespace JALDETO
                 using (HttpClient client = new HttpClient())
                 {
                     client.Timeout = TimeSpan.FromSeconds(10);
-                    ByteArrayContent content = new ByteArrayContent(pngData);
+                    ByteArrayContent content = new ByteArrayContent(jpegData);
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("image/jpeg");
                     string url = GraphUrl + "me/photos?access_token=" + Uri.EscapeDataString(accessToken ?? "")
                         + "&message=" + Uri.EscapeDataString(imageCaption);

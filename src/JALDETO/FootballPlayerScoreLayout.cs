@@ -15,7 +15,7 @@ namespace JALDETO
 		/// <summary>
 		/// Returns the slot list in the order the layout shows it; the slots keep the section's order so far.
 		/// </summary>
-		internal List<T> changeToTopTruth<T>(List<T> slots)
+		internal List<T> ToShownOrder<T>(List<T> slots)
 		{
 			return slots;
 		}

@@ -4,14 +4,14 @@ using JALDETO.Gui.Multiplatform;
 namespace JALDETO
 {
 	/// <summary>
-	/// Forwards the Back and Video button presses of the help layout as the Onback and OnVideo
+	/// Forwards the Back and Video button presses of the help layout as the OnBack and OnVideo
 	/// events.
 	/// </summary>
 	internal class HelpGUISection : ISection
 	{
 		public delegate void HelpButtonMessage();
 
-		public event HelpButtonMessage Onback;
+		public event HelpButtonMessage OnBack;
 		public event HelpButtonMessage OnVideo;
 		LayoutManager	layoutManager;		
 		GuiManager gui;
@@ -49,8 +49,8 @@ namespace JALDETO
 
 		void Back_MousePressEvent(IInteractiveObject clickedObject)
 		{	
-			if (Onback != null)
-				Onback();
+			if (OnBack != null)
+				OnBack();
 		}
 
 		void Video_MousePressEvent(IInteractiveObject clickedObject)

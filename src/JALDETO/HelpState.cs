@@ -23,8 +23,8 @@ namespace JALDETO
 
             guiSection = new HelpGUISection();
             guiSection.Initialize(main.gui, main.AssetDBManager);
-            guiSection.Onback += guiSection_OnBack;
-            guiSection.OnVideo += guiSection_Onvideo;
+            guiSection.OnBack += guiSection_OnBack;
+            guiSection.OnVideo += guiSection_OnVideo;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace JALDETO
             main.machine.State = Main.States.Menu;
         }
 
-        void guiSection_Onvideo()
+        void guiSection_OnVideo()
         {
             Handheld.PlayFullScreenMovie(TutorialMovie, Color.black, FullScreenMovieControlMode.Full);
         }

@@ -31,7 +31,7 @@ namespace JALDETO
             flame = new UnityEngine.GameObject[NumberOfFlames];
             for (int i = 0; i < NumberOfFlames; i++)
             {
-                flame[i] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(PrefabManager.Instance.FlamePrefab);
+                flame[i] = UnityEngine.Object.Instantiate(PrefabManager.Instance.FlamePrefab);
                 flame[i].transform.position = new UnityEngine.Vector3(i % 2 == 0 ? 332 : 692, i < 2 ? -274 : -494, 0);
                 flame[i].SetActive(false);
             }

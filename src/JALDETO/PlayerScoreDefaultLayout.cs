@@ -26,7 +26,7 @@ namespace JALDETO
 		//gui objects
 		private List<Image> images = new List<Image>();
 		private List<GameObject> flames = new List<GameObject>();
-		private Image playerScoreBackGround;
+		private Image yourScoreTitle;
 		private Image invisibleTitle;
 		private Text playerScore;
 		private Button continueButton;
@@ -58,7 +58,7 @@ namespace JALDETO
 		
 		internal Image YourScoreTitle
 		{
-			set { playerScoreBackGround = value; }
+			set { yourScoreTitle = value; }
 		}
 		
 		internal Text YourScoreNumber
@@ -153,7 +153,7 @@ namespace JALDETO
 		/// </summary>
 		private void SetTextures(AssetDatabase db)
 		{
-			GuiManager.SetTexture(playerScoreBackGround, db.getTexture("PlayerScoreTitle"));
+			GuiManager.SetTexture(yourScoreTitle, db.getTexture("PlayerScoreTitle"));
 			GuiManager.SetTexture(continueButton, db.getTexture("PlayerScoreContinue"));
 		}
 	
@@ -179,8 +179,8 @@ namespace JALDETO
 
 			// The title on top, continue in the upper right corner; the goal flag and sock images are
 			// hidden patterns that SetList copies into its slots.
-			playerScoreBackGround = gui.CreateImage(-4f, 5.5f, this.Depth, 8f, 2f, 0f, 1f);
-			layoutHandler.AddChild(playerScoreBackGround);
+			yourScoreTitle = gui.CreateImage(-4f, 5.5f, this.Depth, 8f, 2f, 0f, 1f);
+			layoutHandler.AddChild(yourScoreTitle);
 			continueButton = new Button();
 			continueButton.Initialize(null, new Rect(824, 24, 180, 72), Button.CollisionType.Static, GuiStateMachine.StateType.Disabled);
 			continueButton.Depth = -90;

@@ -158,10 +158,8 @@ namespace JALDETO
 					flames[i] = layout.Flames[b];
 					flames[i+1] = layout.Flames[b];
 				}
-				// The result of the as-cast is null if changeToTopTruth returns a different list
-				// type.
-				images = layout.changeToTopTruth(images) as List<Image>;
-				flames = layout.changeToTopTruth(flames) as List<GameObject>;
+				images = layout.ToShownOrder(images);
+				flames = layout.ToShownOrder(flames);
 				layout.SetList(images, flames);
 				// The handler is created only once, on the first fill.
 				if(!layout.Started)

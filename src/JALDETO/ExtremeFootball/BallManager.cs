@@ -46,8 +46,8 @@ namespace JALDETO.ExtremeFootball
         /// Set when a shot hits the chips pack, and passed on through GoalEvent so scoring can add
         /// the bonus.
         /// </summary>
-        bool _ChipsBagHit = false;
-        bool _GoalHit = false;
+        bool chipsBagHit = false;
+        bool goalHit = false;
 
         /// <summary>
         /// Puts a chips pack in the goal mouth, at a random place across it, at the height the
@@ -76,15 +76,15 @@ namespace JALDETO.ExtremeFootball
             if (isGoal)
             {
                 if (Goal != null)
-                    Goal(_ChipsBagHit);
+                    Goal(chipsBagHit);
             }
             else if (MissedGoal != null)
                 MissedGoal();
 
-            if (_ChipsBagHit)
+            if (chipsBagHit)
                 CreateNewChipsPack();
-            _ChipsBagHit = false;
-            _GoalHit = false;
+            chipsBagHit = false;
+            goalHit = false;
 
             if (ballsDied >= NumberOfShots && EndOfShots != null)
                 EndOfShots();
@@ -92,9 +92,9 @@ namespace JALDETO.ExtremeFootball
 
         private void BallManager_ChipsGoal(BallScript ball)
         {
-            if (_ChipsBagHit)
+            if (chipsBagHit)
                 return;
-            _ChipsBagHit = true;
+            chipsBagHit = true;
             sparks.transform.position = chipsPack.transform.position;
             sparks.SetActive(true);
             chipsPack.SetActive(false);
@@ -102,7 +102,7 @@ namespace JALDETO.ExtremeFootball
 
         private void BallManager_Goal(BallScript ball)
         {
-            _GoalHit = true;
+            goalHit = true;
         }
 
         private void BallManager_Death(BallScript ball)
@@ -216,8 +216,8 @@ namespace JALDETO.ExtremeFootball
                 return;
             currentshot++;
             IsLastShot = currentshot >= NumberOfShots;
-            _ChipsBagHit = false;
-            _GoalHit = false;
+            chipsBagHit = false;
+            goalHit = false;
             sparks.SetActive(false);
             idleball.Shoot(force, hcurve, vcurve, Target);
             idleball = null;
@@ -261,8 +261,8 @@ namespace JALDETO.ExtremeFootball
             currentshot = 0;
             ballsDied = 0;
             IsLastShot = false;
-            _ChipsBagHit = false;
-            _GoalHit = false;
+            chipsBagHit = false;
+            goalHit = false;
             idleball = null;
             for (int i = 0; i < numberOfBalls; i++)
             {
@@ -288,7 +288,7 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         public int CurrentShot { get { return currentshot; } }
 
-        bool DemoMode_;
-        public bool DemoMode { set { DemoMode_ = value; } }
+        bool demoMode;
+        public bool DemoMode { set { demoMode = value; } }
     }
 }

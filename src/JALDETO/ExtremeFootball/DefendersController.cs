@@ -11,7 +11,7 @@ namespace JALDETO.ExtremeFootball
         /// centre line.
         /// </summary>
         const float distanceFromTheGoal = 3;
-        const float rightDstanceFromTheGoal = 0.9f;
+        const float rightDistanceFromTheGoal = 0.9f;
 
         DefenderScript[] defenders;
         int numberOfDefenders;
@@ -72,7 +72,7 @@ namespace JALDETO.ExtremeFootball
         public void Update()
         {
             Transform goal = goalController.goalObject.transform;
-            DefendersPosition = goal.position - goal.forward * distanceFromTheGoal + goal.right * rightDstanceFromTheGoal;
+            DefendersPosition = goal.position - goal.forward * distanceFromTheGoal + goal.right * rightDistanceFromTheGoal;
             DefendersObject.transform.rotation = goal.rotation;
         }
 

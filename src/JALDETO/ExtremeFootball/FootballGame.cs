@@ -44,14 +44,14 @@ namespace JALDETO.ExtremeFootball
         /// Remembers a pause that comes while the shot button is still held, so it can be applied
         /// on release.
         /// </summary>
-        private bool pauseWhileBallButttonUp = false;
+        private bool pauseWhileBallButtonUp = false;
 
         bool gameStarted = false;
 
         /// <summary>
         /// Seconds a remove-marker message stays before being hidden.
         /// </summary>
-        const float timeToLiveBefourRemoveMarkerMessage = 1.5f;
+        const float timeToLiveBeforeRemoveMarkerMessage = 1.5f;
         float timeToHideFacebookStatus = 0.0f;
         /// <summary>
         /// The upload status icon is shown for 3.5 seconds; timeToHideFacebookStatus counts down
@@ -63,7 +63,7 @@ namespace JALDETO.ExtremeFootball
         GameObject mouseTransform;
         GameObject ballFlame;
 
-        float timeBefourRemoveMarkerMessage;
+        float timeBeforeRemoveMarkerMessage;
 
         public FootballGame(Main main)
         {
@@ -155,11 +155,11 @@ namespace JALDETO.ExtremeFootball
         {
             if (gameStarted)
                 EndGame();
-            _IsPaused = false;
+            isPaused = false;
             doNotShoot = false;
             isMouseDown = false;
             startShoot = false;
-            pauseWhileBallButttonUp = false;
+            pauseWhileBallButtonUp = false;
 
             arController = new BRIVETO.AR.FilteringARController();
             arController.Initialize(BRIVETO.AR.ARManager.Instance, FilteringBufferSize);
@@ -184,11 +184,11 @@ namespace JALDETO.ExtremeFootball
             defenderController = new DefendersController();
             defenderController.Initialize(scene, goalController, arMarkersManager);
 
-            player = (GameObject)UnityEngine.Object.Instantiate(prefabs.PlayerPrefab);
+            player = UnityEngine.Object.Instantiate(prefabs.PlayerPrefab);
             player.tag = "Player";
             player.transform.position = Vector3.zero;
             player.transform.LookAt(goalController.goalObject.transform.position);
-            GameObject flame = (GameObject)UnityEngine.Object.Instantiate(prefabs.FlamePrefab);
+            GameObject flame = UnityEngine.Object.Instantiate(prefabs.FlamePrefab);
             flame.transform.parent = player.transform;
             flame.transform.localPosition = Vector3.zero;
 
@@ -205,7 +205,7 @@ namespace JALDETO.ExtremeFootball
             ballmanager.MissedGoal += ballmanager_MissedGoal;
             ballmanager.EndOfShots += ballmanager_EndOfShots;
             ballmanager.CaughtByGoalKeeper += ballmanager_CaughtByGoalKeeper;
-            ballFlame = (GameObject)UnityEngine.Object.Instantiate(prefabs.BallFramePrefab);
+            ballFlame = UnityEngine.Object.Instantiate(prefabs.BallFramePrefab);
             ballFlame.SetActive(false);
 
             score = new ScoreManager(ballmanager.NumberOfShots);
@@ -323,7 +323,7 @@ namespace JALDETO.ExtremeFootball
         bool pausePlayingTillOneOpponentMarkersDetected = false;
         bool pausePlayingTillPlayerDetected = false;
         bool doNotShoot = false;
-        int choosenAngle;
+        int chosenAngle;
         /// <summary>
         /// Waits for the player to press and drag before moving to Shooting.
         /// </summary>
@@ -396,7 +396,7 @@ namespace JALDETO.ExtremeFootball
         /// worked out from the press and the release.
         /// </summary>
         double mousedownTimeStamp;
-        System.DateTime epoc = new System.DateTime(1970, 1, 1);
+        System.DateTime epoch = new System.DateTime(1970, 1, 1);
 
         private void arMarkersManager_OnCalibrationStarted()
         {
@@ -418,7 +418,7 @@ namespace JALDETO.ExtremeFootball
             pausePlayingTillAllMarkersDetected = false;
             pausePlayingTillOneOpponentMarkersDetected = false;
             pausePlayingTillPlayerDetected = false;
-            timeBefourRemoveMarkerMessage = timeToLiveBefourRemoveMarkerMessage;
+            timeBeforeRemoveMarkerMessage = timeToLiveBeforeRemoveMarkerMessage;
             if (markerType != ARMarkersManager.MarkerType.Player)
                 arMarkersManager_OnOpponentMarkerChanged(markerType, markerType);
         }
@@ -541,8 +541,8 @@ namespace JALDETO.ExtremeFootball
             {
                 float seconds = Mathf.Max((float)((Time.time * 1000.0 - parent.mousedownTimeStamp) / 1000.0), Time.deltaTime);
                 force = Mathf.Clamp01(parent.lastMagnitude / seconds / (Screen.height * 1.5f));
-                hcurve = Mathf.Sin(parent.choosenAngle * Mathf.Deg2Rad);
-                vcurve = Mathf.Cos(parent.choosenAngle * Mathf.Deg2Rad);
+                hcurve = Mathf.Sin(parent.chosenAngle * Mathf.Deg2Rad);
+                vcurve = Mathf.Cos(parent.chosenAngle * Mathf.Deg2Rad);
 
                 parent.playercontroller.Shoot(force, hcurve, vcurve);
                 parent.ballmanager.Shoot(force, hcurve, vcurve, parent.playercontroller.Target);
@@ -651,10 +651,10 @@ namespace JALDETO.ExtremeFootball
             if (isMouseDown)
                 UpdateMouseTrail();
 
-            if (timeBefourRemoveMarkerMessage > 0)
+            if (timeBeforeRemoveMarkerMessage > 0)
             {
-                timeBefourRemoveMarkerMessage -= deltaTime;
-                if (timeBefourRemoveMarkerMessage <= 0)
+                timeBeforeRemoveMarkerMessage -= deltaTime;
+                if (timeBeforeRemoveMarkerMessage <= 0)
                     guiSectionForInGame.HideSearchingForMarkers();
             }
         }
@@ -692,14 +692,14 @@ namespace JALDETO.ExtremeFootball
         }
 
         /// <summary>
-        /// The release: a drag long enough shoots, in the direction it went (choosenAngle, in
+        /// The release: a drag long enough shoots, in the direction it went (chosenAngle, in
         /// degrees from straight up the screen, right positive).
         /// </summary>
         private void UpdateShooting()
         {
-            if (pauseWhileBallButttonUp)
+            if (pauseWhileBallButtonUp)
             {
-                pauseWhileBallButttonUp = false;
+                pauseWhileBallButtonUp = false;
                 CancelShot();
                 return;
             }
@@ -712,7 +712,7 @@ namespace JALDETO.ExtremeFootball
                 return;
             }
             isMouseDown = false;
-            choosenAngle = Mathf.RoundToInt(Mathf.Atan2(drag.x, drag.y) * Mathf.Rad2Deg);
+            chosenAngle = Mathf.RoundToInt(Mathf.Atan2(drag.x, drag.y) * Mathf.Rad2Deg);
             startShoot = true;
         }
 
@@ -726,11 +726,11 @@ namespace JALDETO.ExtremeFootball
             isEntered = true;
             guiSectionForInGame.Entered();
 
-            if (!_IsPaused)
+            if (!isPaused)
                 currentstate = GameState.notready;
             else
             {
-                _IsPaused = false;
+                isPaused = false;
                 pauseMarkerManager = false;
                 main.pauseMarkerManager = false;
                 main.IsGamePaused = false;
@@ -750,28 +750,28 @@ namespace JALDETO.ExtremeFootball
             AmbientSound = main.gameObject.AddComponent<AudioSource>();
             AmbientSound.clip = main.FootballAmbientSound;
             AmbientSound.loop = true;
-            MissdSound = main.gameObject.AddComponent<AudioSource>();
-            MissdSound.clip = main.FootballMissedSound;
+            MissedSound = main.gameObject.AddComponent<AudioSource>();
+            MissedSound.clip = main.FootballMissedSound;
             GoalSound = main.gameObject.AddComponent<AudioSource>();
             GoalSound.clip = main.FootballGoalSound;
 
-            NormalAmbientSoundVolum = 0.5f;
-            ChargedAmbientSoundVolum = 1;
+            NormalAmbientSoundVolume = 0.5f;
+            ChargedAmbientSoundVolume = 1;
             AmbientSoundLerpFactor = 2;
-            TargetAmbientSoundVolume = NormalAmbientSoundVolum;
-            AmbientSound.volume = NormalAmbientSoundVolum;
+            TargetAmbientSoundVolume = NormalAmbientSoundVolume;
+            AmbientSound.volume = NormalAmbientSoundVolume;
         }
 
         /// <summary>
         /// Ambient volume is eased towards TargetAmbientSoundVolume by AmbientSoundLerpFactor,
         /// between the normal and charged levels.
         /// </summary>
-        float NormalAmbientSoundVolum;
-        float ChargedAmbientSoundVolum;
+        float NormalAmbientSoundVolume;
+        float ChargedAmbientSoundVolume;
         float TargetAmbientSoundVolume;
         float AmbientSoundLerpFactor;
         AudioSource AmbientSound;
-        AudioSource MissdSound;
+        AudioSource MissedSound;
         AudioSource GoalSound;
 
         private void updateSound(float deltaTime)
@@ -781,12 +781,12 @@ namespace JALDETO.ExtremeFootball
 
         void ChargeAmbientSound()
         {
-            TargetAmbientSoundVolume = ChargedAmbientSoundVolum;
+            TargetAmbientSoundVolume = ChargedAmbientSoundVolume;
         }
 
         void NormalAmbientSound()
         {
-            TargetAmbientSoundVolume = NormalAmbientSoundVolum;
+            TargetAmbientSoundVolume = NormalAmbientSoundVolume;
         }
 
         public void playGoalSound()
@@ -801,13 +801,13 @@ namespace JALDETO.ExtremeFootball
                 DoNotPlayNextTime = false;
                 return;
             }
-            MissdSound.Play();
+            MissedSound.Play();
         }
 
-        public void playMissedGoalSound(bool doNotPLayNextTime)
+        public void playMissedGoalSound(bool doNotPlayNextTime)
         {
-            MissdSound.Play();
-            DoNotPlayNextTime = doNotPLayNextTime;
+            MissedSound.Play();
+            DoNotPlayNextTime = doNotPlayNextTime;
         }
 
         /// <summary>
@@ -818,7 +818,7 @@ namespace JALDETO.ExtremeFootball
         private void StopSounds()
         {
             AmbientSound.Stop();
-            MissdSound.Stop();
+            MissedSound.Stop();
             GoalSound.Stop();
         }
 
@@ -840,7 +840,7 @@ namespace JALDETO.ExtremeFootball
                 guiSectionForInGame.Exited();
             if (!gameStarted)
                 return;
-            if (_IsPaused)
+            if (isPaused)
             {
                 StopSounds();
                 return;
@@ -852,19 +852,19 @@ namespace JALDETO.ExtremeFootball
         /// Holds the game (balls, markers, sounds), hiding the characters if asked; entering
         /// the game state again goes on. A press still held is dropped on its release.
         /// </summary>
-        public void PauseGame(bool hideCharachters)
+        public void PauseGame(bool hideCharacters)
         {
             if (!gameStarted)
                 return;
-            _IsPaused = true;
+            isPaused = true;
             pauseMarkerManager = true;
             main.pauseMarkerManager = true;
             main.IsGamePaused = true;
             if (isMouseDown)
-                pauseWhileBallButttonUp = true;
+                pauseWhileBallButtonUp = true;
             ballmanager.PauseGame();
             StopSounds();
-            if (hideCharachters)
+            if (hideCharacters)
                 ShowCharacters(false);
         }
 
@@ -873,7 +873,7 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         public void EndPausedGame()
         {
-            _IsPaused = false;
+            isPaused = false;
             pauseMarkerManager = false;
             main.pauseMarkerManager = false;
             main.IsGamePaused = false;
@@ -884,7 +884,7 @@ namespace JALDETO.ExtremeFootball
         /// <summary>
         /// Kept apart from Main's pause flag; both need to agree when going back into the game.
         /// </summary>
-        bool _IsPaused;
+        bool isPaused;
 
     }
 }

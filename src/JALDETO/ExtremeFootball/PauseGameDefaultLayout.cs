@@ -6,7 +6,7 @@ using JALDETO.Localization.Multiplatform;
 namespace JALDETO.ExtremeFootball
 {
 	/// <summary>
-	/// Pause screen layout; the file name differs from the class name.
+	/// Pause screen layout.
 	/// </summary>
 	internal class PauseGameDefaultLayout : ILayout, IPlatformSelectable , IPauseLayout
 	{

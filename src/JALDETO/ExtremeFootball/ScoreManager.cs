@@ -16,7 +16,7 @@ namespace JALDETO.ExtremeFootball
         /// <summary>
         /// Score factor, 100 here.
         /// </summary>
-        const int scoreMultiplayer = 100;
+        const int scoreMultiplier = 100;
 
         int currentShot;
 

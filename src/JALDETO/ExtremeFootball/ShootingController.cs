@@ -12,7 +12,7 @@ namespace JALDETO.ExtremeFootball
 
         BRIVETO.AR.IARController arController;
 
-        FootballGame thegame;
+        FootballGame game;
 
         /// <summary>
         /// Chosen by which Initialize call is made: aim with the camera direction or with a marker.
@@ -62,8 +62,8 @@ namespace JALDETO.ExtremeFootball
 
 
 
-        bool DemoMode_;
-        public bool DemoMode { set { DemoMode_ = value; } }
+        bool demoMode;
+        public bool DemoMode { set { demoMode = value; } }
 
         public void InitializeWithCameraTargeting(FootballGame game, Scene scene, BRIVETO.AR.IARController arController, GoalController goalController)
         {
@@ -87,7 +87,7 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         private void initialize(FootballGame game, Scene scene)
         {
-            thegame = game;
+            this.game = game;
             playerObject = GameObject.FindGameObjectWithTag("Player");
             Animation animation = playerObject.GetComponentInChildren<Animation>();
             animationObject = animation != null ? animation.gameObject : playerObject;

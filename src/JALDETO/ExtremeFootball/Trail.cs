@@ -125,7 +125,7 @@ namespace JALDETO.ExtremeFootball
         /// </summary>
         void ApplyVertices()
         {
-            CalculateNOrmals();
+            CalculateNormals();
             mesh.vertices = vertices;
             mesh.uv = uvs;
             mesh.normals = normals;
@@ -133,7 +133,7 @@ namespace JALDETO.ExtremeFootball
             mesh.RecalculateBounds();
         }
 
-        void CalculateNOrmals()
+        void CalculateNormals()
         {
             for (int i = 0; i < section - 1; i++)
             {

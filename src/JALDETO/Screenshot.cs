@@ -34,15 +34,15 @@ namespace JALDETO
             encoder = new JpegEncoder(textureWidth, textureHeight);
         }
 
-        static Screenshot _Instance = null;
+        static Screenshot instance = null;
 
         public static Screenshot Instance
         {
             get
             {
-                if (_Instance == null)
-                    _Instance = new Screenshot();
-                return _Instance;
+                if (instance == null)
+                    instance = new Screenshot();
+                return instance;
             }
         }
 
