@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using JALDETO.Gui;
-using System;
 using JALDETO.Gui.Multiplatform;
 using JALDETO.State;
 
